@@ -1,0 +1,45 @@
+using System;
+using System.Configuration;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using cylaRex.BLL;
+using System.Data.SqlClient;
+
+public partial class Member_Member_AgentPepole_GeRenUpPwd : System.Web.UI.Page
+{
+    private int U_id;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        string admin = Session["Gerenadmin"].ToString();
+        string sql = "select * from YX_GeRenYH where U_Name='" + admin + "'";
+        YX_Building bll = new YX_Building();
+        SqlDataReader dr = bll.Dr(sql);
+        if (dr.Read())
+        {
+            TextBox1.Text = dr["U_Name"].ToString();
+            Label1.Text = dr["U_TureName"].ToString();
+            U_id = Convert.ToInt32(dr["U_ID"]);
+        }
+        dr.Close();
+    }
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        string pwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox2.Text.ToString(), "md5");
+        string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
+        SqlConnection conn = new SqlConnection(connectionString);
+        conn.Open();
+        SqlCommand cmd = new SqlCommand("update YX_GeRenYH set U_Pwd='" + pwd + "' where U_ID=" + U_id + "", conn);
+        cmd.ExecuteNonQuery();
+        Response.Write("<script>alert('修改成功');window.parent.location.href='Default.aspx';</script>");
+    }
+    protected void Button2_Click(object sender, EventArgs e)
+    {
+        TextBox2.Text = "";
+        TextBox3.Text = "";
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class Member_Member_AgentPepole_ManageLeft : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        Label1.Text = Profile.U_Name;
+
+        Label2.Text = Profile.U_Type;
+
+        if (!IsPostBack)
+        {
+            if ((string)Session["GeRenLogin"] != "yes")
+            {
+                Response.Write("<script>alert('对不起，请登录！');window.location='../../logion.aspx';</script>");
+            }
+        }
+    }
+    protected string MenList = "";
+    System.Text.StringBuilder sb = new System.Text.StringBuilder();
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+public partial class Logo : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+    }
+    protected void SitIn_Click(object sender, ImageClickEventArgs e)
+    {
+        Response.Write(HttpUtility.HtmlEncode(Request["radiobutton"]));
+        if (object.Equals(Request["textfield3"], Session["ValidateCode"]))
+        {
+            Response.Write("OK");
+        }
+    }
+}

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using cylaRex.Common;
 
 public partial class Member_SellFlats_CalendarView : System.Web.UI.Page
 {

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using cylaRex.Common;
 
 public partial class Member_Member_SellFlats_left : System.Web.UI.Page
 {

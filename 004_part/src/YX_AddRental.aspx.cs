@@ -10,7 +10,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using cylaRex.Web;
-using quameRo;
 
 public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
 {

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using Antypoptosis.Web;
 
 public partial class News_BiaoDanChuLi : System.Web.UI.Page
 {

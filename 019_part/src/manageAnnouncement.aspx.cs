@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using JALRINOR.DBHelper;
-using JALRINOR.DBOpreation;
 using System.Data.SqlClient;
 
 public partial class admin_manageAnnouncement : System.Web.UI.Page

@@ -7,8 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 
-using JALRINOR.DBHelper;
-using JALRINOR.DBOpreation;
 
 public partial class admin_publishAnnouncement : System.Web.UI.Page
 {

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
-using AjaxControlToolkit;
 public partial class UC_UC_SuoYouQG : System.Web.UI.UserControl
 {
     protected void Page_Load(object sender, EventArgs e)

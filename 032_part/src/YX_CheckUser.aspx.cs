@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Prirario_PChome;
 
 public partial class Admin_YX_CheckUser : System.Web.UI.Page
 {

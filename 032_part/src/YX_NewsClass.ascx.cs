@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Prirario_PChome;
 
 public partial class Admin_NewsClass : System.Web.UI.UserControl
 {

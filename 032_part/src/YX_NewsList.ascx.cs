@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using Prirario_PChome;
 
 public partial class Admin_YX_NewsList : System.Web.UI.UserControl
 {

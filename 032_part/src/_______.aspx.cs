@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Prirario_PChome;
 using System.Data.SqlClient;
 
 public partial class Admin_zhong_jie_gong_si_ischeck : System.Web.UI.Page

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using Prirario_PChome;
 
 public partial class Admin_OffLineAdmin : System.Web.UI.Page
 {

@@ -9,7 +9,7 @@ using System.Web;
 /// database value is HTML-encoded before it is appended, while layout values and logos are inserted
 /// as given.
 /// </summary>
-public class CylaRexCMS: CylaRex.InterfaseHtml.IHtmlTag
+public partial class CylaRexCMS: CylaRex.InterfaseHtml.IHtmlTag
 {
 
 

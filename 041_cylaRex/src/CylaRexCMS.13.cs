@@ -243,16 +243,6 @@ public partial class CylaRexCMS : IHtmlTag
     }
 
     /// <summary>
-    /// Every database value written into cell text passes through here.
-    /// </summary>
-    private static string HtmlText(object value)
-    {
-        // Convert.ToString turns DBNull into an empty string, so a null column renders as an empty
-        // cell instead of throwing. HtmlEncode keeps database text from being read as markup.
-        return HttpUtility.HtmlEncode(Convert.ToString(value));
-    }
-
-    /// <summary>
     /// Every database value written into a link's query string passes through here.
     /// </summary>
     private static string UrlParam(object value)

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
 using cylaRex.BLL;
-using cylaRex.Model.guanli;
 using cylaRex.Model;
 using CylaRex.InterfaseHtml;
 
@@ -17,7 +16,7 @@ using CylaRex.InterfaseHtml;
 /// SqlConnection from the "cylaRex" connection string, and a few read through YX_Building.Dr. Each
 /// method returns markup to be placed into a page.
 /// </summary>
-public class CylaRexCMS : IHtmlTag
+public partial class CylaRexCMS : IHtmlTag
 {
     private static string Html(object value)
     {

@@ -1,17 +1,11 @@
 using System;
 using System.Data.SqlClient;
 using System.Configuration;
-using CylaRex.Model;
-using CylaRex.添城LinQToSql;
-using cylaRex.DAL;
-using CylaRex.DAL;
-using CylaRex.Function;
 using cylaRex.Web;
 using cylaRex.BLL;
 using System.Text;
 using Standny.WebControls;
 using CylaRex.InterfaseHtml;
-using Private;
 
 public partial class CylaRexCMS : IHtmlTag
 {

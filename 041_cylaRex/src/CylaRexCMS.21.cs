@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using cylaRex.BLL;
 using Standny.WebControls;
-using cylaRex.DAL;
+using AgencyShop = cylaRex.SQLServerDAL.AgencyShop;
 using cylaRex.Model;
 using System.Web.Security;
 

@@ -19,7 +19,7 @@ using System.Web.UI.WebControls.WebParts;
 /// Each public method builds one HTML fragment from a single database row and returns it as a
 /// string. When no row matches, the returned string is empty.
 /// </summary>
-public class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
+public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
 {
     /// <summary>
     /// 二手房产房源详细信息

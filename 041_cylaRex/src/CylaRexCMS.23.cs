@@ -10,7 +10,7 @@ using System.Text;
 using System.Data.SqlClient;
 using CylaRex.InterfaseHtml;
 
-public class CylaRexCMS:IHtmlTag
+public partial class CylaRexCMS:IHtmlTag
 {
 
     private static string UrlParam(string value)

@@ -10,9 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient; 
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
-using CylaRex.FrameWork;
-using CylaRex.HtmlTag;
-using CylaRex.DataAccessLayer;
 public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
 {
 
@@ -31,7 +28,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
 	int ClassID;    //栏目ID
 	int sitopen;  //网站是否关闭
 	//数据库连接对像
-	private CylaRex.DataAccessLayer.YXSQL Exsql = new CylaRex.DataAccessLayer.YXSQL();
+	private YXSQL Exsql = new YXSQL();
 	public CylaRexCMS()
 	{
 		Exsql.Open();
@@ -49,7 +46,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
 				cylaRex_Tel = dr["sys_Tel"].ToString();
 				cylaRex_Addr = dr["sys_Addr"].ToString();
 				cylaRex_Email = dr["sys_Email"].ToString();
-				cylaRex_Code = dr["sys_Fac"].ToString();
+				cylaRex_Code = dr["sys_fax"].ToString();
 				cylaRex_Moble = dr["sys_Mobile"].ToString();
 				cylaRex_Copyright = dr["sys_Copyright"].ToString();
 				// sys_isclose must hold a value that fits Int16; a null or out-of-range value

@@ -267,7 +267,7 @@ public class SysInfo
             // Only the first row is used. With no rows, an empty string is returned.
             if (_select_sys.Read())
             {
-                web = _select_sys["YX_WebUrl"].ToString();  //网址
+                web = _select_sys["sys_url"].ToString();  //网址
 
 
             }

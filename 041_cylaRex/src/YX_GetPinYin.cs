@@ -24,9 +24,7 @@ public class YX_GetPinYin
         foreach (char cTemp in text)
         {
             ch = cTemp;
-            // Uses the system default ANSI code page, so the result depends on the machine's
-            // locale setting.
-            arrCN = System.Text.Encoding.Default.GetBytes(new char[] { ch });
+            arrCN = System.Text.Encoding.GetEncoding("gb2312").GetBytes(new char[] { ch });
             // Only characters that encode to two bytes are looked up; single-byte characters such
             // as ASCII are kept as they are.
             if (arrCN.Length == 2)

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using YX_KindEditor;
 
 public partial class Admin_channel_YX_EditClaas : System.Web.UI.Page
 {

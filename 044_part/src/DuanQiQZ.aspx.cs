@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using Discuz.Forum;
 
 public partial class YX_DuanQiQZ : System.Web.UI.Page
 {

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using ChuLiSQL;//SQL语句集
 using TuPianChuLi;
 
 public partial class Member_Member_User_YX_ManagerRequestSale : System.Web.UI.Page

@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Security.Cryptography;
 using cylaRex.DALFactory;
 using cylaRex.IDAL;
-using cylaRex.DAL;
 using cylaRex.Model;
 namespace cylaRex.BLL
 {

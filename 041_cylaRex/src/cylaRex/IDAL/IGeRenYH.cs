@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using cylaRex.Model;
-using cylaRex.DBUtility;
 
 namespace cylaRex.IDAL
 {

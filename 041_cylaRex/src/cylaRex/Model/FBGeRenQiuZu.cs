@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.SessionState;
-using System.Web.Services;
 namespace cylaRex.Model {
 	/// <summary>
 	/// Carries one new rent request as posted, including who posted it (U_ID, U_Name), the city,

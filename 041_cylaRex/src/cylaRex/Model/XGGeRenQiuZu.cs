@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.SessionState;
-using System.Web.Services;
 namespace cylaRex.Model {
 	/// <summary>
 	/// Carries the edited form of a rent request. It has the same criteria fields as FBGeRenQiuZu

@@ -831,7 +831,7 @@ namespace cylaRex.SQLServerDAL
                 paras = paraOld;
             }
             //下次在使用同样的数据库操作语句时，把参数加入缓存
-            sqlHelper.CacheParameters(SQL_LOGIN, new SqlParameter[] { });
+            sqlHelper.CacheParameters(SQL_LOGIN, paras);
             return paras;
         }
         #endregion

@@ -97,7 +97,7 @@ namespace cylaRex.Web
         {
             string tType = null;
             tType = fileUpLoad.PostedFile.ContentType;
-            if (tType== "image/bmp" || tType== "image/pjpeg" || tType== "image/gif" || tType== "image/x-png")
+            if (tType== "image/bmp" || tType== "image/pjpeg" || tType== "image/jpeg" || tType== "image/gif" || tType== "image/x-png" || tType== "image/png")
             {
                 return true;
             }

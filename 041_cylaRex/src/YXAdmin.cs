@@ -43,7 +43,7 @@ public class YXAdmin
             exists.Parameters.AddWithValue("@admin_name", name);
             if (Convert.ToInt32(exists.ExecuteScalar()) > 0)
                 return -1;
-            SqlCommand cmd = new SqlCommand("insert into YX_Admins (admin_name,admin_password,admin_roles,admin_logins) values (@admin_name,@admin_password,'0',0)", conn);
+            SqlCommand cmd = new SqlCommand("insert into YX_Admins (admin_name,admin_password,admin_roles,admin_logins) values (@admin_name,@admin_password,0,0)", conn);
             cmd.Parameters.AddWithValue("@admin_name", name);
             cmd.Parameters.AddWithValue("@admin_password", FormsAuthentication.HashPasswordForStoringInConfigFile(pwd, "md5"));
             cmd.ExecuteNonQuery();

@@ -1,11 +1,11 @@
-using Microsoft.Data.Sqlite;
+using Microsoft.Data.SqlClient;
 
-// Reads and sets rows straight in the stand-in's SQLite file, for what no page of a test's job does.
+// Reads and sets rows through the SQL Server stand-in, for what no page of a test's job does.
 public static class Db
 {
-    static SqliteConnection Open(Site site)
+    static SqlConnection Open(Site site)
     {
-        var c = new SqliteConnection($"Data Source={site.Root}/App_Data/run/test.db;Default Timeout=30");
+        var c = new SqlConnection($"Data Source=127.0.0.1,{site.SqlPort};Initial Catalog=cylaRex;User ID=sa;Password=sa;Encrypt=false;Pooling=false");
         c.Open();
         return c;
     }
@@ -13,14 +13,14 @@ public static class Db
     public static int Exec(Site site, string sql)
     {
         using var c = Open(site);
-        using var cmd = new SqliteCommand(sql, c);
+        using var cmd = new SqlCommand(sql, c);
         return cmd.ExecuteNonQuery();
     }
 
     public static object Scalar(Site site, string sql)
     {
         using var c = Open(site);
-        using var cmd = new SqliteCommand(sql, c);
+        using var cmd = new SqlCommand(sql, c);
         return cmd.ExecuteScalar();
     }
 }

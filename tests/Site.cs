@@ -11,6 +11,7 @@ public sealed class Site : IDisposable
 {
     public string Root { get; }
     public string Url { get; }
+    public int SqlPort { get; }
     readonly List<Process> processes = new();
 
     public Site()
@@ -19,7 +20,7 @@ public sealed class Site : IDisposable
         while (!File.Exists(Path.Combine(repo, "cylaRex.slnx"))) repo = Path.GetDirectoryName(repo);
         Root = Path.Combine(Path.GetTempPath(), "cylarex-site-" + Guid.NewGuid().ToString("N"));
         Copy(repo, Root, true);
-        int sqlPort = FreePort(), fcgiPort = FreePort(), webPort = FreePort();
+        int sqlPort = SqlPort = FreePort(), fcgiPort = FreePort(), webPort = FreePort();
         string config = Path.Combine(Root, "Web.config");
         File.WriteAllText(config, File.ReadAllText(config).Replace("127.0.0.1,14330", "127.0.0.1," + sqlPort));
         string run = Path.Combine(Root, "App_Data", "run");

@@ -10,68 +10,38 @@ public partial class Admin_YX_Product_YX_UpFile2 : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        //检查是否登录管理员，如果没有，就跳转到首页
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                return;
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        // Re-checked on every upload because Page_Load skips the check on postback.
-        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-        {
-            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            return;
-        }
         if (FileUpload1.PostedFile != null)
         {
-            string ImageUrl = "YX_UpFile/Big/";
-
-            string FileName = FileUpload1.FileName;
-
-            string filepath, name;
-
-            // If the name has no dot, p is -1 and Substring(0) yields the whole name, which must
-            // then equal one of the allowed extensions.
-            int p = FileName.LastIndexOf(".");
-            filepath = FileName.Substring(p + 1);
-            filepath = filepath.ToLower();
-
-            if ((filepath != "gif") && (filepath != "jpg") && (filepath != "jpeg") && (filepath != "bmp"))
+            //保存路径    
+            string strpath = "YX_UpFile/Big/";
+            string str1 = FileUpload1.FileName;
+            string str2;
+            int indexOfPoint = str1.LastIndexOf(".");
+            str2 = str1.Substring(indexOfPoint + 1).ToLower();
+            if (str2 != "gif" && str2 != "jpg" && str2 != "jpeg" && str2 != "bmp" && str2 != "swf")
             {
-                Response.Write("<script>alert('图片只支持－－－gif|jpg|jpeg|bmp');location.href='YX_Upfile2.aspx';</script>");
-                // Response.End ends the request here, so a rejected file never reaches SaveAs.
-                Response.End();
+                Response.Write("<script>alert('图片只支持－－－gif|jpg|jpeg|bmp|swf');location.href='YX_Upfile2.aspx';</script>"); Response.End();              
             }
-
-            name = sjname() + "." + filepath;
-
-            // The Big folder must match ImageUrl so the path sent to imgUrl2 points at the saved
-            // file.
-            string AllPath = Server.MapPath("~") + @"\YX_UpFile\Big\" + name;
-            int i = FileUpload1.FileContent.Length;
-
-            FileUpload1.PostedFile.SaveAs(AllPath);
-
-            Response.Write("<script>parent.document.form1.imgUrl2.value='" + ImageUrl + name + "';</script>");
-        }
+            string str3 = sjname() + "." + str2;  //按时间生成文件名
+            string strfile = Server.MapPath("~") + "\\YX_UpFile\\Big\\" + str3;
+            string a2 = SysInfo.System_Http();//网站地址
+            FileUpload1.PostedFile.SaveAs(strfile);//上传到服务器目录
+            Response.Write("<script>parent.document.form1.T1.value='" + a2 + strpath + str3 + "';</script>");
+        } 
     }
-
-
-    public string sjname()
+    public string sjname()   //按当前时间生成文件名
     {
-        string name = null;
-
-
-        // The name is the year, month, day, hour, minute and millisecond numbers joined without
-        // separators or padding.
-        name = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() +
-        DateTime.Now.TimeOfDay.Hours.ToString() + DateTime.Now.TimeOfDay.Minutes.ToString() + DateTime.Now.TimeOfDay.Milliseconds.ToString();
-
-        return name;
-    }
+        string s1 = null;
+        s1 = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.TimeOfDay.Hours.ToString() + DateTime.Now.TimeOfDay.Minutes.ToString() + DateTime.Now.TimeOfDay.Milliseconds.ToString();
+        return s1;
+    }  
 }

@@ -8,73 +8,46 @@ using System.Web.UI.HtmlControls;
 
 public partial class Admin_YX_Product_YX_Upfile : System.Web.UI.Page
 {
-    /// <summary>
-    /// Only the first GET is checked here; postbacks are checked again in Button1_Click.
-    /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
         {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
             {
                 Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                return;
             }
         }
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        // Re-checked on every upload because Page_Load skips the check on postback.
-        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-        {
-            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            return;
-        }
         if (FileUpload1.PostedFile != null)
         {
-            string ImageUrl = "YX_UpFile/Small/";
-
-            string FileName = FileUpload1.FileName;
-
-            string filepath, name;
-            
-            // If the name has no dot, p is -1 and Substring(0) yields the whole name, which must
-            // then equal one of the allowed extensions.
-            int p=FileName.LastIndexOf(".");
-            filepath = FileName.Substring(p + 1);
-            filepath=filepath.ToLower();
-
-            if ((filepath != "gif") && (filepath != "jpg") &&( filepath != "jpeg") && (filepath != "bmp") )
+            string strURL = "YX_UpFile/LinkPic/";
+            string strFileName, strFileType, saveFileName;
+            string allowType = "gif|jpg|jpeg|bmp";
+            strFileName = FileUpload1.FileName;
+            int fdian;
+            fdian = strFileName.IndexOf(".");
+            strFileType = strFileName.Substring(fdian + 1).ToLower();
+            if (strFileType != "gif" && strFileType != "jpg" && strFileType != "jpeg" && strFileType != "bmp")
             {
-                Response.Write("<script>alert('图片只支持－－－gif|jpg|jpeg|bmp');location.href='YX_Upfile.aspx';</script>");
-                // Response.End ends the request here, so a rejected file never reaches SaveAs.
+                Response.Write("<script>alert('图片只支持－－－" + allowType + "');location.href='YX_Upfile.aspx';</script>");
                 Response.End();
             }
-
-            name = sjname() + "."+filepath;
-            
-            // The folder must match ImageUrl so the path written to the form points at the saved
-            // file.
-            string AllPath = Server.MapPath("~") + @"\YX_UpFile\Small\" + name;
-            int i = FileUpload1.FileContent.Length;
-
-            FileUpload1.PostedFile.SaveAs(AllPath);
-            
-            Response.Write("<script>parent.document.form1.imgUrl.value='"+ImageUrl +name+"';</script>");
+            saveFileName = sjname() + "." + strFileType;
+            string serverpath = Server.MapPath("~") + "\\YX_UpFile\\LinkPic\\" + saveFileName;
+            long allowsize = FileUpload1.FileContent.Length;
+            string mysize = allowsize.ToString();
+            FileUpload1.PostedFile.SaveAs(serverpath);
+            Response.Write("<script>parent.document.form1.imgUrl.value='" + SysInfo.System_Http() + strURL + saveFileName + "';</script>");
         }
+
     }
-
-
     public string sjname()
     {
-        string name = null;
-
-
-        // The name is the year, month, day, hour, minute and millisecond numbers joined without
-        // separators or padding.
-        name = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() +
-        DateTime.Now.TimeOfDay.Hours.ToString() + DateTime.Now.TimeOfDay.Minutes.ToString() + DateTime.Now.TimeOfDay.Milliseconds.ToString();
-
-        return name;
+        string myname = null;
+        myname = System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString() + System.DateTime.Now.Day.ToString() + System.DateTime.Now.TimeOfDay.Hours.ToString() + System.DateTime.Now.TimeOfDay.Minutes.ToString() + System.DateTime.Now.TimeOfDay.Milliseconds.ToString();
+        return myname;
     }
+
 }

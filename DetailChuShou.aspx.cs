@@ -75,11 +75,11 @@ public class DetailChuShou : System.Web.UI.Page
     protected RequiredFieldValidator RequiredFieldValidator4;
     protected TextBox TextBox1;
     protected Button Button1;
-    protected UC_UC_ZuiXinCS UC_ZuiXinCS1;
+    protected UserControl UC_ZuiXinCS1;
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        this.Page.Title = Request.QueryString["mz"].ToString();
+        this.Page.Title = Convert.ToString(Request.QueryString["mz"]);
         string House_BianHao = Convert.ToString(this.Page.Request.QueryString["House_BianHao"]);
         if (!IsPostBack)
         {

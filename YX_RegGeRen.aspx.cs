@@ -82,8 +82,13 @@ public partial class YX_RegGeRen : System.Web.UI.Page
                     try
                     {
                         sqlcomm.ExecuteNonQuery();
+                        //服务期从注册时起，按会员等级的有效天数计算
+                        SqlCommand period = new SqlCommand("update YX_GeRenYH set U_CheckedTime=getdate(),U_stopServiceTime=dateadd(day,(select Validity from PerGradeManage where gradename=@U_Type),getdate()) where U_Name=@U_Name", sqlconn);
+                        period.Parameters.AddWithValue("@U_Type", RadioButtonList2.SelectedItem.Text);
+                        period.Parameters.AddWithValue("@U_Name", username);
+                        period.ExecuteNonQuery();
 
-                        Response.Write("<script>alert('注册成功，请到前台登录！');window.location='index.aspx';</script>");
+                        Response.Write("<script>alert('注册成功，请到前台登录！');window.location='Index.aspx';</script>");
                     }
                     catch
                     {
@@ -96,7 +101,7 @@ public partial class YX_RegGeRen : System.Web.UI.Page
                 }
                 else
                 {
-                    ShowMsg.Show_Msg("很抱歉," + RadioButtonList2.SelectedItem.Text + ">>暂停注册", "yx_reggeren.aspx");
+                    ShowMsg.Show_Msg("很抱歉," + RadioButtonList2.SelectedItem.Text + ">>暂停注册", "YX_RegGeRen.aspx");
                     return;
                 }
 

@@ -30,22 +30,22 @@ public partial class YX_SearchESF : System.Web.UI.Page
 
         string sqls;
 
-        if (Request.QueryString["MJMin"] == "" && Request.QueryString["JGMin"] == "")
+        if (string.IsNullOrEmpty(Request.QueryString["MJMin"]) && string.IsNullOrEmpty(Request.QueryString["JGMin"]))
         {
-            if (Convert.ToInt32(Request.QueryString["HX"].ToString()) == 1)
+            if (HX == 1)
             {
-                sqls = "SELECT  A.*,B.TP_BianHao,b.tp_name,c.area_name  FROM YX_ChuShou a inner join yx_tupian b on a.house_bianhao=b.tp_bianhao inner join yx_quyu c on a.area_id =c.area_id where House_RoomNum<=" + HX + " and House_ReleaseDay>0 and House_IsCheck=1 order by house_id desc";
+                sqls = "SELECT  A.*,B.TP_BianHao,b.tp_name,c.area_name  FROM YX_ChuShou a inner join yx_tupian b on a.house_bianhao=b.tp_bianhao inner join yx_quyu c on a.area_id =c.area_id where b.tp_isdefault=1 and House_RoomNum<=" + HX + " and House_ReleaseDay>0 and House_IsCheck=1 order by house_id desc";
             }
-            else if (Convert.ToInt32(Request.QueryString["HX"].ToString()) == 4)
+            else if (HX == 4)
             {
-                sqls = "SELECT  A.*,B.TP_BianHao,b.tp_name,c.area_name  FROM YX_ChuShou a inner join yx_tupian b on a.house_bianhao=b.tp_bianhao inner join yx_quyu c on a.area_id =c.area_id where House_RoomNum>=" + HX + " and House_ReleaseDay>0 and House_IsCheck=1 order by house_id desc";
+                sqls = "SELECT  A.*,B.TP_BianHao,b.tp_name,c.area_name  FROM YX_ChuShou a inner join yx_tupian b on a.house_bianhao=b.tp_bianhao inner join yx_quyu c on a.area_id =c.area_id where b.tp_isdefault=1 and House_RoomNum>=" + HX + " and House_ReleaseDay>0 and House_IsCheck=1 order by house_id desc";
             }
             else
             {
-                sqls = "SELECT  A.*,B.TP_BianHao,b.tp_name,c.area_name  FROM YX_ChuShou a inner join yx_tupian b on a.house_bianhao=b.tp_bianhao inner join yx_quyu c on a.area_id =c.area_id where House_RoomNum=" + HX + " and House_ReleaseDay>0 and House_IsCheck=1 order by house_id desc";
+                sqls = "SELECT  A.*,B.TP_BianHao,b.tp_name,c.area_name  FROM YX_ChuShou a inner join yx_tupian b on a.house_bianhao=b.tp_bianhao inner join yx_quyu c on a.area_id =c.area_id where b.tp_isdefault=1 and House_RoomNum=" + HX + " and House_ReleaseDay>0 and House_IsCheck=1 order by house_id desc";
             }
         }
-        else if (Request.QueryString["JGMin"] == "" && Request.QueryString["HX"] == "")
+        else if (string.IsNullOrEmpty(Request.QueryString["JGMin"]) && string.IsNullOrEmpty(Request.QueryString["HX"]))
         {
             if (Convert.ToInt32(Request.QueryString["MJMin"]) == 0)
             {

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
 using System.Data.SqlClient;
-using PageValidateNamespace;
 
 public partial class region : System.Web.UI.Page
 {

@@ -126,7 +126,7 @@ public partial class Admin_ManageImage : System.Web.UI.Page
     private string CutPicUrl(string PicUrl, string infoname)
     {
         string t = "";
-        int insertpaths = PicUrl.LastIndexOf("\\") + 1;
+        int insertpaths = PicUrl.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
         t = infoname + "/" + PicUrl.Substring(insertpaths);
         return t;
     }

@@ -179,7 +179,7 @@ public partial class Admin_ManageImage2 : System.Web.UI.Page
     private string CutPicUrl(string PicUrl, string infoname)
     {
         string indexpagename = "";
-        int npos = PicUrl.LastIndexOf("\\") + 1;
+        int npos = PicUrl.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
         indexpagename = infoname + "/" + PicUrl.Substring(npos);
         return indexpagename;
     }

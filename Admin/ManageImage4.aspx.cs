@@ -145,7 +145,7 @@ public partial class Admin_ManageImage4 : System.Web.UI.Page
         for (int i = h; i <= k; i++)
         {
             str += "<td><table border=0 cellpadding=0 cellspacing=0 >";
-            str += "<tr><td align=center><a href=" + dirpath + "/" + fi[i].Name + " target=_blanck><img src='../UpLoadFolder/" + CutPicUrl(fi[i].FullName, "Images") + "' width=80 height=80 border=0/> </a><a href=?&ano=" + (k - perpagenum - 1) + "&bno=" + (k - 1) + "&id=" + fi[i].FullName + " onclick='return sss();'>删除</a></td></tr><tr><td align=center><input type=checkbox name=delname value=" + fi[i].FullName + ">" + fi[i].Name.ToString() + "</td></tr><tr><td colspan=2 height=10> </td></tr></table>";
+            str += "<tr><td align=center><a href=" + dirpath + "/" + fi[i].Name + " target=_blanck><img src='../YX_UpFile/" + CutPicUrl(fi[i].FullName, "Images") + "' width=80 height=80 border=0/> </a><a href=?&ano=" + (k - perpagenum - 1) + "&bno=" + (k - 1) + "&id=" + fi[i].FullName + " onclick='return sss();'>删除</a></td></tr><tr><td align=center><input type=checkbox name=delname value=" + fi[i].FullName + ">" + fi[i].Name.ToString() + "</td></tr><tr><td colspan=2 height=10> </td></tr></table>";
             str += "<td width=15  ></td>";
             //每次循环到一行记录的时候，要增加新行。
             if (a % perrownum == 0)
@@ -178,7 +178,7 @@ public partial class Admin_ManageImage4 : System.Web.UI.Page
     private string CutPicUrl(string PicUrl, string infoname)
     {
         string indexpagename = "";
-        int npos = PicUrl.LastIndexOf("\\") + 1;
+        int npos = PicUrl.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
         indexpagename = infoname + "/" + PicUrl.Substring(npos);
         return indexpagename;
     }

@@ -15,12 +15,12 @@ public partial class YX_AddMaster : Page
 	{
 		if (!IsPostBack&&!DenyFunction.IsCheckedLogin("YX_Admin"))
 		{
-			Response.Redirect("../admin/index.aspx");
+			Response.Redirect("../Admin/index.aspx");
 		}
 		string id = Request.QueryString["YX_Mid"];
 		if (!DenyFunction.IsCheckedLogin("YX_Admin"))
 		{
-			Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+			Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
 			Response.End();
 		}
 		if (id != null && !CleanString.RteNum(id))

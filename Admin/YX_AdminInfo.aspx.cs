@@ -16,7 +16,7 @@ public partial class Admin_YX_AdminInfo : System.Web.UI.Page
         {
             if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
             {
-                Response.Redirect("../admin/index.aspx");
+                Response.Redirect("../Admin/index.aspx");
             }
         }
 

@@ -19,7 +19,7 @@ public partial class Admin_YX_AdminLeft : System.Web.UI.Page
         {
             if (!DenyFunction.IsCheckedLogin("YX_Admin"))
             {
-                Response.Redirect("../admin/index.aspx");
+                Response.Redirect("../Admin/index.aspx");
             }
 
         }
@@ -27,7 +27,7 @@ public partial class Admin_YX_AdminLeft : System.Web.UI.Page
         {
             if (!DenyFunction.IsCheckedLogin("YX_Admin"))
             {
-                Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
             }
         }
 

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using Prirario_PChome;
 
 public partial class Admin_YX_AdminWeb : System.Web.UI.Page
 {
@@ -35,7 +34,7 @@ public partial class Admin_YX_AdminWeb : System.Web.UI.Page
         {
             if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
             {
-                Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
                 Response.End();
             }
         }

@@ -15,7 +15,8 @@ public partial class Admin_YX_DelMaster : System.Web.UI.Page
         {
             if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
             {
-                Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
+                Response.End();
             }
         }
         try

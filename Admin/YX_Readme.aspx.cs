@@ -14,7 +14,7 @@ public partial class Admin_YX_Readme : System.Web.UI.Page
         {
             if (!DenyFunction.IsCheckedLogin("YX_Admin"))
             {
-                Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
             }
         }
     }

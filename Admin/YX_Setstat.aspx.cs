@@ -21,7 +21,7 @@ public partial class Admin_YX_Setstat : System.Web.UI.Page
         {
             if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
             {
-                Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
                 Response.End();
             }
  

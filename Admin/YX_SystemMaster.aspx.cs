@@ -16,7 +16,7 @@ public partial class Admin_YX_SystemMaster : System.Web.UI.Page
         {
             if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
             {
-                Response.Redirect("../admin/index.aspx");
+                Response.Redirect("../Admin/index.aspx");
 
             }
         }
@@ -27,7 +27,7 @@ public partial class Admin_YX_SystemMaster : System.Web.UI.Page
             {
                 if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
                 {
-                    Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                    Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
                 }
             }
 

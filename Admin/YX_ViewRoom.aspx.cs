@@ -21,7 +21,7 @@ public partial class Admin_YX_ViewRoom : System.Web.UI.Page
             {
                 if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
                 {
-                    Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                    Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
                 }
             }
             string pagePath = System.Web.HttpContext.Current.Request.ServerVariables["APPL_PHYSICAL_PATH"];

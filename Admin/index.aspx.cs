@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Data.Sql;
-using Prirario_PChome;
 
 public partial class Admin_index : System.Web.UI.Page
 {
@@ -69,7 +68,7 @@ public partial class Admin_index : System.Web.UI.Page
             
             SqlCommand cmd = new SqlCommand(sqlstr, exsql.con);
 
-            cmd.Parameters.Add(new SqlParameter("@YX_AdminUser",SqlDbType.VarChar,8));
+            cmd.Parameters.Add(new SqlParameter("@YX_AdminUser",SqlDbType.VarChar,50));
             cmd.Parameters["@YX_AdminUser"].Value = username_str;
             cmd.Parameters.Add(new SqlParameter("@YX_Pwd",SqlDbType.VarChar,50));
             cmd.Parameters["@YX_Pwd"].Value = pwd_str;
@@ -86,7 +85,7 @@ public partial class Admin_index : System.Web.UI.Page
                 if (ds.Tables["tb1"].Rows.Count <= 0)
                 {
                   
-                        Server.Transfer("index.aspx",false);
+                        Response.Redirect("index.aspx");
                         Response.End();
                     
                 }

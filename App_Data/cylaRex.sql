@@ -941,6 +941,9 @@ INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CM
 <tr><td colspan="2"><b>最新出售</b> <a href="/YX_SuoYouCS.aspx">更多</a>
 {#Hope_ZuiXinCS*60,240,80,80,0,20,1,22,10,0,,·,gray,white#}
 </td></tr>
+<tr><td colspan="2"><b>二手房查询</b>
+{#Hope_ErShouFangCX*22,1,30,240,2,2,2,gray,white,white#}
+</td></tr>
 <tr><td colspan="2"><b>最新出租</b> <a href="/YX_SuoYouCZ.aspx">更多</a>
 {#Hope_GeRenCZ*1,60,240,80,80,100,20,1,22,10,0,,·,gray,white#}
 </td></tr>
@@ -1269,6 +1272,28 @@ INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CM
 <tr><td>联系人：</td><td>{$Name$}</td><td>电话：</td><td>{$Phone$}</td></tr>
 <tr><td>Email：</td><td>{$Email$}</td><td>公司：</td><td>{$CompanyName$}</td></tr>
 </table>
+<form method="post" action="DetailChuZu.aspx"><input type="hidden" name="ID" value="{$Number$}" />
+<table width="960" align="center" border="1" cellpadding="4" cellspacing="0" style="border-collapse:collapse">
+<tr><td colspan="2"><b>预约看房</b></td></tr>
+<tr><td>姓名：</td><td><input type="text" name="UserName" /></td></tr>
+<tr><td>电话：</td><td><input type="text" name="Tel" /></td></tr>
+<tr><td>Email：</td><td><input type="text" name="Email" /></td></tr>
+<tr><td>QQ：</td><td><input type="text" name="QQ" /></td></tr>
+<tr><td>留言：</td><td><textarea name="Content" rows="4" cols="50"></textarea></td></tr>
+<tr><td colspan="2" align="center"><input type="submit" value="预约" /></td></tr>
+</table></form>
+<form method="post" action="DetailChuZu.aspx"><input type="hidden" name="ID" value="{$Number$}" />
+<table width="960" align="center" border="1" cellpadding="4" cellspacing="0" style="border-collapse:collapse">
+<tr><td><b>网友点评</b></td></tr>
+<tr><td>交通：<select name="jiaotong"><option>好</option><option>一般</option><option>差</option></select>
+物业：<select name="wuye"><option>好</option><option>一般</option><option>差</option></select>
+地段：<select name="diduan"><option>好</option><option>一般</option><option>差</option></select>
+环境：<select name="huanjing"><option>好</option><option>一般</option><option>差</option></select>
+配套：<select name="peitao"><option>好</option><option>一般</option><option>差</option></select>
+租金：<select name="shoujia"><option>合理</option><option>偏高</option><option>偏低</option></select></td></tr>
+<tr><td><textarea name="content" rows="4" cols="60"></textarea></td></tr>
+<tr><td align="center"><input type="submit" value="发表点评" /></td></tr>
+</table></form>
 #cylaRex_Web_Bottom#
 </body>
 </html>', 1)
@@ -1667,5 +1692,129 @@ CREATE TABLE YX_PingLun (
     PL_Content nvarchar(1000),
     PL_ISCHECK bit NOT NULL DEFAULT 0,
     PL_PublishDate datetime DEFAULT getdate()
+)
+GO
+-- Recommended sales (YX_TuiJianCS.aspx): approved, still shown, and recommended by an administrator.
+CREATE VIEW YX_TuiJianCS AS
+SELECT A.*, B.Area_Name
+FROM YX_ChuShou AS A
+INNER JOIN YX_QuYu AS B ON A.Area_ID = B.Area_ID
+WHERE A.House_IsCheck = 1 AND A.House_ReleaseDay > 0 AND A.House_IsCommend = 1
+GO
+-- One estate's sales (UC/UC_JingPinXQCS.ascx, filtered there by House_Addrinfo): approved and
+-- still shown, as the estates list of the templates (Hope_JingPinXiaoQuCS) counts them.
+CREATE VIEW YX_JingPinXQCS AS
+SELECT A.*, B.Area_Name
+FROM YX_ChuShou AS A
+INNER JOIN YX_QuYu AS B ON A.Area_ID = B.Area_ID
+WHERE A.House_IsCheck = 1 AND A.House_ReleaseDay > 0
+GO
+
+-- issue 13: Visitor: rental and wanted-to-rent lists, details, search, bookings
+-- Recommended rentals (YX_TuiJianCZ.aspx): approved, recommended and still published, with their district.
+CREATE VIEW YX_TuiJianCZ AS
+SELECT A.*, B.Area_Name
+FROM YX_ChuZu AS A
+INNER JOIN YX_QuYu AS B ON A.Area_ID = B.Area_ID
+WHERE A.HR_IsCheck = 1 AND A.HR_IsCommend = 1 AND A.HR_PublishPeriod > 0
+GO
+-- Short-term wanted-to-rent posts (YX_DuanQiQZ.aspx): approved, still valid, shortest term half a year or less.
+CREATE VIEW YX_DQQZ AS
+SELECT A.*, B.Area_Name
+FROM YX_QiuZu AS A
+INNER JOIN YX_QuYu AS B ON A.Area_ID = B.Area_ID
+WHERE A.TE_Check = 1 AND A.TE_Validity > 0
+  AND A.TE_HireMinNum IN (N'1个月', N'2个月', N'3个月', N'半年')
+GO
+-- Agencies' wanted-to-rent posts (UC/UC_ZhongJieQZ.ascx, CylaRexCMS.Hope_ZhongJieQZ): approved and valid.
+CREATE VIEW YX_ZhongJieQZ AS
+SELECT A.*, B.Area_Name
+FROM YX_QiuZu AS A
+INNER JOIN YX_QuYu AS B ON A.Area_ID = B.Area_ID
+WHERE A.TE_Check = 1 AND A.TE_Validity > 0 AND A.TE_Type = N'中介求租'
+GO
+
+-- issue 9: Admin area: channels, article categories, articles, templates and static pages
+-- YX_AddChannel adds a channel of the template in use (an int is passed for @YX_Template).
+CREATE PROCEDURE YX_CMSAddChannel
+    @YX_ChannelName varchar(50),
+    @YX_ChannelExc varchar(100),
+    @YX_ChannelType int,
+    @YX_ChannelMode int,
+    @YX_ChannelDir varchar(10),
+    @YX_ChannelStat int,
+    @YX_ChannelUrl varchar(50),
+    @YX_Template varchar(50)
+AS
+BEGIN
+    INSERT INTO YX_Channel (YX_ChannelName, YX_ChannelExc, YX_ChannelType, YX_Template, YX_ChannelMode, YX_ChannelDir, YX_ChannelStat, YX_ChannelUrl)
+    VALUES (@YX_ChannelName, @YX_ChannelExc, @YX_ChannelType, @YX_Template, @YX_ChannelMode, @YX_ChannelDir, @YX_ChannelStat, @YX_ChannelUrl)
+END
+GO
+-- Article categories as a tree (SolsaLio_List.Add_ArticleClass gives YX_ID itself as max+1):
+-- YX_ParentPath "0,3,7", YX_DePath depth, YX_RootID top category, YX_Child count of children,
+-- YX_PrevID/YX_NextID siblings, YX_OrderID the order of the whole list; YX_ChannelClass the channel.
+CREATE TABLE YX_Article_CMSClass (
+    YX_ID int PRIMARY KEY,
+    YX_ClassName varchar(50),
+    YX_ParentID int NOT NULL DEFAULT 0,
+    YX_ParentPath varchar(100),
+    YX_DePath int NOT NULL DEFAULT 0,
+    YX_RootID int NOT NULL DEFAULT 0,
+    YX_Child int NOT NULL DEFAULT 0,
+    YX_PrevID int NOT NULL DEFAULT 0,
+    YX_NextID int NOT NULL DEFAULT 0,
+    YX_OrderID int NOT NULL DEFAULT 0,
+    YX_KeysWord varchar(50),
+    YX_ClassTxt text,
+    YX_ChannelClass int,
+    YX_ArticleType int NOT NULL DEFAULT 0
+)
+GO
+-- Articles (CylaRex_CMSArticle): YX_NewsSH 1 = approved; YX_Stat1..3 the flags the admin sets in
+-- bulk; YX_URL the static page that Yx_GetNewsHTML writes.
+CREATE TABLE YX_CmsArticle (
+    YX_ID int IDENTITY(1,1) PRIMARY KEY,
+    YX_newsclass int,
+    YX_Stat1 int NOT NULL DEFAULT 0,
+    YX_Stat2 int NOT NULL DEFAULT 0,
+    YX_Stat3 int NOT NULL DEFAULT 0,
+    YX_ShowPic int NOT NULL DEFAULT 0,
+    YX_NewsSH int NOT NULL DEFAULT 0,
+    YX_newstitle varchar(50),
+    YX_PicUrl varchar(50),
+    YX_Content text,
+    YX_Addtime datetime,
+    YX_ViewNum int NOT NULL DEFAULT 0,
+    YX_ChannelID int,
+    YX_URL varchar(200)
+)
+GO
+-- Products of a category; deleting an article category deletes its products (YX_AddArticleClass).
+CREATE TABLE YX_Product (
+    YX_ID int IDENTITY(1,1) PRIMARY KEY,
+    YX_Class int
+)
+GO
+-- issue 10: Admin area: announcements, friend links, Inves list, tag pages, news comments
+CREATE TABLE announcement (
+    announcement_id int IDENTITY(1,1) PRIMARY KEY,
+    announcement_title nvarchar(100),
+    announcement_content ntext,
+    announcement_hit int NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE YX_Inves (
+    YX_ID int IDENTITY(1,1) PRIMARY KEY,
+    YX_InvesName varchar(50)
+)
+GO
+-- News comments (News/BiaoDanChuLi.aspx, NewsCont.aspx); GuanLian is the news item's id.
+CREATE TABLE NewsPingLun (
+    ID int IDENTITY(1,1) PRIMARY KEY,
+    Pname nvarchar(50),
+    NeiRong nvarchar(200),
+    SiJian nvarchar(50),
+    GuanLian int
 )
 GO

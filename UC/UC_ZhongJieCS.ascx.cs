@@ -20,10 +20,10 @@ public partial class UC_UC_ZhongJieCS :System.Web.UI.UserControl
     //绑定数据记录
     private void bindGV()
     {
-        // Only listings with House_IsCheck equal to 1 and House_ReleaseDay greater than 0 are
-        // shown, joined to their district. There is no ORDER BY, so the row order, and with it
+        // Only agency listings with House_IsCheck equal to 1 and House_ReleaseDay greater than 0
+        // are shown, joined to their district. There is no ORDER BY, so the row order, and with it
         // which rows land on each page, is not fixed by the query.
-        string strSql = "SELECT  *  FROM YX_ChuShou AS A  inner join YX_QuYu AS B on A.Area_ID=B.Area_ID WHERE A.House_IsCheck=1 and A.House_ReleaseDay>0";//查询语句返回一个数据集
+        string strSql = "SELECT  *  FROM YX_ChuShou AS A  inner join YX_QuYu AS B on A.Area_ID=B.Area_ID WHERE A.House_IsCheck=1 and A.House_ReleaseDay>0 and A.House_Type='中介出售'";//查询语句返回一个数据集
 
         SqlConnection sconn = new SqlConnection(YXSQL.SQLConnString);
         try

@@ -101,7 +101,7 @@ public partial class CylaRexCMS : IHtmlTag
             string fangxing=HttpUtility.HtmlEncode(yx_myreader["TE_HouseHoldA"].ToString()+"室"+ yx_myreader["TE_HouseOfficeA"].ToString()+"厅-"
                             +yx_myreader["TE_HouseHoldB"].ToString()+"室"+yx_myreader["TE_HouseOfficeB"].ToString()+"厅");
             //拼凑出租金
-            string zujin=HttpUtility.HtmlEncode(yx_myreader["TE_HireMin"].ToString()+"--"+yx_myreader["TE_HireMin"].ToString()+"元/月");
+            string zujin=HttpUtility.HtmlEncode(yx_myreader["TE_HireMin"].ToString()+"--"+yx_myreader["TE_HireMax"].ToString()+"元/月");
             //拼凑面积
             string mianji=HttpUtility.HtmlEncode(yx_myreader["TE_SizeMin"].ToString()+"--"+yx_myreader["TE_SizeMax"].ToString()+"平米");
 
@@ -216,7 +216,7 @@ public partial class CylaRexCMS : IHtmlTag
             string fangxing = HttpUtility.HtmlEncode(yx_myreader["TE_HouseHoldA"].ToString() + "室" + yx_myreader["TE_HouseOfficeA"].ToString() + "厅-"
                             + yx_myreader["TE_HouseHoldB"].ToString() + "室" + yx_myreader["TE_HouseOfficeB"].ToString() + "厅");
             //拼凑出租金
-            string zujin = HttpUtility.HtmlEncode(yx_myreader["TE_HireMin"].ToString() + "--" + yx_myreader["TE_HireMin"].ToString() + "元/月");
+            string zujin = HttpUtility.HtmlEncode(yx_myreader["TE_HireMin"].ToString() + "--" + yx_myreader["TE_HireMax"].ToString() + "元/月");
             //拼凑面积
             string mianji = HttpUtility.HtmlEncode(yx_myreader["TE_SizeMin"].ToString() + "--" + yx_myreader["TE_SizeMax"].ToString() + "平米");
             // The record number is URL-encoded once here and reused in all five links of the row,

@@ -96,7 +96,7 @@ public partial class CylaRexCMS: CylaRex.InterfaseHtml.IHtmlTag
             // 2, 1, 3 and 2 give "2室1厅-3室2厅".
             strHouseLX = HttpUtility.HtmlEncode(objSDR["TE_HouseHoldA"].ToString() + "室" + objSDR["TE_HouseOfficeA"].ToString()
                 + "厅-" + objSDR["TE_HouseHoldB"].ToString() + "室" + objSDR["TE_HouseOfficeB"].ToString() + "厅");
-            strHouseZJ = HttpUtility.HtmlEncode(objSDR["TE_HireMax"].ToString() + "--" + objSDR["TE_HireMax"].ToString() + "元/月");
+            strHouseZJ = HttpUtility.HtmlEncode(objSDR["TE_HireMin"].ToString() + "--" + objSDR["TE_HireMax"].ToString() + "元/月");
             // The size is shown as a min--max range. For example, 60 and 90 give "60--90平米".
             strHouseMJ = HttpUtility.HtmlEncode(objSDR["TE_SizeMin"].ToString() + "--" + objSDR["TE_SizeMax"].ToString() + "平米");
             string strAreaName = HttpUtility.HtmlEncode(objSDR["Area_Name"].ToString());
@@ -119,7 +119,7 @@ public partial class CylaRexCMS: CylaRex.InterfaseHtml.IHtmlTag
                     // The address is encoded after it is cut, so the limit counts raw characters
                     // and not entities. For example, with dizhiZiShu 6, "A&B Garden Road" becomes
                     // "A&amp;B Ga..." on the page.
-                    TableNR.Append("<td width=" + dizhiWidth + " height=" + height + " align=\"left\" valign=\"top\">" + dizhiLogo + "<a href='DetailChuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + HttpUtility.HtmlEncode(objSDR["TE_SmallArea"].ToString().Substring(0, dizhiZiShu)) + "...</a></td>");
+                    TableNR.Append("<td width=" + dizhiWidth + " height=" + height + " align=\"left\" valign=\"top\">" + dizhiLogo + "<a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + HttpUtility.HtmlEncode(objSDR["TE_SmallArea"].ToString().Substring(0, dizhiZiShu)) + "...</a></td>");
                     TableNR.Append("<td width=" + huxingWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseLX + "</a></td>");
                     TableNR.Append("<td width=" + mianjiWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseMJ + "</a></td>");
                     TableNR.Append("<td width=" + zujinWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseZJ + "</a></td>");
@@ -131,7 +131,7 @@ public partial class CylaRexCMS: CylaRex.InterfaseHtml.IHtmlTag
                 else
                 {
                     TableNR.Append("<td width=" + quyuWidrh + " height=" + height + " align=\"left\" valign=\"top\">" + quyuLogo + strAreaName + "</td>");
-                    TableNR.Append("<td width=" + dizhiWidth + " height=" + height + " align=\"left\" valign=\"top\">" + dizhiLogo + "<a href='DetailChuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + HttpUtility.HtmlEncode(objSDR["TE_SmallArea"].ToString().Substring(0, dizhiZiShu)) + "...</a></td>");
+                    TableNR.Append("<td width=" + dizhiWidth + " height=" + height + " align=\"left\" valign=\"top\">" + dizhiLogo + "<a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + HttpUtility.HtmlEncode(objSDR["TE_SmallArea"].ToString().Substring(0, dizhiZiShu)) + "...</a></td>");
                     TableNR.Append("<td width=" + huxingWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseLX + "</a></td>");
                     TableNR.Append("<td width=" + mianjiWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseMJ + "</a></td>");
                     TableNR.Append("<td width=" + zujinWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseZJ + "</a></td>");
@@ -145,7 +145,7 @@ public partial class CylaRexCMS: CylaRex.InterfaseHtml.IHtmlTag
                 if (objSDR["AC_ShopName"].ToString().Length > guishuZiShu)
                 {
                     TableNR.Append("<td width=" + quyuWidrh + " height=" + height + " align=\"left\" valign=\"top\">" + quyuLogo + strAreaName + "</td>");
-                    TableNR.Append("<td width=" + dizhiWidth + " height=" + height + " align=\"left\" valign=\"top\">" + dizhiLogo + "<a href='DetailChuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + HttpUtility.HtmlEncode(objSDR["TE_SmallArea"].ToString()) + "</a></td>");
+                    TableNR.Append("<td width=" + dizhiWidth + " height=" + height + " align=\"left\" valign=\"top\">" + dizhiLogo + "<a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + HttpUtility.HtmlEncode(objSDR["TE_SmallArea"].ToString()) + "</a></td>");
                     TableNR.Append("<td width=" + huxingWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseLX + "</a></td>");
                     TableNR.Append("<td width=" + mianjiWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseMJ + "</a></td>");
                     TableNR.Append("<td width=" + zujinWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseZJ + "</a></td>");
@@ -155,7 +155,7 @@ public partial class CylaRexCMS: CylaRex.InterfaseHtml.IHtmlTag
                 else
                 {
                     TableNR.Append("<td width=" + quyuWidrh + " height=" + height + " align=\"left\" valign=\"top\">" + quyuLogo + strAreaName + "</td>");
-                    TableNR.Append("<td width=" + dizhiWidth + " height=" + height + " align=\"left\" valign=\"top\">" + dizhiLogo + "<a href='DetailChuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + HttpUtility.HtmlEncode(objSDR["TE_SmallArea"].ToString()) + "</a></td>");
+                    TableNR.Append("<td width=" + dizhiWidth + " height=" + height + " align=\"left\" valign=\"top\">" + dizhiLogo + "<a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + HttpUtility.HtmlEncode(objSDR["TE_SmallArea"].ToString()) + "</a></td>");
                     TableNR.Append("<td width=" + huxingWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseLX + "</a></td>");
                     TableNR.Append("<td width=" + mianjiWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseMJ + "</a></td>");
                     TableNR.Append("<td width=" + zujinWidth + " height=" + height + " align=\"left\" valign=\"top\"><a href='DetailQiuZu.aspx?TE_BianHao=" + strBianHao + "' target=_blank>" + strHouseZJ + "</a></td>");

@@ -60,7 +60,7 @@ public partial class CylaRexCMS : IHtmlTag
             // The size is shown as a range, for example 80-120平米 when CS_SizeMin is 80 and
             // CS_SizeMax is 120.
             strMianJi = HtmlText(dr["CS_SizeMin"]) + "-" + HtmlText(dr["CS_SizeMax"]) + "平米";
-            strShouJia = HtmlText(dr["CS_PriceMax"]) + "-" + HtmlText(dr["CS_PriceMin"]) + "万元";
+            strShouJia = HtmlText(dr["CS_PriceMin"]) + "-" + HtmlText(dr["CS_PriceMax"]) + "万元";
 
             sbHtml.Append("<tr>");
             // The address is cut only when it is strictly longer than dizhiZiShu, so Substring(0,
@@ -208,7 +208,7 @@ public partial class CylaRexCMS : IHtmlTag
         while (dr.Read())
         {
             strMianJi = HtmlText(dr["CS_SizeMin"]) + "-" + HtmlText(dr["CS_SizeMax"]);
-            strShouJia = HtmlText(dr["CS_PriceMax"]) + "-" + HtmlText(dr["CS_PriceMin"]) + "万元";
+            strShouJia = HtmlText(dr["CS_PriceMin"]) + "-" + HtmlText(dr["CS_PriceMax"]) + "万元";
           
 
             sbHtml.Append("<tr>");

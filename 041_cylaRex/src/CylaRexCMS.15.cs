@@ -325,7 +325,7 @@ public partial class CylaRexCMS:IHtmlTag
             // A brNum of 0 throws a DivideByZeroException here.
             if (i % brNum == 0)
             {
-                sb.Append("</tr></tr>");
+                sb.Append("</tr><tr>");
             }
             i++;
         }
@@ -370,7 +370,7 @@ public partial class CylaRexCMS:IHtmlTag
                 sb.Append("</td>");
                 if (i % brNum == 0)
                 {
-                    sb.Append("</tr></tr>");
+                    sb.Append("</tr><tr>");
                 }
                 // i only advances for entries that are shown, so row breaks count shown entries
                 // rather than rows read.
@@ -497,14 +497,14 @@ public partial class CylaRexCMS:IHtmlTag
             sb.Append("<td>");
             sb.Append("<table width='100%' border='0' cellspacing='0' cellpadding='0'>");
             sb.Append("<tr>");
-            // Each title opens JinTaiHtml.aspx in a new window, keyed by CityZxID.
-            sb.Append("<td><a href='#' onclick=window.open('JinTaiHtml.aspx?CityZxID=" + rder1["CityZxID"] + "') style='text-decoration:none'>·" + EncodeHtml(rder1["CityZxTitle"]) + "</a></td>");
+            // Each title opens Member/SellFlats/JinTaiHtml.aspx in a new window, keyed by CityZxID.
+            sb.Append("<td><a href='#' onclick=window.open('Member/SellFlats/JinTaiHtml.aspx?CityZxID=" + rder1["CityZxID"] + "') style='text-decoration:none'>·" + EncodeHtml(rder1["CityZxTitle"]) + "</a></td>");
             sb.Append("</tr>");
             sb.Append("</table>");
             sb.Append("</td>");
             if (i % brNum == 0)
             {
-                sb.Append("</tr></tr>");
+                sb.Append("</tr><tr>");
             }
             i++;
         }
@@ -543,13 +543,13 @@ public partial class CylaRexCMS:IHtmlTag
             sb.Append("<td>");
             sb.Append("<table width='100%' border='0' cellspacing='0' cellpadding='0'>");
             sb.Append("<tr>");
-            sb.Append("<td><a href='#' onclick=window.open('JinTaiHtml.aspx?CityZxID=" + rder1["CityZxID"] + "') style='text-decoration:none'>·" + EncodeHtml(rder1["CityZxTitle"]) + "</a></td>");
+            sb.Append("<td><a href='#' onclick=window.open('Member/SellFlats/JinTaiHtml.aspx?CityZxID=" + rder1["CityZxID"] + "') style='text-decoration:none'>·" + EncodeHtml(rder1["CityZxTitle"]) + "</a></td>");
             sb.Append("</tr>");
             sb.Append("</table>");
             sb.Append("</td>");
             if (i % brNum == 0)
             {
-                sb.Append("</tr></tr>");
+                sb.Append("</tr><tr>");
             }
             i++;
         }

@@ -51,10 +51,9 @@ public partial class CylaRexCMS : IHtmlTag
             sb.Append("<td width='74%' align='left' valign='middle'><a href='#' onclick=window.open('JinTaiHtml.aspx?CityZxID=" + dr["CityZxID"] + "') style='text-decoration:none'>" + Html(dr["CityZxTitle"]) + "</a></td>");
             sb.Append("</tr>");
             sb.Append("<tr>");
-            // The teaser is the first five characters of CityZxCount followed by dots.
-            // Substring(0, 5) throws ArgumentOutOfRangeException when the text is shorter than
-            // five characters, and the whole fragment then fails.
-            sb.Append("<td align='left' valign='top'>" + dr["CityZxCount"].ToString().Substring(0, 5) + "......</td>");
+            // The teaser is the first five characters of CityZxCount followed by dots; shorter
+            // text is padded first, so Substring(0, 5) stays in range.
+            sb.Append("<td align='left' valign='top'>" + dr["CityZxCount"].ToString().PadRight(5).Substring(0, 5) + "......</td>");
             sb.Append("</tr>");
             sb.Append("</table>");
         }
@@ -121,7 +120,7 @@ public partial class CylaRexCMS : IHtmlTag
             sb.Append("<td width='74%' align='left' valign='middle'><a href='#' onclick=window.open('JinTaiHtml.aspx?CityZxID=" + dr["CityZxID"] + "') style='text-decoration:none'>" + Html(dr["CityZxTitle"]) + "</a></td>");
             sb.Append("</tr>");
             sb.Append("<tr>");
-            sb.Append("<td align='left' valign='top'>" + dr["CityZxCount"].ToString().Substring(0, 5) + "......</td>");
+            sb.Append("<td align='left' valign='top'>" + dr["CityZxCount"].ToString().PadRight(5).Substring(0, 5) + "......</td>");
             sb.Append("</tr>");
             sb.Append("</table>");
         }

@@ -211,7 +211,7 @@ public partial class CylaRexCMS : IHtmlTag
                                         switch (type13)
                                         {
                                             case "400":
-                                                wherestr1 += " and House_Size1=400";
+                                                wherestr1 += " and House_Size1<40";
                                                 break;
                                             case "40-60":
                                                 wherestr1 += " and House_Size1>=40 and House_Size1<60";
@@ -280,7 +280,7 @@ public partial class CylaRexCMS : IHtmlTag
                                     strb.Append("<td colspan='2'>详细地址:" + dr1["House_Addressinfo"] + "</td>");
                                     strb.Append("</tr>");
                                     strb.Append("<tr>");
-                                    strb.Append("<td colspan='2'><a href='DetailChuShou.aspx?House_BianHao=" + dr1["House_ID"] + "' style='text-decoration:none'><img src='images/xx.jpg' width='80' height='22' border='0' /></a></td>");
+                                    strb.Append("<td colspan='2'><a href='DetailChuShou.aspx?House_BianHao=" + dr1["House_BianHao"] + "' style='text-decoration:none'><img src='images/xx.jpg' width='80' height='22' border='0' /></a></td>");
                                     strb.Append("</tr>");
                                     strb.Append("</tbody>");
                                     strb.Append("</table>");
@@ -301,7 +301,7 @@ public partial class CylaRexCMS : IHtmlTag
                                 }
                                 else
                                 {
-                                    wherestr2 = "";
+                                    wherestr2 = "where 1=1 ";
                                 }
                                 if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["quyu"]))
                                 {
@@ -323,22 +323,22 @@ public partial class CylaRexCMS : IHtmlTag
                                         switch (type123)
                                         {
                                             case "3000元以内":
-                                                wherestr2 += " and House_InputPrice<3000";
+                                                wherestr2 += " and CS_PriceMin<3000";
                                                 break;
                                             case "3000-5000元":
-                                                wherestr2 += " and House_InputPrice>=3000 and House_InputPrice<5000";
+                                                wherestr2 += " and CS_PriceMin>=3000 and CS_PriceMin<5000";
                                                 break;
                                             case "5000-8000元":
-                                                wherestr2 += " and House_InputPrice>=5000 and House_InputPrice<8000";
+                                                wherestr2 += " and CS_PriceMin>=5000 and CS_PriceMin<8000";
                                                 break;
                                             case "8000-12000元":
-                                                wherestr2 += " and House_InputPrice>=8000 and House_InputPrice<12000";
+                                                wherestr2 += " and CS_PriceMin>=8000 and CS_PriceMin<12000";
                                                 break;
                                             case "12000-20000元":
-                                                wherestr2 += " and House_InputPrice>=12000 and House_InputPrice<20000";
+                                                wherestr2 += " and CS_PriceMin>=12000 and CS_PriceMin<20000";
                                                 break;
                                             case "20000元以上":
-                                                wherestr2 += " and House_InputPrice>20000";
+                                                wherestr2 += " and CS_PriceMin>20000";
                                                 break;
                                         }
                                     }
@@ -353,22 +353,22 @@ public partial class CylaRexCMS : IHtmlTag
                                         switch (type13)
                                         {
                                             case "400":
-                                                wherestr2 += " and House_Size1=400";
+                                                wherestr2 += " and CS_SizeMin<40";
                                                 break;
                                             case "40-60":
-                                                wherestr2 += " and House_Size1>=40 and House_Size1<60";
+                                                wherestr2 += " and CS_SizeMin>=40 and CS_SizeMin<60";
                                                 break;
                                             case "60-80":
-                                                wherestr2 += " and House_Size1>=60 and House_Size1<80";
+                                                wherestr2 += " and CS_SizeMin>=60 and CS_SizeMin<80";
                                                 break;
                                             case "80-120":
-                                                wherestr2 += " and House_Size1>=80 and House_Size1<120";
+                                                wherestr2 += " and CS_SizeMin>=80 and CS_SizeMin<120";
                                                 break;
                                             case "120-180":
-                                                wherestr2 += " and House_Size1>=120 and House_Size1<180";
+                                                wherestr2 += " and CS_SizeMin>=120 and CS_SizeMin<180";
                                                 break;
                                             case "180":
-                                                wherestr2 += " and House_Size1>180";
+                                                wherestr2 += " and CS_SizeMin>180";
                                                 break;
                                         }
                                     }
@@ -423,7 +423,7 @@ public partial class CylaRexCMS : IHtmlTag
                                     strb.Append("<td colspan='2'>详细地址:" + dr2["CS_Address"] + "</td>");
                                     strb.Append("</tr>");
                                     strb.Append("<tr>");
-                                    strb.Append("<td colspan='2'><a href='DetailQiuGou.aspx?CS_BianHao=" + dr2["CS_ID"] + "' style='text-decoration:none'><img src='images/xx.jpg' width='80' height='22' border='0' /></a></td>");
+                                    strb.Append("<td colspan='2'><a href='DetailQiuGou.aspx?CS_BianHao=" + dr2["CS_BianHao"] + "' style='text-decoration:none'><img src='images/xx.jpg' width='80' height='22' border='0' /></a></td>");
                                     strb.Append("</tr>");
                                     strb.Append("</tbody>");
                                     strb.Append("</table>");

@@ -252,16 +252,16 @@ public partial class CylaRexCMS : IHtmlTag
                                                  selectSqlQueryYx2ContorlOldHouse += " and inputprice<=20";
                                                  break;
                                              case "20-40万":
-                                                 selectSqlQueryYx2ContorlOldHouse += "and inputprice>=10 andinputprice<20 ";
+                                                 selectSqlQueryYx2ContorlOldHouse += " and inputprice>=20 and inputprice<40 ";
                                                  break;
                                              case "40-70万":
-                                                 selectSqlQueryYx2ContorlOldHouse += " inputprice>=40 andinputprice<70";
+                                                 selectSqlQueryYx2ContorlOldHouse += " and inputprice>=40 and inputprice<70";
                                                  break;
                                              case "70-120万":
-                                                 selectSqlQueryYx2ContorlOldHouse += "inputprice>=70 and inputprice<120";
+                                                 selectSqlQueryYx2ContorlOldHouse += " and inputprice>=70 and inputprice<120";
                                                  break;
                                              case "120-200万":
-                                                 selectSqlQueryYx2ContorlOldHouse += "inputprice>=120 and inputprice<200";
+                                                 selectSqlQueryYx2ContorlOldHouse += " and inputprice>=120 and inputprice<200";
                                                  break;
                                              default:
                                                  selectSqlQueryYx2ContorlOldHouse += " and CS_PriceMin like '%%' or CS_PriceMax like '%%'";
@@ -281,16 +281,16 @@ public partial class CylaRexCMS : IHtmlTag
                                                  selectSqlQueryYx2ContorlOldHouse += "  and housesize1<=40";
                                                  break;
                                              case "40-60㎡":
-                                                 selectSqlQueryYx2ContorlOldHouse += "  and housesize1>40 and housesize1>60 ";
+                                                 selectSqlQueryYx2ContorlOldHouse += "  and housesize1>40 and housesize1<60 ";
                                                  break;
                                              case "60-80㎡":
-                                                 selectSqlQueryYx2ContorlOldHouse += "  and housesize1>60 and housesize1>80 ";
+                                                 selectSqlQueryYx2ContorlOldHouse += "  and housesize1>60 and housesize1<80 ";
                                                  break;
                                              case "80-120㎡":
-                                                 selectSqlQueryYx2ContorlOldHouse += "  and housesize1>80 and housesize1>120 ";
+                                                 selectSqlQueryYx2ContorlOldHouse += "  and housesize1>80 and housesize1<120 ";
                                                  break;
                                              case "120-180㎡":
-                                                 selectSqlQueryYx2ContorlOldHouse += "  and housesize1>120 and housesize1>180 ";
+                                                 selectSqlQueryYx2ContorlOldHouse += "  and housesize1>120 and housesize1<180 ";
                                                  break;
                                              default:
                                                  selectSqlQueryYx2ContorlOldHouse += " and housesize1 like '%%' or housesize1 like '%%'";
@@ -554,7 +554,7 @@ public partial class CylaRexCMS : IHtmlTag
                                                     selectSqlQueryYx3ContorlOldChu += " and TE_HouseHoldA=2 and TE_HouseOfficeA=1";
                                                     break;
                                                 case "3室":
-                                                    selectSqlQueryYx3ContorlOldChu += "TE_HouseHoldA=3";
+                                                    selectSqlQueryYx3ContorlOldChu += " and TE_HouseHoldA=3";
                                                     break;
                                                 case "3室1厅":
                                                     selectSqlQueryYx3ContorlOldChu += " and TE_HouseHoldA=3 and TE_HouseOfficeA=1";
@@ -563,7 +563,7 @@ public partial class CylaRexCMS : IHtmlTag
                                                     selectSqlQueryYx3ContorlOldChu += " and TE_HouseHoldA=3 and TE_HouseOfficeA=2";
                                                     break;
                                                 case "4室":
-                                                    selectSqlQueryYx3ContorlOldChu += "TE_HouseHoldA=4";
+                                                    selectSqlQueryYx3ContorlOldChu += " and TE_HouseHoldA=4";
                                                     break;
                                                 case "4室2厅":
                                                     selectSqlQueryYx3ContorlOldChu += " and TE_HouseHoldA=4 and TE_HouseOfficeA=2";
@@ -729,7 +729,7 @@ public partial class CylaRexCMS : IHtmlTag
                                                         comKeyWord += " and HR_Household=2 and HR_HouseOffice=1";
                                                         break;
                                                     case "3室":
-                                                        comKeyWord += "HR_Household=3";
+                                                        comKeyWord += " and HR_Household=3";
                                                         break;
                                                     case "3室1厅":
                                                         comKeyWord += " and HR_Household=3 and HR_HouseOffice=1";
@@ -738,7 +738,7 @@ public partial class CylaRexCMS : IHtmlTag
                                                         comKeyWord += " and HR_Household=3 and HR_HouseOffice=2";
                                                         break;
                                                     case "4室":
-                                                        comKeyWord += "HR_Household=4";
+                                                        comKeyWord += " and HR_Household=4";
                                                         break;
                                                     case "4室2厅":
                                                         comKeyWord += " and HR_Household=4 and HR_HouseOffice=2";
@@ -808,7 +808,7 @@ public partial class CylaRexCMS : IHtmlTag
                                                         comKeyWord += " and HR_HouseHirePrice>8000";
                                                         break;
                                                     default:
-                                                        comKeyWord += " and HR_HouseHirePrice '%%'";
+                                                        comKeyWord += " and HR_HouseHirePrice like '%%'";
                                                         break;
                                                 }
 
@@ -825,7 +825,7 @@ public partial class CylaRexCMS : IHtmlTag
                                     }
                                     else
                                     {
-                                        comKeyWord += " and smallarea_Address @txtfangWu or hr_smoallarea @txtfangWu ";
+                                        comKeyWord += " and (smallarea_Address like @txtfangWu or hr_smoallarea like @txtfangWu) ";
                                     }
                                 }
                                 // The three parameters are always bound, even when the text does
@@ -879,12 +879,10 @@ public partial class CylaRexCMS : IHtmlTag
                case "yx6":
                  //搜中介，搜商铺
                     string zhiZhaoInfo = "select top 2 * from yx_member_user";
-                    string SQLtiaojian = "     where    ";
-                    // ToString is called on the raw value, so "shopArea" must be present or this
-                    // throws NullReferenceException.
-                    if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["shopArea"].ToString()))
+                    string SQLtiaojian = "     where 1=1 ";
+                    if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["shopArea"]))
                     {
-                        SQLtiaojian += "   Intermediary_address=@shopArea ";
+                        SQLtiaojian += " and Intermediary_address=@shopArea ";
                     }
                     if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["shopNameorshopAddress"]))
                     {

@@ -235,7 +235,7 @@ public partial class CylaRexCMS:IHtmlTag
                 TableStr.Append("区域：" + MyTable.Rows[i]["Area_Name"] + "");
                 TableStr.Append("日期：" + MyTable.Rows[i]["TE_PublishDate"] + "");
                 TableStr.Append("<br />");
-                TableStr.Append("地址：" + "<a ID=\"HyperLink1\" href=\"DetailQiuZu.aspx?TE_BianHao=" + MyTable.Rows[i]["TE_SmallArea"] + "\" Target=\"_blank\">" + MyTable.Rows[i]["TE_SmallArea"] + "</a><br />");
+                TableStr.Append("地址：" + "<a ID=\"HyperLink1\" href=\"DetailQiuZu.aspx?TE_BianHao=" + MyTable.Rows[i]["TE_BianHao"] + "\" Target=\"_blank\">" + MyTable.Rows[i]["TE_SmallArea"] + "</a><br />");
                 TableStr.Append("面积：" + MyTable.Rows[i]["TE_SizeMin"] + "" + "--" + MyTable.Rows[i]["TE_SizeMax"] + "平米&nbsp;");
                 TableStr.Append("楼层：" + MyTable.Rows[i]["TE_FloorMin"] + "" + "--" + MyTable.Rows[i]["TE_FloorMax"] + "层<br />");
                 TableStr.Append("租金：" + MyTable.Rows[i]["TE_HireMin"] + "" + "--" + MyTable.Rows[i]["TE_HireMax"] + "元/月<br />");
@@ -246,7 +246,7 @@ public partial class CylaRexCMS:IHtmlTag
         }
         catch (Exception e)
         {
-            System.Web.HttpContext.Current.Response.Write("<script>alert('查询数据库中的记录时发生错误！详细信息:" + e.Message.ToString() + "');window.location='~/Index.aspx';</script>");
+            System.Web.HttpContext.Current.Response.Write("<script>alert('查询数据库中的记录时发生错误！详细信息:" + e.Message.ToString() + "');window.location='Index.aspx';</script>");
         }
         finally
         {

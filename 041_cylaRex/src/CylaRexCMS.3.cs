@@ -544,7 +544,7 @@ public partial class CylaRexCMS : IHtmlTag
 
     }
     /// <summary>
-    /// Builds a grid of recommended developments (BU_Tj=1). A total of 0 or less becomes 6, so this
+    /// Builds a grid of recommended developments (BU_isRecommendation='1', as LouPanIsTuiJian sets it). A total of 0 or less becomes 6, so this
     /// method never lists every row.
     /// </summary>
     public static string Hope_TuiJianLP(int total, int tableHeight, int tableWidth, int imgWidth, int imgHeight, int orderBy, int showZiShu, int brNum)
@@ -565,10 +565,10 @@ public partial class CylaRexCMS : IHtmlTag
             orderBy = 0;
         }
         string strSql;
-        strSql = "SELECT  * FROM YX_Building WHERE BU_Tj=1";
+        strSql = "SELECT  * FROM YX_Building WHERE BU_isRecommendation='1'";
         if (total != 0)
         {
-            strSql = "SELECT  top " + total + " * FROM YX_Building WHERE BU_Tj=1";
+            strSql = "SELECT  top " + total + " * FROM YX_Building WHERE BU_isRecommendation='1'";
         }
         if (orderBy == 1)
         {
@@ -617,7 +617,7 @@ public partial class CylaRexCMS : IHtmlTag
                     sb.Append("<td><table width='" + tableWidth + "' height='" + tableHeight + "' border=\"1\" cellpadding=\"0\" cellspacing=\"0\">");
                     sb.Append("<tr><td width=\"10\" bordercolor=\"#FF9900\"></td>");
                     sb.Append("<td width=\"10\"><img src='" + HtmlText(dr["BU_Picture"]) + "' width='" + imgWidth + "' height='" + imgHeight + "' /></td><td width=\"10\"></td></tr>");
-                    sb.Append("<tr><td  align=\"center\" colspan=\"3\"><a href='showLP.aspx?BU_ID=" + HtmlText(dr["BU_ID"]) + "'  target=_blank>" + HtmlText(dr["BU_Name"].ToString().Substring(0, showZiShu)) + "...<br></a></td></tr>");
+                    sb.Append("<tr><td  align=\"center\" colspan=\"3\"><a href='Member/SellFlats/ShowLpInfo.aspx?BU_ID=" + HtmlText(dr["BU_ID"]) + "'  target=_blank>" + HtmlText(dr["BU_Name"].ToString().Substring(0, showZiShu)) + "...<br></a></td></tr>");
                     sb.Append("<tr><td align=\"center\" colspan=\"3\">" + Fprice + "</td></tr>");
                     sb.Append("</table></td>");
 
@@ -627,7 +627,7 @@ public partial class CylaRexCMS : IHtmlTag
                     sb.Append("<td><table width='" + tableWidth + "' height='" + tableHeight + "' border=\"1\" cellpadding=\"0\" cellspacing=\"0\">");
                     sb.Append("<tr><td width=\"10\"></td>");
                     sb.Append("<td width=\"10\"><img src='" + HtmlText(dr["BU_Picture"]) + "' width='" + imgWidth + "' height='" + imgHeight + "' /></td><td width=\"10\" bordercolor=\"#FF9900\"></td></tr>");
-                    sb.Append("<tr><td  align=\"center\" colspan=\"3\"><a href='showLP.aspx?BU_ID=" + HtmlText(dr["BU_ID"]) + "'  target=_blank>" + HtmlText(dr["BU_Name"]) + "<br></a></td></tr>");
+                    sb.Append("<tr><td  align=\"center\" colspan=\"3\"><a href='Member/SellFlats/ShowLpInfo.aspx?BU_ID=" + HtmlText(dr["BU_ID"]) + "'  target=_blank>" + HtmlText(dr["BU_Name"]) + "<br></a></td></tr>");
                     sb.Append("<tr><td align=\"center\" colspan=\"3\">" + Fprice + "</td></tr>");
                     sb.Append("</table></td>");
                 }

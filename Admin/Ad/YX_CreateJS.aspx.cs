@@ -36,7 +36,7 @@ public partial class Admin_Ad_YX_CreateJS : System.Web.UI.Page
         }
         dr.Close();
         h2.Close();
-        Response.Write("<script>alert('生成成功，共生成" + a1.ToString() + "个JS');location.href='YX_AdminAd.aspx';</script>");
+        Response.Write("<script>alert('生成成功，共生成" + a1.ToString() + "个JS');location.href='admin.aspx';</script>");
     }
     public void CreateJs(string adurl,string width,string height,string picurl,string exp,string jsname,int adtype)
     { 

@@ -9,15 +9,6 @@ using System.Web.UI.HtmlControls;
 //图片上传页面
 public partial class Admin_Ad_YX_Upfile5 : System.Web.UI.Page
 {
-    protected ProfileCommon Profile
-    {
-        get { return (ProfileCommon)this.Context.Profile; }
-    }
-    protected HttpApplication ApplicationInstance
-    {
-        get { return (HttpApplication)this.Context.ApplicationInstance; }
-    }
-
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)

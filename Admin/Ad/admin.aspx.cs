@@ -10,15 +10,6 @@ using System.Web.UI.HtmlControls;
 
 public partial class ad_admin : System.Web.UI.Page
 {
-    protected ProfileCommon Profile
-    {
-        get { return (ProfileCommon)this.Context.Profile; }
-    }
-    protected HttpApplication ApplicationInstance
-    {
-        get { return (HttpApplication)this.Context.ApplicationInstance; }
-    }
-
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
@@ -39,7 +30,7 @@ public partial class ad_admin : System.Web.UI.Page
     protected void fill()
     {
         DataSet ds = new DataSet();
-        ds.ReadXml(Server.MapPath("../../App_Code/App_Data/ad.xml"));
+        ds.ReadXml(Server.MapPath("../../App_Data/ad.xml"));
         DataList1.DataSource = ds.Tables[0].DefaultView;
         DataList1.DataBind();
         Session["dst"] = ds;
@@ -93,7 +84,7 @@ public partial class ad_admin : System.Web.UI.Page
         drow["Impressions"] = padqz.Text.ToString();
         ds.Tables[0].Rows.Add(drow);
         Session["dst"] = ds;
-        ds.WriteXml(Server.MapPath("../../App_Code/App_Data/ad.xml"));
+        ds.WriteXml(Server.MapPath("../../App_Data/ad.xml"));
         fill();
         Panel1.Visible = false;
         padadr.Text = "";
@@ -114,7 +105,7 @@ public partial class ad_admin : System.Web.UI.Page
         DataSet dss = (DataSet)Session["dst"];
         dss.Tables[0].Rows.Remove(dss.Tables[0].Rows[e.Item.ItemIndex]);
         Session["dst"] = dss;
-        dss.WriteXml(Server.MapPath("../../App_Code/App_Data/ad.xml"));
+        dss.WriteXml(Server.MapPath("../../App_Data/ad.xml"));
         fill();
         
     }
@@ -133,7 +124,7 @@ public partial class ad_admin : System.Web.UI.Page
         ds.Tables[0].Rows[e.Item.ItemIndex]["Keyword"] = ((TextBox)e.Item.FindControl("tadkey")).Text;
         ds.Tables[0].Rows[e.Item.ItemIndex]["Impressions"] = ((TextBox)e.Item.FindControl("tadqz")).Text;
         Session["dst"] = ds;
-        ds.WriteXml(Server.MapPath("../../App_Code/App_Data/ad.xml"));
+        ds.WriteXml(Server.MapPath("../../App_Data/ad.xml"));
         DataList1.EditItemIndex = -1;
         fill();
     }

@@ -18,7 +18,7 @@ public partial class Admin_Admin_Intermediary_GradeManage : System.Web.UI.Page
         {
             Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
         }
-
+        if (!IsPostBack) { gv.DataSource = dataBind(); gv.DataBind(); }
 
     }
     protected void btnAdd_Click(object sender, EventArgs e)
@@ -71,7 +71,7 @@ public partial class Admin_Admin_Intermediary_GradeManage : System.Web.UI.Page
                 conn.Close();
 
 
-                Response.Redirect("~/Admin/Admin_Intermediary/GradeManage.aspx");
+                Response.Redirect("~/Admin/Admin_Intermediary/GradeManage.aspx", false);
             }
 
            
@@ -93,7 +93,7 @@ public partial class Admin_Admin_Intermediary_GradeManage : System.Web.UI.Page
 
             SqlCommand comm = new SqlCommand();
             conn.Open();
-            comm.CommandText = "delete from yx_GradeMange where id=@id";
+            comm.CommandText = "delete from PerGradeManage where id=@id";
             comm.Parameters.AddWithValue("@id", gv.DataKeys[e.RowIndex].Value ?? DBNull.Value);
             comm.Connection = conn; comm.ExecuteNonQuery(); conn.Close();
 
@@ -110,7 +110,7 @@ public partial class Admin_Admin_Intermediary_GradeManage : System.Web.UI.Page
     {
 
         YXSQL ds = new YXSQL();
-        SqlDataReader dr = ds.Re_dr("select IsRegister,IsChecked,RoleId,GradeName,ID from yx_GradeMange");
+        SqlDataReader dr = ds.Re_dr("select isReg,isCheck,gradeType,gradename,id from PerGradeManage");
         return dr;
 
 

@@ -41,9 +41,9 @@ public partial class Admin_Admin_Intermediary_HandleRegister : System.Web.UI.Pag
                 comm.Parameters.Add(parms[0]);
                 comm.Parameters.Add(parms[1]);
                 comm.Parameters.AddWithValue("@id", (object)Request.QueryString["id"] ?? DBNull.Value);
-                comm.CommandText = "Update YX_GradeMange set RoleList=@RoleList,RegList=@Reglist where id=@id";
+                comm.CommandText = "Update PerGradeManage set RoleList=@RoleList,RegList=@Reglist where id=@id";
                 comm.ExecuteNonQuery();
-                ShowMsg.ShowSucMessage("操作成功!", "~/admin/Admin_Intermediary/GradeManage.aspx", 1);
+                ShowMsg.ShowSucMessage("操作成功!", "GradeManage.aspx", 1);
             }
             catch (Exception ex)
             {

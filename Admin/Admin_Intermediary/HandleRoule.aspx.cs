@@ -36,7 +36,7 @@ public partial class Admin_Admin_Intermediary_HandleRoule : System.Web.UI.Page
                     SqlCommand comm = new SqlCommand();
                     comm.Parameters.Add(parms[0]);
                     comm.Parameters.AddWithValue("@id", (object)Request.QueryString["id"] ?? DBNull.Value);
-                    comm.CommandText = "Update yx_grademange set RoleList=@RoleList where id=@id";
+                    comm.CommandText = "Update PerGradeManage set RoleList=@RoleList where id=@id";
                     comm.Connection = conn;
                     comm.ExecuteNonQuery();
                     ShowMsg.ShowSucMessage("操作成功...!", "GradeManage.aspx", 1);

@@ -15,7 +15,7 @@ public partial class Admin_Admin_Member_Admin_Manage : System.Web.UI.Page
     {
         if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
         {
-            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.Write("<script language='javascript'>window.parent.location.href='../../Admin/index.aspx';</script>");
             Response.End();
         }
         if (!Page.IsPostBack)

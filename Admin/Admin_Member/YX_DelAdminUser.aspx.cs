@@ -14,7 +14,7 @@ public partial class Admin_Admin_Member_YX_DelAdminUser : System.Web.UI.Page
         //如果没有登录，提示操作无权限
         if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
         {
-            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.Write("<script language='javascript'>window.parent.location.href='../../Admin/index.aspx';</script>");
             return;
         }
 

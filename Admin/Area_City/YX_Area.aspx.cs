@@ -15,7 +15,7 @@ public partial class Admin_Area_City_YX_Area : System.Web.UI.Page
             if (!DenyFunction.IsCheckedLogin("YX_Admin"))
             {
 
-                Response.Redirect("../Area_City/index.aspx");
+                Response.Redirect("../index.aspx");
             }
 
             BindArea();

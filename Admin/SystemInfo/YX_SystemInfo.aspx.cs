@@ -38,7 +38,7 @@ public class Admin_SystemInfo_YX_SystemInfo : System.Web.UI.Page
     protected RadioButtonList RadioButtonList1;
     protected Button modibtn;
     protected HtmlForm form1;
-    protected Admin_Admin_Btm dfdsaf;
+    protected UserControl dfdsaf;
 
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -22,8 +22,9 @@ public partial class Admin_YX_Area_System_Area : System.Web.UI.Page
             {
                 DropDownList1.Items.Add(new ListItem(sdr.GetString(1), sdr.GetString(1)));
             }
+            if (DropDownList1.Items.FindByValue(cylaRex.Web.XmlOpt.ReadXml() + "") != null) DropDownList1.SelectedValue = cylaRex.Web.XmlOpt.ReadXml();
         }
-        cylaRex.Web.XmlOpt.WriteXml(DropDownList1.SelectedValue.ToString());
+        if (IsPostBack) cylaRex.Web.XmlOpt.WriteXml(DropDownList1.SelectedValue.ToString());
         Label1.Text = cylaRex.Web.XmlOpt.ReadXml();
     }
     protected void Button1_Click(object sender, EventArgs e)

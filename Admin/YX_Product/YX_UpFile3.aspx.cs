@@ -53,7 +53,7 @@ public partial class Admin_YX_Product_YX_UpFile3 : System.Web.UI.Page
             // The Small folder must match ImageUrl so the path written to imgUrl2 points at the
             // saved file.
             string AllPath = Server.MapPath("~") + @"\YX_UpFile\Small\" + name;
-            int i = FileUpload1.FileContent.Length;
+            long i = FileUpload1.FileContent.Length;
 
             FileUpload1.PostedFile.SaveAs(AllPath);
 

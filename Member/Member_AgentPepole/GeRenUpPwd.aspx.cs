@@ -12,6 +12,7 @@ using System.Data.SqlClient;
 public partial class Member_Member_AgentPepole_GeRenUpPwd : System.Web.UI.Page
 {
     private int U_id;
+    private string U_pwd;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -24,11 +25,19 @@ public partial class Member_Member_AgentPepole_GeRenUpPwd : System.Web.UI.Page
             TextBox1.Text = dr["U_Name"].ToString();
             Label1.Text = dr["U_TureName"].ToString();
             U_id = Convert.ToInt32(dr["U_ID"]);
+            U_pwd = dr["U_Pwd"].ToString();
         }
         dr.Close();
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (!Page.IsValid)
+            return;
+        if (System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox4.Text.Trim(), "md5") != U_pwd)
+        {
+            Response.Write("<script>alert('原密码错误！');</script>");
+            return;
+        }
         string pwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox2.Text.ToString(), "md5");
         string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
         SqlConnection conn = new SqlConnection(connectionString);

@@ -20,7 +20,7 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
 
         switch (Profile.U_Type)
         {
-            case "经纪人用户": //经纪人用户
+            case "经济人用户": //经济人用户
                 this.displayRole();
                 break;
             case "个人用户":
@@ -41,7 +41,7 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
             SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql2, new SqlParameter[] { new SqlParameter("@U_Name", (object)Profile.U_Name ?? string.Empty) });
             while (dr.Read())
             {
-                stopTime = Convert.ToDateTime(dr["U_stopServiceTime"].ToString()).ToShortDateString();
+                stopTime = Convert.ToDateTime(dr["U_stopServiceTime"].ToString()).ToString("yyyy-M-d");
             }
             //返回:yyyy-mm-dd -> dd-mm-yyyy
             if (!(string.IsNullOrEmpty(stopTime)))
@@ -69,7 +69,7 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
             string resultdate = null;
             DateTime dt;
             dt = DateTime.Parse(stopTime);
-            stopTime = dt.ToShortDateString();
+            stopTime = dt.ToString("yyyy-M-d");
             if (!string.IsNullOrEmpty(stopTime))
             {
                 String day = stopTime.Substring(0, stopTime.IndexOf('-'));//2009

@@ -315,8 +315,8 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
                         cmd.Parameters.AddWithValue("@Hou_Pic", bstrFileName);
                         cmd.Parameters.AddWithValue("@Hou_ShiSize", txtshi);
                         cmd.Parameters.AddWithValue("@Hou_TingSize", txting);
-                        cmd.Parameters.AddWithValue("@Hou_WeiSize", txtchu);
-                        cmd.Parameters.AddWithValue("@Hou_ChuSize", txtwei);
+                        cmd.Parameters.AddWithValue("@Hou_WeiSize", txtwei);
+                        cmd.Parameters.AddWithValue("@Hou_ChuSize", txtchu);
                         // The total is stored as computed above, not re-summed by the database.
                         cmd.Parameters.AddWithValue("@Hou_ZongSize", txtzong);
                         cmd.Parameters.AddWithValue("@Hou_Shi", txtdDP_DPYT);

@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 public partial class Member_Member_SellFlats_XiuGaiPWD : System.Web.UI.Page
 {
     int bu_id;
+    string oldpwd;
     protected void Page_Load(object sender, EventArgs e)
     {
         if ((Session["admin"] == null) || (Session["adminid"] == null))
@@ -27,12 +28,20 @@ public partial class Member_Member_SellFlats_XiuGaiPWD : System.Web.UI.Page
 
             TextBox1.Text = dr["bu_username"].ToString();
             Label1.Text = dr["BU_name"].ToString();
+            oldpwd = dr["BU_Pwd"].ToString();
         }
 
         dr.Close();
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (!Page.IsValid)
+            return;
+        if (FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox4.Text.ToString(), "md5") != oldpwd)
+        {
+            Response.Write("<script>alert('原密码错误！');</script>");
+            return;
+        }
         string strpwd = FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox2.Text.ToString(), "md5");
         cylaRex.BLL.YX_Building lp = new cylaRex.BLL.YX_Building();
 

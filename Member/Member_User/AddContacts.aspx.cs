@@ -16,6 +16,7 @@ public partial class Member_Member_User_AddContacts : System.Web.UI.Page
     protected void btnSure_Click(object sender, EventArgs e)
     {
         //添加联系人资料
+        if (!Page.IsValid) return;//姓名必填
         int U_ID = Profile.U_ID;
         string U_Name = Profile.U_Name;
         string U_Type = Profile.U_Type;

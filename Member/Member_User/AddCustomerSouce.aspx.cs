@@ -56,6 +56,8 @@ public partial class Member_Member_User_AddCustomerSouce : System.Web.UI.Page
                     ddlHouseHoldB.SelectedValue = dr["CS_RoomNum2"].ToString();
                     ddlHouseOfficeB.SelectedValue = dr["CS_RoomOffice2"].ToString();
                     chbHomeType.Checked = dr["CS_ROMust"].ToString() == "True" ? true : false;
+                    ddlHouseType.SelectedValue = dr["CS_HouseType"].ToString();
+                    chbHouseType.Checked = dr["CS_HouseTypeMust"].ToString() == "True" ? true : false;
                     ddlHouseUse.SelectedValue = dr["CS_Use"].ToString();
                     chbHouseUse.Checked = dr["CS_HouseUseMust"].ToString() == "True" ? true : false;
                     txtFloorMin.Text = dr["CS_FloorMin"].ToString();

@@ -138,7 +138,7 @@ public partial class Member_Member_User_AddCustomerSouce :System.Web.UI.Page
                 {
                     if (isFree)
                     {
-                        if (Qiutems > SixItem)
+                        if (Qiutems >= SixItem)
                         {
                             Response.Write("<script language='javascript'>alert(\"服务时间己过期或者当前信息发布的条数己达管理员设置的上限,如有需要请联系管理员\");window.parent.location.href=\"../Member_AgentPepole/Default.aspx\";</script>");
                             break;
@@ -163,7 +163,7 @@ public partial class Member_Member_User_AddCustomerSouce :System.Web.UI.Page
                 }
                 else
                 {
-                    if (Qiutems > SixItem)
+                    if (Qiutems >= SixItem)
                     {
                         Response.Write("<script language='javascript'>alert('服务时间己过期或者当前信息发布的条数己达管理员设置的上限,如有需要请联系管理员');window.parent.location.href='../Member_AgentPepole/Default.aspx';</script>");
                         break;
@@ -183,6 +183,7 @@ public partial class Member_Member_User_AddCustomerSouce :System.Web.UI.Page
                 }
                 break;
         }
+        if (Profile.U_Type != "个人用户") return;//经纪人已在上面处理
         string itema = "select qiugouItems from PerGradeManage where gradename=(select U_type from YX_GeRenYH  where u_name=@U_Name)";
         string strSeachItema = "select U_QiuGouItems,U_stopServiceTime,U_Type,U_IsFees from YX_GeRenYH where U_Name=@U_Name";
         int SixItema = (int)sqlHelper.ExecuteScalar(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, itema, new SqlParameter[] { new SqlParameter("@U_Name", Profile.U_Name) });
@@ -203,7 +204,7 @@ public partial class Member_Member_User_AddCustomerSouce :System.Web.UI.Page
         {
             if (isFreea)
             {
-                if (Qiutemsa > SixItema)
+                if (Qiutemsa >= SixItema)
                 {
                     Response.Write("<script language='javascript'>alert('服务时间己过期或者当前信息发布的条数己达管理员设置的上限,如有需要请联系管理员');window.parent.location.href='../Member_AgentPepole/Default.aspx';</script>");
                     return;
@@ -222,7 +223,7 @@ public partial class Member_Member_User_AddCustomerSouce :System.Web.UI.Page
             Response.Write("<script language='javascript'>alert('温馨提示:请你支付费');window.parent.location.href='../Member_AgentPepole/Default.aspx';</script>");
             return;
         }
-        if (Qiutemsa > SixItema)
+        if (Qiutemsa >= SixItema)
         {
             Response.Write("<script language='javascript'>alert('服务时间己过期或者当前信息发布的条数己达管理员设置的上限,如有需要请联系管理员');window.parent.location.href='../Member_AgentPepole/Default.aspx';</script>");
             return;

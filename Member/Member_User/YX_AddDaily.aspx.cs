@@ -68,7 +68,7 @@ public partial class Member_Member_User_YX_AddDaily : System.Web.UI.Page
             SqlCommand mycommand=new SqlCommand("YX_InsertProgram",myconn);
             mycommand.CommandType=CommandType.StoredProcedure;
             SqlParameter myparameter = new SqlParameter("@User_ID", SqlDbType.Int);   //插入个人ID
-            myparameter.Value = 1;
+            myparameter.Value = Profile.U_ID;
             mycommand.Parameters.Add(myparameter);
 
             myparameter = new SqlParameter("@PR_Address", SqlDbType.VarChar, 50);

@@ -34,7 +34,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         Label lbl = (Label)Master.FindControl("Label1");
         lbl.Text = "添加房屋出售信息";
 
-        bindBuildYear();
+        if (!IsPostBack) bindBuildYear();
         if (!IsPostBack)
         {
             Session["House_BianHao"] = "CS" + Convert.ToString(Profile.U_ID) + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + DateTime.Now.Millisecond.ToString();
@@ -74,7 +74,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         string House_Type;
         if (Profile.House_Type == "")
         {
-            House_Type = "个人求租";
+            House_Type = "个人出售";
         }
         else
         {
@@ -103,10 +103,10 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         string SmallAddress = txtSmallAddress.Text.Trim();
         int AreaID = Convert.ToInt32(ddlArea.SelectedValue);
         string Address = txtAddress.Text.Trim();
-        float AreaSize = txtAreaSize.Text.Trim() == "" ? 0 : Convert.ToInt32(txtAreaSize.Text.Trim());
-        float GiveAreaSize = txtGiveAreaSize.Text.Trim() == "" ? 0 : Convert.ToInt32(txtGiveAreaSize.Text.Trim());
+        float AreaSize = txtAreaSize.Text.Trim() == "" ? 0 : Convert.ToSingle(txtAreaSize.Text.Trim());
+        float GiveAreaSize = txtGiveAreaSize.Text.Trim() == "" ? 0 : Convert.ToSingle(txtGiveAreaSize.Text.Trim());
         string HouseType = ddlHouseType.SelectedValue;
-        decimal HousePrice = txtHousePrice.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHousePrice.Text.Trim());
+        decimal HousePrice = txtHousePrice.Text.Trim() == "" ? 0 : Convert.ToDecimal(txtHousePrice.Text.Trim());
         string HousePriceUnit = ddlHousePriceUnit.SelectedValue;
         string RepairDegree = ddlRepairDegree.SelectedValue;
         int RoomNum = txtRoomNum.Text.Trim() == "" ? 0 : Convert.ToInt32(txtRoomNum.Text.Trim());
@@ -146,7 +146,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         string HouseWall = ddlHouseWall.SelectedValue;
         string ParkingNum = ddlParkingNum.SelectedValue;
         int TiHu = Convert.ToInt32(ddlTiHu.SelectedValue);
-        float Fee = txtFee.Text.Trim() == "" ? 0 : Convert.ToInt32(txtFee.Text.Trim());
+        float Fee = txtFee.Text.Trim() == "" ? 0 : Convert.ToSingle(txtFee.Text.Trim());
         string FeeUnit = ddlFeeUnit.SelectedValue;
         string SmoallArea = ddlSmoallArea.SelectedValue;
         string Club = ddlClub.SelectedValue;
@@ -163,7 +163,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         string SearchPinYinBig2 = PY.GetPinYin(SmallAddress);
 
 
-        bool PayType = false;//判断是否收费
+        bool PayType = DataList1.Items.Count > 0;//是否有图片
         int PayTime = Convert.ToInt32(this.rbtnDate.SelectedValue);
         string EditIP = Request.UserHostAddress.ToString();
 
@@ -203,7 +203,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
                 #region
                 if (fees)
                 {
-                    if (chushouItems <= a1 && DateTime.Now.CompareTo(Convert.ToDateTime(stopServiceTime)) < 0)
+                    if (chushouItems < a1 && DateTime.Now.CompareTo(Convert.ToDateTime(stopServiceTime)) < 0)
                     {
                         string insertChushouItems = "update YX_AgencyCompanyRegInfo set ac_chushouitems=ac_chushouitems+1 where AC_ACID=(select ACS_Agencyid from YX_AgencyCompanyShop inner join YX_JingJiRen on YX_AgencyCompanyShop.ACS_ID=YX_JingJiRen.ShopId where YX_JingJiRen.U_Name=@U_Name)";
                         sqlHelper.EexecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction,
@@ -236,7 +236,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
             }
             else
             {
-                if (chushouItems <= a1 && DateTime.Now.CompareTo(Convert.ToDateTime(stopServiceTime)) < 0)//如果公司的最大服务条数大于等于该经济人已发布的条数
+                if (chushouItems < a1 && DateTime.Now.CompareTo(Convert.ToDateTime(stopServiceTime)) < 0)//如果公司的最大服务条数大于该经济人已发布的条数
                 {
 
                     //收费为false
@@ -292,7 +292,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
             {
                 if (fees)
                 {
-                    if (num <= a1 && DateTime.Now.CompareTo(Convert.ToDateTime(stopServiceTime)) < 0)
+                    if (num < a1 && DateTime.Now.CompareTo(Convert.ToDateTime(stopServiceTime)) < 0)
                     {
                         string increaseUseItemsSql = "Update  YX_GeRenYH set U_UseItems=U_UseItems+1 where U_Name=@U_Name";
 
@@ -325,7 +325,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
             }
             else
             {
-                if (num <= a1 && DateTime.Now.CompareTo(Convert.ToDateTime(stopServiceTime)) < 0)
+                if (num < a1 && DateTime.Now.CompareTo(Convert.ToDateTime(stopServiceTime)) < 0)
                 {
                     string increaseUseItemsSql = "Update  YX_GeRenYH set U_UseItems=U_UseItems+1 where U_Name=@U_Name";
 

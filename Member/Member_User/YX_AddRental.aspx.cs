@@ -71,7 +71,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
         int HouseOffice = txtHouseOffice.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseOffice.Text.Trim());
         int HouseWash = txtHouseWash.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseWash.Text.Trim());
         int HouseTerrace = txtYangTai.Text.Trim() == "" ? 0 : Convert.ToInt32(txtYangTai.Text.Trim());
-        float HouseSize = txtHouseSize.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseSize.Text.Trim());
+        float HouseSize = txtHouseSize.Text.Trim() == "" ? 0 : Convert.ToSingle(txtHouseSize.Text.Trim());
         int HouseFloor = txtHouseFloor.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseFloor.Text.Trim());
         int HouseFloorTotol = txtHouseFloorTotol.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseFloorTotol.Text.Trim());
         string HouseRepairDegree = ddlHouseRepairDegree.SelectedValue;
@@ -85,7 +85,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
             }
         }
         string HireShort = rbtnlHireShort.SelectedValue;
-        float HirePrice = txtHirePrice.Text.Trim() == "" ? 0 : Convert.ToInt64(txtHirePrice.Text.Trim());
+        float HirePrice = txtHirePrice.Text.Trim() == "" ? 0 : Convert.ToSingle(txtHirePrice.Text.Trim());
         string HirePriceUnit = ddlHirePrivceUnit.SelectedValue;
         string FeePayWay = ddlFeePayWay.SelectedValue;
         string InTime = txtInTime.Text.Trim();
@@ -102,7 +102,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
         {
             BossPay = "不支付任何费用";
         }
-        float WuYeFei = txtWuYeFei.Text.Trim() == "" ? 0 : Convert.ToInt32(txtWuYeFei.Text.Trim());
+        float WuYeFei = txtWuYeFei.Text.Trim() == "" ? 0 : Convert.ToSingle(txtWuYeFei.Text.Trim());
         string WuYeFeiUnit = ddlWuYeFeiUnit.SelectedValue;
         string Education = txtEducation.Text.Trim();
         string Traffic = txtTraffic.Text.Trim();
@@ -120,7 +120,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
         string type;
         if (this.Profile.HR_Type == "")
         {
-            type = "个人求租";
+            type = "个人出租";
         }
         else
         {
@@ -152,7 +152,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     {
                         if (isFee)
                         {
-                            if (chuzuItem <= per)
+                            if (chuzuItem < per)
                             {
                                 if (DateTime.Now.CompareTo(Convert.ToDateTime(falg)) < 0)
                                 {
@@ -191,7 +191,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     else
                     {
 
-                        if (chuzuItem <= per)
+                        if (chuzuItem < per)
                         {
                             if (DateTime.Now.CompareTo(Convert.ToDateTime(falg)) < 0)
                             {
@@ -244,7 +244,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     {
                         if (isFee)
                         {
-                            if (chuzuItem <= UserLevel)
+                            if (chuzuItem < UserLevel)
                             {
                                 if (DateTime.Now.CompareTo(Convert.ToDateTime(falg)) < 0)
                                 {
@@ -282,7 +282,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     else
                     {
 
-                        if (chuzuItem <= UserLevel)
+                        if (chuzuItem < UserLevel)
                         {
                             if (DateTime.Now.CompareTo(Convert.ToDateTime(falg)) < 0)
                             {

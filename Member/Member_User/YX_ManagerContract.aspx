@@ -1,7 +1,8 @@
-<%@ Page Title="" Language="C#" MasterPageFile="~/Member/LeftMasterPage.master" AutoEventWireup="true" CodeFile="YX_ManagerContract.aspx.cs" Inherits="Member_Member_User_YX_ManagerContract" %>
+<%@ Page Title="" Language="C#" MasterPageFile="~/Member/Member_User/MasterPage.master" AutoEventWireup="true" CodeFile="YX_ManagerContract.aspx.cs" Inherits="Member_Member_User_YX_ManagerContract" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="Server">
     <asp:SqlDataSource ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:cylaRexConnectionString2 %>"
-        SelectCommand="select [LA_ID], [S_AreaName],[LA_Name], [LA_PresentAddress], [LA_Position], [LA_CompanyName], [LA_Tel], [LA_Mobile], [LA_Memo] from YX_TongXunLu">
+        SelectCommand="select [LA_ID], [LA_CityName] as [S_AreaName],[LA_Name], [LA_Address] as [LA_PresentAddress], [LA_Duty] as [LA_Position], [LA_CompanyName], [LA_WorkPhone] as [LA_Tel], [LA_MobilePhone] as [LA_Mobile], [LA_Content] as [LA_Memo] from YX_TongXunLu where [U_ID]=@U_ID">
+        <SelectParameters><asp:ProfileParameter Name="U_ID" PropertyName="U_ID" Type="Int32" /></SelectParameters>
     </asp:SqlDataSource>
     <table width="660" align="center" border="0" cellpadding="0" cellspacing="0">
         <tr>
@@ -25,7 +26,7 @@
                                 &nbsp;&nbsp;<asp:CheckBox ID="CheckBox1" runat="server" />
                             </ItemTemplate>
                         </asp:TemplateField>
-                        <asp:HyperLinkField DataNavigateUrlFields="LA_ID" DataNavigateUrlFormatString="YX_UpdateContract.aspx?ID={0}"
+                        <asp:HyperLinkField DataNavigateUrlFields="LA_ID" DataNavigateUrlFormatString="YX_UpdateContract.aspx?LA_ID={0}"
                             DataTextField="LA_Name" HeaderText="姓名" >
                             <ItemStyle HorizontalAlign="Center" Width="80px" />
                         </asp:HyperLinkField>

@@ -30,9 +30,9 @@ public partial class Member_Member_User_YX_ManagerRental : System.Web.UI.Page
                 sqlComm.Parameters.AddWithValue("@HR_ID", GridView1.DataKeys[i].Value);
                 sqlComm.ExecuteNonQuery();
                 sqlCon.Close();
-                GridView1.DataBind();
             }
         }
+        GridView1.DataBind();
         Response.Write("<script>alert('删除成功!');</script>");
     }
     protected void CheckBox1_CheckedChanged(object sender, EventArgs e)
@@ -100,8 +100,8 @@ public partial class Member_Member_User_YX_ManagerRental : System.Web.UI.Page
                 {
                     sqlCon.Close();
                 }
-                GridView1.DataBind();
             }
         }
+        GridView1.DataBind();
     }
 }

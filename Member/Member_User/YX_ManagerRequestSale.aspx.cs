@@ -27,16 +27,7 @@ public partial class Member_Member_User_YX_ManagerRequestSale : System.Web.UI.Pa
     /// <param name="e"></param>
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
-        GridView1.PageIndex = e.NewPageIndex;
-        SqlConnection sqlConn = new SqlConnection(YXSQL.SQLConnString);
-        sqlConn.Open();
-        SqlDataAdapter sqlDA = new SqlDataAdapter();
-        sqlDA.SelectCommand = new SqlCommand("YX_SelectAllCoustomerSouce", sqlConn);
-        sqlDA.SelectCommand.CommandType = CommandType.StoredProcedure;
-        DataSet myDataSet = new DataSet();
-        sqlDA.Fill(myDataSet, "Table");
-        GridView1.DataSource = myDataSet.Tables["Table"];
-        GridView1.DataBind();
+        GridView1.PageIndex = e.NewPageIndex;//GridView1由数据源控件绑定
     }
     /// <summary>
     /// GridView单选按扭

@@ -119,8 +119,8 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
         int TE_HouseOfficeB = System.Convert.ToInt32(ddlHouseOfficeB.SelectedValue);
         //面积
         bool TE_MianJi = CheckBox5.Checked;
-        float TE_HouseSizeMin = txtHouseSizeMin.Text.Trim() == "" ? 0 : float.Parse(txtHouseSizeMin.Text.Trim());
-        float TE_HouseSizeMax = txtHouseSizeMax.Text.Trim() == "" ? 0 : float.Parse(txtHouseSizeMax.Text.Trim());
+        int TE_HouseSizeMin = txtHouseSizeMin.Text.Trim() == "" ? 0 : (int)float.Parse(txtHouseSizeMin.Text.Trim());
+        int TE_HouseSizeMax = txtHouseSizeMax.Text.Trim() == "" ? 0 : (int)float.Parse(txtHouseSizeMax.Text.Trim());
 
         //楼层
         bool TE_LouCenBool = CheckBox6.Checked;
@@ -159,7 +159,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
         }
         bool TE_FXPT = CheckBox2.Checked;
         //在租时间
-        float TE_HireTimeA = txtHireMin.Text.Trim() == "" ? 0 : float.Parse((txtHireMin.Text.Trim()));
+        int TE_HireTimeA = txtHireMin.Text.Trim() == "" ? 0 : (int)float.Parse((txtHireMin.Text.Trim()));
         int TE_HireTimeB = 0;
         bool TE_HireTimeBool = CheckBox13.Checked;
         //价格类型
@@ -214,7 +214,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                     {
                         if (fee1 == true)
                         {
-                            if (currentNum1 <= maxNum1)
+                            if (currentNum1 < maxNum1)
                             {
                                 if (System.DateTime.Now.CompareTo(Convert.ToDateTime(endtime1)) < 0)
                                 {
@@ -227,7 +227,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                                                                                                  TE_MianJi, TE_HouseSizeMin, TE_HouseSizeMax, TE_LouCenBool, TE_HouseFloorMin, TE_HouseFloorMax, TE_LeaseBool, TE_HouseLeaseMin,
                                                                                                  TE_HuXingTu, TE_Forward, TE_ForwardBool, TE_Fitment, TE_FitmentBool, TE_ShopStr, TE_HPT, TE_CSPT, TE_FXPT, TE_HireTimeA,
                                                                                                  TE_HireTimeB, TE_HireTimeBool, TE_JGLX, TE_JGS, TE_WYLB, TE_Content, TE_School, TE_ParkName, TE_GroundName, TE_Bus, TE_StreetName,
-                                                                                                 TE_PinYinSuoXe, TE_PinYin, TE_IP, TE_Type, Remark, TE_Status, TE_ZongJia, TypeTitle, TE_GuardName, TE_TerraceName, TE_GuardNameB, TE_TerraceNameB));
+                                                                                                 TE_PinYinSuoXe, TE_PinYin, TE_IP, TE_Type, Remark, TE_Status));
                                     if (Remark == "合租有房")
                                     {
 
@@ -253,7 +253,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                     }
                     else
                     {
-                        if (currentNum1 <= maxNum1)
+                        if (currentNum1 < maxNum1)
                         {
                             if (System.DateTime.Now.CompareTo(Convert.ToDateTime(endtime1)) < 0)
                             {
@@ -266,7 +266,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                                                                                              TE_MianJi, TE_HouseSizeMin, TE_HouseSizeMax, TE_LouCenBool, TE_HouseFloorMin, TE_HouseFloorMax, TE_LeaseBool, TE_HouseLeaseMin,
                                                                                              TE_HuXingTu, TE_Forward, TE_ForwardBool, TE_Fitment, TE_FitmentBool, TE_ShopStr, TE_HPT, TE_CSPT, TE_FXPT, TE_HireTimeA,
                                                                                              TE_HireTimeB, TE_HireTimeBool, TE_JGLX, TE_JGS, TE_WYLB, TE_Content, TE_School, TE_ParkName, TE_GroundName, TE_Bus, TE_StreetName,
-                                                                                             TE_PinYinSuoXe, TE_PinYin, TE_IP, TE_Type, Remark, TE_Status, TE_ZongJia, TypeTitle, TE_GuardName, TE_TerraceName, TE_GuardNameB, TE_TerraceNameB));
+                                                                                             TE_PinYinSuoXe, TE_PinYin, TE_IP, TE_Type, Remark, TE_Status));
                                 if (Remark == "合租有房")
                                 {
 
@@ -312,7 +312,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                     {
                         if (fee == true)
                         {
-                            if (currentNum <= maxNum)
+                            if (currentNum < maxNum)
                             {
                                 if (System.DateTime.Now.CompareTo(Convert.ToDateTime(endtime)) < 0)
                                 {
@@ -325,7 +325,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                                                                                              TE_MianJi, TE_HouseSizeMin, TE_HouseSizeMax, TE_LouCenBool, TE_HouseFloorMin, TE_HouseFloorMax, TE_LeaseBool, TE_HouseLeaseMin,
                                                                                              TE_HuXingTu, TE_Forward, TE_ForwardBool, TE_Fitment, TE_FitmentBool, TE_ShopStr, TE_HPT, TE_CSPT, TE_FXPT, TE_HireTimeA,
                                                                                              TE_HireTimeB, TE_HireTimeBool, TE_JGLX, TE_JGS, TE_WYLB, TE_Content, TE_School, TE_ParkName, TE_GroundName, TE_Bus, TE_StreetName,
-                                                                                             TE_PinYinSuoXe, TE_PinYin, TE_IP, TE_Type, Remark, TE_Status, TE_ZongJia, TypeTitle, TE_GuardName, TE_TerraceName, TE_GuardNameB, TE_TerraceNameB));
+                                                                                             TE_PinYinSuoXe, TE_PinYin, TE_IP, TE_Type, Remark, TE_Status));
                                     if (Remark == "合租有房")
                                     {
 
@@ -354,7 +354,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                     }
                     else
                     {
-                        if (currentNum <= maxNum)
+                        if (currentNum < maxNum)
                         {
                             if (System.DateTime.Now.CompareTo(Convert.ToDateTime(endtime)) < 0)
                             {
@@ -367,7 +367,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                                                                                              TE_MianJi, TE_HouseSizeMin, TE_HouseSizeMax, TE_LouCenBool, TE_HouseFloorMin, TE_HouseFloorMax, TE_LeaseBool, TE_HouseLeaseMin,
                                                                                              TE_HuXingTu, TE_Forward, TE_ForwardBool, TE_Fitment, TE_FitmentBool, TE_ShopStr, TE_HPT, TE_CSPT, TE_FXPT, TE_HireTimeA,
                                                                                              TE_HireTimeB, TE_HireTimeBool, TE_JGLX, TE_JGS, TE_WYLB, TE_Content, TE_School, TE_ParkName, TE_GroundName, TE_Bus, TE_StreetName,
-                                                                                             TE_PinYinSuoXe, TE_PinYin, TE_IP, TE_Type, Remark, TE_Status, TE_ZongJia, TypeTitle, TE_GuardName, TE_TerraceName, TE_GuardNameB, TE_TerraceNameB));
+                                                                                             TE_PinYinSuoXe, TE_PinYin, TE_IP, TE_Type, Remark, TE_Status));
                                 if (Remark == "合租有房")
                                 {
 

@@ -72,7 +72,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                     string[] houseinfraStrs = houseinfrastructure.Split(',');
                     checkboxlist_bind(houseinfraStrs, this.cblHouseInfrastructure, "室内设施");
                     this.CheckBox2.Checked = sqlDataR["TE_HouseInfrastructureMust"].ToString() == "True" ? true : false;
-                    this.txtHireMin.Text = Convert.ToDecimal(sqlDataR["TE_HireMin"]).ToString("##.##");
+                    this.txtHireMin.Text = Convert.ToDecimal(sqlDataR["TE_HireMin"]).ToString("0.##");
                     this.CheckBox13.Checked = sqlDataR["TE_HirePriceMust"].ToString() == "True" ? true : false;
                     this.RadioButtonList1.SelectedValue = sqlDataR["TE_Validity"].ToString();
                     this.ddlHireNum.SelectedValue = sqlDataR["TE_HireMinNum"].ToString();
@@ -131,8 +131,8 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
         int TE_HouseOfficeB = Convert.ToInt32(this.ddlHouseOfficeB.SelectedValue);
         bool TE_HOMust = CheckBox5.Checked;
         //面积
-        float TE_SizeMin = float.Parse(txtHouseSizeMin.Text);
-        float TE_SizeMax = float.Parse(txtHouseSizeMax.Text);
+        int TE_SizeMin = (int)float.Parse(txtHouseSizeMin.Text);
+        int TE_SizeMax = (int)float.Parse(txtHouseSizeMax.Text);
         bool TE_SizeMust = CheckBox6.Checked;
         //楼层
         int TE_FloorMin = Convert.ToInt32(txtHouseFloorMin.Text);
@@ -167,7 +167,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
         }
         bool TE_HouseInfrastructureMust = CheckBox2.Checked;
 
-        float TE_HireMin = float.Parse(this.txtHireMin.Text.Trim());
+        int TE_HireMin = (int)float.Parse(this.txtHireMin.Text.Trim());
         int TE_HireMax = Convert.ToInt32(0);
         bool TE_HirePriceMust = CheckBox13.Checked;
         int TE_Validity = Convert.ToInt32(this.RadioButtonList1.SelectedValue);
@@ -219,7 +219,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                                     TE_HireContent,
                                     School, Park, Ground, Bus, Street,
                                     SQP, TE_SmallPinYin,
-                                    TE_Type, HireContainMore, PublishNums, PublishTime, TE_ModifyNum, TE_Title, TE_Guard, TE_Terrace, TE_GuardB, TE_TerraceB);
+                                    TE_Type, HireContainMore, PublishNums, PublishTime, TE_ModifyNum);
         BindGridView bindgv = new BindGridView();
         bindgv.TJFYTuPianCL("合租有房", TE_BianHao);
     }

@@ -70,6 +70,7 @@ public partial class Member_Member_User_AddContacts : System.Web.UI.Page
     }
     protected void btnSure_Click(object sender, EventArgs e)//修改联系人
     {
+        if (!Page.IsValid) return;//姓名必填
         int LA_ID = Convert.ToInt32(Page.Request.QueryString["LA_ID"]);
         string LA_Name = txtName.Text.Trim();
         string LA_IDCard = txtSFZH.Text.Trim();
@@ -101,6 +102,6 @@ public partial class Member_Member_User_AddContacts : System.Web.UI.Page
     }
     protected void btnGiveUp_Click1(object sender, EventArgs e)
     {
-        Response.Redirect("YX_ManagerContacts.aspx");
+        Response.Redirect("YX_ManagerContract.aspx");
     }
 }

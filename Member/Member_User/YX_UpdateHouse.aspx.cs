@@ -11,7 +11,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         string str = Convert.ToString(this.Page.Request.QueryString["House_BianHao"]);
         Panel1.Visible = false;
         ((Label)Master.FindControl("Label1")).Text = "修改房屋出售信息";
-        bindBuildYear();
+        if (!IsPostBack) bindBuildYear();
         if (!IsPostBack)
         {
             bindDataList();//绑定图片列表
@@ -160,10 +160,10 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         string House_VillageName = txtSmallAddress.Text.Trim();//小区名称
         int House_VillageAreaID = Convert.ToInt32(ddlArea.SelectedValue);//所在区域
         string House_Address = txtAddress.Text.Trim();//详细地址
-        float House_AreaNum = txtAreaSize.Text.Trim() == "" ? 0 : Convert.ToInt32(txtAreaSize.Text.Trim());//面积
-        float House_AreaNum1 = txtGiveAreaSize.Text.Trim() == "" ? 0 : Convert.ToInt32(txtGiveAreaSize.Text.Trim());//赠送面积
+        float House_AreaNum = txtAreaSize.Text.Trim() == "" ? 0 : Convert.ToSingle(txtAreaSize.Text.Trim());//面积
+        float House_AreaNum1 = txtGiveAreaSize.Text.Trim() == "" ? 0 : Convert.ToSingle(txtGiveAreaSize.Text.Trim());//赠送面积
         string House_Type = ddlHouseType.SelectedValue;//户型类型
-        decimal House_Price = txtHousePrice.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHousePrice.Text.Trim());//价格
+        decimal House_Price = txtHousePrice.Text.Trim() == "" ? 0 : Convert.ToDecimal(txtHousePrice.Text.Trim());//价格
         string House_PriceUnit = ddlHousePriceUnit.SelectedValue;//单位
         string House_Degree = ddlRepairDegree.SelectedValue;//装修程度
         int House_Ting = txtRoomNum.Text.Trim() == "" ? 0 : Convert.ToInt32(txtRoomNum.Text.Trim());//居室数目
@@ -198,7 +198,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         string House_ExternalWall = ddlHouseWall.SelectedValue;//墙面结构
         string House_StopCar = ddlParkingNum.SelectedValue;//停车数目
         int House_CellCount = Convert.ToInt32(ddlTiHu.SelectedValue);//梯户比例
-        float House_ServicePrice = txtFee.Text.Trim() == "" ? 0 : Convert.ToInt32(txtFee.Text.Trim()); //物管费价格
+        float House_ServicePrice = txtFee.Text.Trim() == "" ? 0 : Convert.ToSingle(txtFee.Text.Trim()); //物管费价格
         string House_ServiceexPress = ddlFeeUnit.SelectedValue;//物管费单位
         string House_CloseArea = ddlSmoallArea.SelectedValue;//相邻面积
         string House_Chamber = ddlClub.SelectedValue;//是否会馆
@@ -211,7 +211,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         int House_ReleaseDay = Convert.ToInt32(rbtnDate.SelectedValue);//发布时间
         string House_FirstLetter = QPY.ToPinYin(House_VillageName);//全拼
         string House_FirstLetter1 = PY.GetPinYin(House_VillageName);//简拼
-        bool House_IsHot = false;
+        bool House_IsHot = DataList1.Items.Count > 0;//是否有图片
         int J = Convert.ToInt32(rbtnDate.SelectedValue);
         string IP = Request.UserHostAddress.ToString();
         DateTime Date = System.DateTime.Now;

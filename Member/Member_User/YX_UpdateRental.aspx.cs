@@ -60,7 +60,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     txtYangTai.Text = Reader["HR_YangTai"].ToString();//阳台
                     txtHouseSize.Text = Reader["HR_HouseSize"].ToString();//面积
                     txtHouseFloor.Text = Reader["HR_Housefloor"].ToString();//楼层
-                    txtHouseFloorTotol.Text = Reader["Area_ID"].ToString();//总层
+                    txtHouseFloorTotol.Text = Reader["HR_HousefloorTotol"].ToString();//总层
                     ddlHouseRepairDegree.SelectedValue = Reader["HR_RepairDegree"].ToString();//装修程度
                     ddlHouseForward.SelectedValue = Reader["HR_Forward"].ToString();//朝向
                     //基础设施
@@ -78,7 +78,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     }
                     rbtnlHireShort.SelectedValue = Reader["HR_HouseShortHireTime"].ToString();//租期
                     txtHirePrice.Text = Reader["HR_HouseHirePrice"].ToString();//租金
-                    ddlHirePrivceUnit.SelectedValue = Reader["Area_ID"].ToString();//单位
+                    ddlHirePrivceUnit.SelectedValue = Reader["HR_HouseHirePriceUnit"].ToString();//单位
                     ddlFeePayWay.SelectedValue = Reader["HR_PayWay"].ToString();//支付方法
                     txtInTime.Text = Reader["HR_InTime"].ToString();//入住时间
                     txtYaJin.Text = Reader["HR_Deposit"].ToString();//押金
@@ -106,7 +106,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     txtBusiness.Text = Reader["HR_Bussiness"].ToString();//商业
                     txtTeShe.Text = Reader["HR_Features"].ToString(); //特色功能
                     //基本信息
-                    if (Reader["HR_HaveKey"].ToString()=="true")//有无钥匙
+                    if (Reader["HR_HaveKey"].ToString()=="True")//有无钥匙
                         rbtnlHaveKey.Items[0].Selected = true;
                     else
                         rbtnlHaveKey.Items[1].Selected = true;
@@ -138,7 +138,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
         int HR_HouseOffice = txtHouseOffice.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseOffice.Text.Trim());
         int HR_HouseWash = txtHouseWash.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseWash.Text.Trim());
         int HR_YangTai = txtYangTai.Text.Trim() == "" ? 0 : Convert.ToInt32(txtYangTai.Text.Trim());
-        float HR_Housesize = txtHouseSize.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseSize.Text.Trim());
+        float HR_Housesize = txtHouseSize.Text.Trim() == "" ? 0 : Convert.ToSingle(txtHouseSize.Text.Trim());
         int HR_HouseFloor = txtHouseFloor.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseFloor.Text.Trim());
         int HR_HouseFloorTotol = txtHouseFloorTotol.Text.Trim() == "" ? 0 : Convert.ToInt32(txtHouseFloorTotol.Text.Trim());
         string HR_RepairDegree = ddlHouseRepairDegree.SelectedValue;
@@ -153,7 +153,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
             }
         }
         string HR_CZqixian = rbtnlHireShort.SelectedValue;
-        float HR_CZzujin = txtHirePrice.Text.Trim() == "" ? 0 : Convert.ToInt64(txtHirePrice.Text.Trim());
+        float HR_CZzujin = txtHirePrice.Text.Trim() == "" ? 0 : Convert.ToSingle(txtHirePrice.Text.Trim());
         string HR_CZdanwei = ddlHirePrivceUnit.SelectedValue;
         string HR_PayWay = ddlFeePayWay.SelectedValue;
         string HR_InTime = txtInTime.Text.Trim();//入住时间
@@ -167,7 +167,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                 HR_BossPay += chblBossPay.Items[j].Value + ",";
             }
         }
-        float HR_WuYeFei = txtWuYeFei.Text.Trim() == "" ? 0 : Convert.ToInt32(txtWuYeFei.Text.Trim());//物业费
+        float HR_WuYeFei = txtWuYeFei.Text.Trim() == "" ? 0 : Convert.ToSingle(txtWuYeFei.Text.Trim());//物业费
         string HR_WuYeFeiUnit = ddlWuYeFeiUnit.SelectedValue;//物业费财务计算方式
         string HR_Education = txtEducation.Text.Trim();//教育
         string HR_Traffic = txtTraffic.Text.Trim();//交通

@@ -720,7 +720,7 @@ namespace cylaRex.SQLServerDAL
             try
             {
                 sqlcmd.ExecuteNonQuery();
-                HttpContext.Current.Response.Write("<script>alert('添加联系人信息成功!');window.location.href='YX_ManagerContacts.aspx'</script>");
+                HttpContext.Current.Response.Write("<script>alert('添加联系人信息成功!');window.location.href='YX_ManagerContract.aspx'</script>");
             }
             catch (Exception ex)
             {
@@ -775,7 +775,7 @@ namespace cylaRex.SQLServerDAL
             try
             {
                 sqlcmd.ExecuteNonQuery();
-                ShowMsg.ShowSucMessage("修改联系人信息成功!", "YX_ManagerContacts.aspx", 1);
+                ShowMsg.ShowSucMessage("修改联系人信息成功!", "YX_ManagerContract.aspx", 1);
             }
             catch (Exception ex)
             {

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="admin_deleteFriendLink.aspx.cs" Inherits="admin_deleteFriendLink" %>

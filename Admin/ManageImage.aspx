@@ -1,0 +1,9 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ManageImage.aspx.cs" Inherits="Admin_ManageImage" %>
+<%@ Register Src="YX_CheckLogin.ascx" TagName="YX_CheckLogin" TagPrefix="uc1" %>
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head>
+    <title>上传的图片文件管理</title>
+</head>
+<body>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ChengPinYingCai.aspx.cs" Inherits="ChengPinYingCai" %>

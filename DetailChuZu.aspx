@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="DetailChuZu.aspx.cs" Inherits="DetailChuZu" %>

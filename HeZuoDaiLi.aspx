@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="HeZuoDaiLi.aspx.cs" Inherits="HeZuoDaiLi" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="JingPinXiaoQuCZ.aspx.cs" Inherits="JingPinXiaoQuCZ" %>

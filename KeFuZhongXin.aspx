@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="KeFuZhongXin.aspx.cs" Inherits="KeFuZhongXin" %>

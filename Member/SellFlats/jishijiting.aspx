@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="jishijiting.aspx.cs" Inherits="jishijiting" %>

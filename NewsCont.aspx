@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="NewsCont.aspx.cs" Inherits="NewsCont" %>

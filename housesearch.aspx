@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="housesearch.aspx.cs" Inherits="housesearch" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="region.aspx.cs" Inherits="region" %><%=jieshu() %>

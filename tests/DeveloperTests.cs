@@ -1,0 +1,206 @@
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// Developers' back office (Member/Member_SellFlats/, the diary in Member/SellFlats/) and the
+// visitor's sign-up for a development (Member/SellFlats/XiangXiLoiPanBaoMing.aspx).
+[Collection("site")]
+public class DeveloperTests
+{
+    readonly Site site;
+    public DeveloperTests(Site site) => this.site = site;
+
+    // No page creates a developer account, so each test puts its own in YX_Building.
+    (string name, int id) NewDeveloper(string pwd)
+    {
+        string name = "lp" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        string hash = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(pwd)));
+        Db.Exec(site, $"insert into YX_Building (BU_Name, BU_Username, BU_Pwd) values (N'楼盘{name}', N'{name}', N'{hash}')");
+        return (name, Convert.ToInt32(Db.Scalar(site, $"select BU_ID from YX_Building where BU_Username = N'{name}'")));
+    }
+
+    static async Task<Page> SignIn(Browser b, string name, string pwd)
+    {
+        var form = await b.Get("logion.aspx");
+        return await b.PostBack(form, new() { ["TextBox1"] = name, ["TextBox2"] = pwd, ["RadioButtonList1"] = "楼盘" }, "Button1");
+    }
+
+    async Task<Browser> SignedIn(string name, string pwd)
+    {
+        var b = site.Browser();
+        var left = await SignIn(b, name, pwd);
+        Assert.EndsWith("Member/Member_SellFlats/left.aspx", left.Url.AbsolutePath);
+        return b;
+    }
+
+    // A 16x16 24-bit BMP; the upload checks only the posted type (image/jpeg) and GDI+ reads the content.
+    static byte[] Picture()
+    {
+        int w = 16, h = 16, row = 48, size = 54 + row * h;
+        var bmp = new byte[size];
+        void Int(int at, int v) => BitConverter.GetBytes(v).CopyTo(bmp, at);
+        bmp[0] = (byte)'B'; bmp[1] = (byte)'M'; Int(2, size); Int(10, 54); Int(14, 40); Int(18, w); Int(22, h);
+        bmp[26] = 1; bmp[28] = 24; Int(34, row * h);
+        for (int i = 54; i < size; i++) bmp[i] = (byte)(i * 7);
+        return bmp;
+    }
+
+    [Fact]
+    public async Task DeveloperEditsTheProjectSheetAndTheVisitorPageShowsIt()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        string city = Regex.Match(File.ReadAllText(Path.Combine(site.Root, "Config", "City.xml")), "<BigName>(.*)</BigName>").Groups[1].Value;
+        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values (N'开发区{id}', N'{city}', 1)");
+        var b = await SignedIn(name, "pw1234");
+        Assert.Contains("UpdateBuild.aspx", (await b.Get("Member/Member_SellFlats/left.aspx")).Html);
+
+        var form = await b.Get("Member/Member_SellFlats/UpdateBuild.aspx");
+        Assert.Contains($"开发区{id}", form.Html);
+        await b.PostBack(form, new()
+        {
+            ["TextBox1"] = "翠湖花园" + id, ["DropDownList1"] = $"开发区{id}", ["TextBox2"] = "滨江路88号",
+            ["saleType"] = "公寓", ["cblwuye:0"] = "普通住宅", ["cblwuye:5"] = "别墅",
+            ["TextBox12"] = "8800", ["TextBox49"] = "翠湖地产", ["TextBox20"] = "临湖而建的花园小区"
+        }, "Button1");
+
+        var show = await site.Browser().Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}");
+        Assert.Contains("翠湖花园" + id, show.Html);
+        Assert.Contains($"开发区{id}", show.Html);
+        Assert.Contains("滨江路88号", show.Html);
+        Assert.Contains("普通住宅&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;别墅", show.Html);
+        Assert.Contains("翠湖地产", show.Html);
+        Assert.Contains("临湖而建的花园小区", show.Html);
+    }
+
+    [Fact]
+    public async Task DeveloperUploadsPicturesAndTheVisitorPageShowsThem()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        var b = await SignedIn(name, "pw1234");
+        var form = await b.Get("Member/Member_SellFlats/UploadPic.aspx");
+        var done = await b.PostBack(form, button: "btnSubmit", files: new() { ["FileUpload1"] = ("front.jpg", Picture()) });
+        Assert.Contains("效果图上传成功", done.Html);
+        string pic = Db.Scalar(site, $"select Hou_Pic from YX_Building_Household where BU_ID = {id} and Hou_Type = 1").ToString();
+        Assert.True(File.Exists(Path.Combine(site.Root, "Upload", pic + "_finally.jpg")));
+        Assert.Contains(pic + "_finally.jpg", (await b.Get("Member/Member_SellFlats/UploadPic.aspx")).Html);
+        Assert.Contains("Upload/" + pic + "_finally.jpg", (await site.Browser().Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}")).Html);
+
+        // A floor plan keeps its layout and room sizes (bathroom and kitchen each in their own column).
+        form = await b.Get("Member/Member_SellFlats/UploadPic.aspx");
+        done = await b.PostBack(form, new()
+        {
+            ["DropDownList1"] = "3", ["DropDownList2"] = "2", ["DropDownList3"] = "1", ["DropDownList4"] = "1",
+            ["TextBox2"] = "30", ["TextBox5"] = "20", ["TextBox3"] = "5", ["TextBox4"] = "8"
+        }, "btnSubmit1", files: new() { ["FileUpload3"] = ("plan.jpg", Picture()) });
+        Assert.Contains("户型图上传成功", done.Html);
+        Assert.Equal("3,5,8,63", Db.Scalar(site, $"select cast(Hou_Shi as varchar(9)) + ',' + cast(Hou_WeiSize as varchar(9)) + ',' + cast(Hou_ChuSize as varchar(9)) + ',' + cast(Hou_ZongSize as varchar(9)) from YX_Building_Household where BU_ID = {id} and Hou_Type = 3"));
+    }
+
+    [Fact]
+    public async Task FloorPlanWithoutALayoutIsRefused()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        var b = await SignedIn(name, "pw1234");
+        var form = await b.Get("Member/Member_SellFlats/UploadPic.aspx");
+        var done = await b.PostBack(form, button: "btnSubmit1", files: new() { ["FileUpload3"] = ("plan.jpg", Picture()) });
+        Assert.Contains("请选择户型", done.Html);
+        Assert.Equal(0, Db.Scalar(site, $"select count(*) from YX_Building_Household where BU_ID = {id}"));
+    }
+
+    [Fact]
+    public async Task DeveloperAddsEditsListsAndDeletesDiaryEntries()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        var b = await SignedIn(name, "pw1234");
+        Assert.Contains("../SellFlats/WeekDiary.aspx", (await b.Get("Member/Member_SellFlats/left.aspx")).Html);
+
+        var list = await b.Get("Member/SellFlats/WeekDiary.aspx");
+        Assert.Contains("还没有日志", list.Html);
+        list = await b.PostBack(list, new() { ["biaoti"] = "主体封顶", ["adress"] = "工地", ["neirong"] = "三号楼主体封顶", ["rq"] = "2024-05-01", ["sj"] = "14:30" }, "Button1");
+        Assert.Contains("日志添加成功", list.Html);
+        Assert.Contains("主体封顶", list.Html);
+        string diary = Regex.Match(list.Html, @"CalendarView\.aspx\?id=(\d+)").Groups[1].Value;
+
+        var view = await b.Get("Member/SellFlats/CalendarView.aspx?id=" + diary);
+        Assert.Contains("三号楼主体封顶", view.Html);
+        Assert.Contains("2024", view.Html);
+        var edit = await b.PostBack(view, button: "update");
+        Assert.EndsWith("UpdateCalendar.aspx", edit.Url.AbsolutePath);
+        Assert.Contains("三号楼主体封顶", edit.Html);
+        Assert.Contains("日志修改成功", (await b.PostBack(edit, new() { ["biaoti"] = "外墙完工" }, "update")).Html);
+
+        list = await b.Get("Member/SellFlats/WeekDiary.aspx");
+        Assert.Contains("外墙完工", list.Html);
+        Assert.DoesNotContain("主体封顶", list.Html);
+
+        view = await b.Get("Member/SellFlats/CalendarView.aspx?id=" + diary);
+        Assert.Contains("删除成功", (await b.PostBack(view, button: "del")).Html);
+        Assert.Contains("还没有日志", (await b.Get("Member/SellFlats/WeekDiary.aspx")).Html);
+    }
+
+    [Fact]
+    public async Task DiaryEntryWithoutATitleIsNotAdded()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        var b = await SignedIn(name, "pw1234");
+        var list = await b.Get("Member/SellFlats/WeekDiary.aspx");
+        list = await b.PostBack(list, new() { ["neirong"] = "无标题", ["rq"] = "2024-05-01", ["sj"] = "14:30" }, "Button1");
+        Assert.DoesNotContain("日志添加成功", list.Html);
+        Assert.Equal(0, Db.Scalar(site, $"select count(*) from YX_Building_Diary where BU_ID = {id}"));
+    }
+
+    [Fact]
+    public async Task VisitorSignsUpFromTheProjectPageAndTheDeveloperSeesIt()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        var visitor = site.Browser();
+        Assert.Contains("XiangXiLoiPanBaoMing.aspx", (await visitor.Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}")).Html);
+        var form = await visitor.Get("Member/SellFlats/XiangXiLoiPanBaoMing.aspx");
+        await visitor.PostBack(form, new()
+        {
+            ["CheckBox2"] = "on", ["TextBox1"] = "王小明", ["TextBox2"] = "35", ["TextBox3"] = "13912345678",
+            ["TextBox7"] = "wang@example.com", ["ImageButton1.x"] = "3", ["ImageButton1.y"] = "3"
+        });
+
+        var b = await SignedIn(name, "pw1234");
+        Assert.Contains("LouPanBaoMing.aspx", (await b.Get("Member/Member_SellFlats/left.aspx")).Html);
+        var signups = await b.Get("Member/Member_SellFlats/LouPanBaoMing.aspx");
+        Assert.Contains("王小明", signups.Html);
+        Assert.Contains("13912345678", signups.Html);
+
+        string del = Regex.Match(signups.Html, @"LouPanBaoMing\.aspx\?flag=del&(?:amp;)?a=\d+").Value.Replace("&amp;", "&");
+        Assert.DoesNotContain("王小明", (await b.Get("Member/Member_SellFlats/" + del)).Html);
+    }
+
+    [Fact]
+    public async Task SignUpWithoutAnOptionIsNotSaved()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        var visitor = site.Browser();
+        await visitor.Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}");
+        var form = await visitor.Get("Member/SellFlats/XiangXiLoiPanBaoMing.aspx");
+        var reply = await visitor.PostBack(form, new() { ["TextBox1"] = "李四", ["ImageButton1.x"] = "3", ["ImageButton1.y"] = "3" });
+        Assert.Contains("请选择报名方式", reply.Html);
+        Assert.Equal(0, Db.Scalar(site, $"select count(*) from YX_Building_Registration where BU_ID = {id}"));
+    }
+
+    [Fact]
+    public async Task DeveloperChangesThePasswordAndSignsOut()
+    {
+        var (name, id) = NewDeveloper("old123");
+        var b = await SignedIn(name, "old123");
+        var form = await b.Get("Member/Member_SellFlats/XiuGaiPWD.aspx");
+        Assert.Contains(name, form.Html);
+
+        var refused = await b.PostBack(form, new() { ["TextBox4"] = "wrong", ["TextBox2"] = "new456", ["TextBox3"] = "new456" }, "Button1");
+        Assert.Contains("原密码错误", refused.Html);
+        Assert.Contains("修改成功", (await b.PostBack(form, new() { ["TextBox4"] = "old123", ["TextBox2"] = "new456", ["TextBox3"] = "new456" }, "Button1")).Html);
+
+        var signedOut = await b.Get("Member/Member_SellFlats/tiaozhuan.aspx");
+        Assert.EndsWith("/logion.aspx", signedOut.Url.AbsolutePath);
+        Assert.EndsWith("/logion.aspx", (await b.Get("Member/Member_SellFlats/left.aspx")).Url.AbsolutePath);
+        Assert.Contains("用户名或密码错误", (await SignIn(site.Browser(), name, "old123")).Html);
+        await SignedIn(name, "new456");
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+
+public partial class Admin_Admin_House_ManagerHouseComments : System.Web.UI.Page
+{
+    protected Label Label1;
+    protected GridView GridView1;
+    protected SqlDataSource SqlDataSource1;
+    protected HtmlForm form1;
+    protected Admin_Admin_Btm cylaRexBottom;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        TuPianChuLi.BindGridView sy = new TuPianChuLi.BindGridView();
+        sy.tishi(GridView1, Label1);
+        if (!IsPostBack)
+        {
+            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+            { Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>"); }
+        }
+    }
+    protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+        HyperLink lnkShen;
+        HyperLink lnkTui;
+        foreach (GridViewRow gridrow in GridView1.Rows)
+        {
+            lnkShen = (HyperLink)gridrow.Cells[10].FindControl("HyperLink1");
+            lnkTui = (HyperLink)gridrow.Cells[11].FindControl("HyperLink2");
+            if (lnkShen.Text == "1")
+            {
+                lnkShen.Text = "已审核";
+            }
+            if (lnkShen.Text == "0")
+            {
+                lnkShen.Text = "未审核";
+            }
+            if (lnkTui.Text == "0")
+            {
+                lnkTui.Text = "未推荐";
+            }
+
+            if (lnkTui.Text == "1")
+            {
+                lnkTui.Text = "已推荐";
+            }
+        }
+    }
+}

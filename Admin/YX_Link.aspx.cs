@@ -322,7 +322,7 @@ public partial class Admin_YX_Link : System.Web.UI.Page
             YX_cmd.Parameters.Add(new SqlParameter("@YX_Url", SqlDbType.VarChar, 50));
             YX_cmd.Parameters["@YX_Url"].Value = Strurl;
            
-            YX_cmd.Parameters.Add(new SqlParameter("@YX_Logo", SqlDbType.VarChar, 50));
+            YX_cmd.Parameters.Add(new SqlParameter("@YX_Logo", SqlDbType.VarChar, 200));
             YX_cmd.Parameters["@YX_Logo"].Value = Strlogo;
             YX_cmd.ExecuteNonQuery();
             Exc_sql.Close();

@@ -683,7 +683,9 @@ CREATE TABLE YX_Building (
     BU_Hit int NOT NULL DEFAULT 0,
     BU_Clickquantity int NOT NULL DEFAULT 0,
     BU_CommentNum int NOT NULL DEFAULT 0,
-    BU_PublishDate datetime DEFAULT getdate()
+    BU_PublishDate datetime DEFAULT getdate(),
+    BU_IsFees bit NOT NULL DEFAULT 0,
+    BU_StopSerTime datetime NULL
 )
 GO
 -- Pictures of a development (Hou_Type 1 rendering, 2 location, 3 floor plan, 4 showcase); files in
@@ -743,7 +745,7 @@ CREATE TABLE YX_Link (
     YX_WebName varchar(50),
     YX_Type smallint,
     YX_Url varchar(50),
-    YX_Logo varchar(50),
+    YX_Logo varchar(200),
     YX_Ver smallint
 )
 GO
@@ -1412,13 +1414,15 @@ GO
 -- issue 16: Members: rentals, wanted-to-rent posts, address book and schedule
 -- Members publish and edit rentals (YX_ChuZu) and wanted-to-rent posts (YX_QiuZu) through the data
 -- layer (cylaRex.SQLServerDAL.GeRenFaBu), which calls these procedures with the parameters below.
+-- The rental pages pass no facilities (HR_JiChuSS) or landlord-paid fees (HR_BossPay) when no box is
+-- ticked, so those two may be left out.
 CREATE PROCEDURE YX_InsertChuZu
     @U_ID int, @U_Name varchar(50), @HR_BianHao varchar(50), @HR_CityName varchar(50), @Area_ID int,
     @HR_XiaoQuDZ varchar(50), @HR_DetailAddress varchar(50), @HR_Household int, @HR_HouseOffice int,
     @HR_Housewash int, @HR_YangTai int, @HR_HouseSize float, @HR_Housefloor int, @HR_HousefloorTotol int,
-    @HR_RepairDegree varchar(50), @HR_Forward varchar(50), @HR_JiChuSS varchar(100), @HR_HouseShortHireTime varchar(50),
+    @HR_RepairDegree varchar(50), @HR_Forward varchar(50), @HR_JiChuSS varchar(100) = NULL, @HR_HouseShortHireTime varchar(50),
     @HR_HouseHirePrice float, @HR_HouseHirePriceUnit varchar(50), @HR_PayWay varchar(50), @HR_InTime varchar(50),
-    @HR_Deposit varchar(100), @HR_BossPay varchar(50), @HR_Property float, @HR_PropertyUnit varchar(50),
+    @HR_Deposit varchar(100), @HR_BossPay varchar(50) = NULL, @HR_Property float, @HR_PropertyUnit varchar(50),
     @HR_Education varchar(300), @HR_Traffic varchar(300), @HR_Medical varchar(300), @HR_Bussiness varchar(300),
     @HR_Features varchar(500), @HR_HaveKey bit, @HR_PublishPeriod int, @HR_PinYin varchar(50), @HR_ShortPinYin varchar(20),
     @HR_PublishIP varchar(20), @HR_HavePicture bit, @HR_Type varchar(50), @HR_Use varchar(50)
@@ -1439,9 +1443,9 @@ GO
 CREATE PROCEDURE YX_UpdateChuZu
     @HR_BianHao varchar(50), @Area_ID int, @HR_XiaoQuDZ varchar(50), @HR_DetailAddress varchar(50), @HR_Household int,
     @HR_HouseOffice int, @HR_Housewash int, @HR_YangTai int, @HR_HouseSize float, @HR_Housefloor int, @HR_HousefloorTotol int,
-    @HR_RepairDegree varchar(50), @HR_Forward varchar(50), @HR_JiChuSS varchar(100), @HR_HouseShortHireTime varchar(50),
+    @HR_RepairDegree varchar(50), @HR_Forward varchar(50), @HR_JiChuSS varchar(100) = NULL, @HR_HouseShortHireTime varchar(50),
     @HR_HouseHirePrice float, @HR_HouseHirePriceUnit varchar(50), @HR_PayWay varchar(50), @HR_InTime varchar(50),
-    @HR_Deposit varchar(100), @HR_BossPay varchar(50), @HR_Property float, @HR_PropertyUnit varchar(50),
+    @HR_Deposit varchar(100), @HR_BossPay varchar(50) = NULL, @HR_Property float, @HR_PropertyUnit varchar(50),
     @HR_Education varchar(300), @HR_Traffic varchar(300), @HR_Medical varchar(300), @HR_Bussiness varchar(300),
     @HR_Features varchar(500), @HR_HaveKey bit, @HR_PublishPeriod int, @HR_PinYin varchar(50), @HR_ShortPinYin varchar(20),
     @HR_HavePicture bit, @HR_LasrModifyTime datetime, @HR_ModifyNum int, @HR_Use varchar(50)
@@ -1773,17 +1777,18 @@ CREATE TABLE YX_Article_CMSClass (
 GO
 -- Articles (CylaRex_CMSArticle): YX_NewsSH 1 = approved; YX_Stat1..3 the flags the admin sets in
 -- bulk; YX_URL the static page that Yx_GetNewsHTML writes.
+-- CylaRex_CMSArticle.retNews reads the first ten columns by position, so their order stays.
 CREATE TABLE YX_CmsArticle (
     YX_ID int IDENTITY(1,1) PRIMARY KEY,
     YX_newsclass int,
+    YX_newstitle varchar(50),
     YX_Stat1 int NOT NULL DEFAULT 0,
     YX_Stat2 int NOT NULL DEFAULT 0,
     YX_Stat3 int NOT NULL DEFAULT 0,
     YX_ShowPic int NOT NULL DEFAULT 0,
-    YX_NewsSH int NOT NULL DEFAULT 0,
-    YX_newstitle varchar(50),
     YX_PicUrl varchar(50),
     YX_Content text,
+    YX_NewsSH int NOT NULL DEFAULT 0,
     YX_Addtime datetime,
     YX_ViewNum int NOT NULL DEFAULT 0,
     YX_ChannelID int,
@@ -1816,5 +1821,159 @@ CREATE TABLE NewsPingLun (
     NeiRong nvarchar(200),
     SiJian nvarchar(50),
     GuanLian int
+)
+GO
+-- issue 17: Agencies: registration, account, shops, agents, and the public shop pages
+-- Agency companies (Member/AgencyCompany/Register_agencycompany.aspx registers them through the
+-- AgencyCompany layer; logion.aspx signs them in by AC_UserName). AC_ShopName holds the company
+-- name, AC_Password the MD5 hex of the password, AC_Type the name of its grade (PerGradeManage).
+-- The service period runs from AC_CheckedTime to AC_StopSerTime (a year from registration until an
+-- administrator sets it); AC_*Items count the posts its agents published.
+CREATE TABLE YX_AgencyCompanyRegInfo (
+    AC_ACID int IDENTITY(1,1) PRIMARY KEY,
+    AC_UserName nvarchar(60),
+    AC_Password nvarchar(100),
+    AC_ShopName nvarchar(20),
+    AC_AreaID varchar(4),
+    AC_ShopAddress nvarchar(30),
+    AC_CompanyDesc nvarchar(30),
+    AC_LinkMan nvarchar(20),
+    AC_Mobile varchar(12),
+    AC_Phone nvarchar(11),
+    AC_Email nvarchar(50),
+    AC_ZongJi nvarchar(13),
+    AC_ShopCount nvarchar(5),
+    AC_BuiltTime nvarchar(10),
+    AC_Type nvarchar(60),
+    AC_CheckFlag bit NOT NULL DEFAULT 0,
+    AC_IsFees bit NOT NULL DEFAULT 0,
+    AC_RegTime datetime DEFAULT getdate(),
+    AC_CheckedTime datetime DEFAULT getdate(),
+    AC_StopSerTime datetime DEFAULT dateadd(yy, 1, getdate()),
+    AC_ChuShouItems int NOT NULL DEFAULT 0,
+    AC_ChuZhuItems int NOT NULL DEFAULT 0,
+    AC_QiuGouItems int NOT NULL DEFAULT 0,
+    AC_QiuZhuItems int NOT NULL DEFAULT 0
+)
+GO
+-- An agency's shops (YX_AgencyShopSet1.aspx opens and edits them, ShowShop/ shows them to
+-- visitors; ACS_ShopIntegral counts the visits, ACS_SHOPSTYLE is the style chosen in inc_file.aspx).
+CREATE TABLE YX_AgencyCompanyShop (
+    ACS_ID int IDENTITY(1,1) PRIMARY KEY,
+    ACS_SHOPNAME nvarchar(60),
+    ACS_ShopLogo nvarchar(100),
+    ACS_ShopLocality nvarchar(100),
+    ACS_ShopAdmin nvarchar(100),
+    ACS_ShopPhone nvarchar(11),
+    ACS_ShopFax nvarchar(11),
+    ACS_ShopAddress nvarchar(80),
+    ACS_ShopEmail nvarchar(80),
+    ACS_ShopZipCode nvarchar(6),
+    ACS_ShopIntegral int NOT NULL DEFAULT 0,
+    ACS_Agencyid int,
+    ACS_ShopDesc ntext,
+    ACS_ShopShow nvarchar(60),
+    ACS_ShopJob ntext,
+    ac_areaId int,
+    ACS_SHOPSTYLE nvarchar(60)
+)
+GO
+-- Agents (经纪人) of a shop (YX_AddAgentPeople.aspx adds them through the AgentPeople layer;
+-- logion.aspx signs them in). U_Pwd: MD5 hex; U_CompanyName: the agency's company name.
+CREATE TABLE YX_JingJiRen (
+    U_ID int IDENTITY(1,1) PRIMARY KEY,
+    U_Name nvarchar(30) NOT NULL,
+    U_Pwd nvarchar(100),
+    U_Sex nvarchar(10),
+    U_TureName nvarchar(30),
+    U_Telephone nvarchar(20),
+    U_MobilePhone nvarchar(20),
+    U_Email nvarchar(50),
+    U_Photo nvarchar(200),
+    U_CompanyName nvarchar(60),
+    ShopId int,
+    Area_ID int,
+    U_RegDate datetime DEFAULT getdate()
+)
+GO
+-- Viewing bookings of a shop's rental (ShowShop/YX_Zfdetail.aspx); Cguanlian is the HR_ID.
+CREATE TABLE ChuzhuYuYue (
+    ID int IDENTITY(1,1) PRIMARY KEY,
+    Cname nvarchar(50),
+    Cteleph nvarchar(50),
+    Cmail nvarchar(50),
+    Ccount nvarchar(3000),
+    Cguanlian int,
+    Cshijian nvarchar(50)
+)
+GO
+-- The agency grades (gradeType 2) that the agency registration form lists.
+INSERT INTO PerGradeManage (gradename, gradeType, isReg, isCheck, isFees, Fees, chushouItems, chuzhuItems, qiugouItems, qiuzhuItems, Validity)
+VALUES (N'中介免费会员', 2, 1, 0, 0, 0, 20, 20, 20, 20, 365)
+INSERT INTO PerGradeManage (gradename, gradeType, isReg, isCheck, isFees, Fees, chushouItems, chuzhuItems, qiugouItems, qiuzhuItems, Validity)
+VALUES (N'中介收费会员', 2, 1, 0, 1, 500, 200, 200, 200, 200, 365)
+GO
+-- One page of a table for Pager.Paging (the shop list of ShowShop/YX_ShopMange.aspx): with
+-- @IsReCount = 1 the number of rows matching @strWhere, else page @PageIndex (from 1) of @PageSize
+-- rows ordered by @orderfld (@OrderType 1 = descending).
+CREATE PROCEDURE YX_PagerList
+    @tblName varchar(255),
+    @PageSize int = 10,
+    @PageIndex int = 1,
+    @IsReCount int = 0,
+    @OrderType int = 0,
+    @strWhere varchar(1000) = '',
+    @orderfld varchar(255) = '',
+    @fldName varchar(255) = '*'
+AS
+BEGIN
+    DECLARE @where varchar(1100)
+    DECLARE @order varchar(300)
+    DECLARE @sql varchar(4000)
+    SET @where = ''
+    IF @strWhere <> ''
+        SET @where = ' WHERE ' + @strWhere
+    IF @IsReCount = 1
+    BEGIN
+        SET @sql = 'SELECT count(*) AS Total FROM ' + @tblName + @where
+        EXEC (@sql)
+        RETURN
+    END
+    IF @OrderType = 1
+        SET @order = ' ORDER BY ' + @orderfld + ' DESC'
+    ELSE
+        SET @order = ' ORDER BY ' + @orderfld + ' ASC'
+    IF @PageIndex <= 1
+        SET @sql = 'SELECT TOP ' + CAST(@PageSize AS varchar(10)) + ' * FROM ' + @tblName + @where + @order
+    ELSE
+    BEGIN
+        IF @where = ''
+            SET @where = ' WHERE '
+        ELSE
+            SET @where = @where + ' AND '
+        SET @sql = 'SELECT TOP ' + CAST(@PageSize AS varchar(10)) + ' * FROM ' + @tblName + @where + @orderfld
+            + ' NOT IN (SELECT TOP ' + CAST((@PageIndex - 1) * @PageSize AS varchar(10)) + ' ' + @orderfld + ' FROM ' + @tblName
+            + CASE WHEN @strWhere <> '' THEN ' WHERE ' + @strWhere ELSE '' END + @order + ')' + @order
+    END
+    EXEC (@sql)
+END
+GO
+
+-- issue 7: Admin area: individual members, agency companies, developers, payments
+-- The developer grades that Admin/LpuserList.aspx lists (?Flag=Indiv 楼盘收费会员, ?Flag=Free
+-- 楼盘免费会员); gradeType 3 = developer; both are approved by an administrator. The paid grade comes
+-- first: the admin menu (YX_AdminLeft) links the first developer grade with Flag=Indiv.
+INSERT INTO PerGradeManage (gradename, gradeType, isReg, isCheck, isFees, Fees, chushouItems, chuzhuItems, qiugouItems, qiuzhuItems, Validity)
+VALUES (N'楼盘收费会员', 3, 1, 1, 1, 1000, 0, 0, 0, 0, 365)
+INSERT INTO PerGradeManage (gradename, gradeType, isReg, isCheck, isFees, Fees, chushouItems, chuzhuItems, qiugouItems, qiuzhuItems, Validity)
+VALUES (N'楼盘免费会员', 3, 1, 1, 0, 0, 0, 0, 0, 0, 365)
+GO
+-- Comments on an article (GuanLian = YX_CmsArticle.YX_ID); YX_GetNewsHtml writes them into each page.
+CREATE TABLE NewsPingLun (
+    ID int IDENTITY(1,1) PRIMARY KEY,
+    GuanLian int,
+    Pname nvarchar(50),
+    NeiRong nvarchar(500),
+    SiJian datetime DEFAULT getdate()
 )
 GO

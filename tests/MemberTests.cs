@@ -127,7 +127,7 @@ public class MemberTests
         for (int i = count; i < 50; i++)
             Db.Exec(site, $"insert into YX_GeRenYH (U_Name, U_Pwd, U_Type) values ('trial{i}', 'x', N'个人免费会员')");
         try { Assert.Contains("测试版本限制个人用户的注册数量最多为50名", (await Register(site.Browser(), NewName(), "secret1")).Html); }
-        finally { Db.Exec(site, "delete from YX_GeRenYH where U_Pwd = 'x'"); }
+        finally { Db.Exec(site, "delete from YX_GeRenYH where U_Name like 'trial%' and U_Pwd = 'x'"); }
         Assert.Equal(count, Db.Scalar(site, "select count(*) from YX_GeRenYH"));
     }
 

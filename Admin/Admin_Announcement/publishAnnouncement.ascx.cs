@@ -31,7 +31,7 @@ public partial class publishAnnouncement : System.Web.UI.UserControl
             return ;
         }
         //判断内容长度
-        else if (content.Length <= 159)
+        else if (content.Length <= 79)
         {
             Response.Write("<script language=javascript>alert('公告内容不能少于80字！')</script>");
             return ;

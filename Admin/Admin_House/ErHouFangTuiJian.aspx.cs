@@ -15,7 +15,8 @@ public partial class Admin_Admin_House_ErHouFangTuiJian : System.Web.UI.Page
     }
     protected void GridView1_RowDataBound1(object sender, GridViewRowEventArgs e)
     {
-        foreach (GridViewRow gr in GridView1.Rows) //当前控件的所有行数
+        if (e.Row.RowType != DataControlRowType.DataRow) return;
+        GridViewRow gr = e.Row; //当前绑定的行
         {
             HyperLink hp = (HyperLink)gr.Cells[6].FindControl("HyperLink1");  //遍历行内序号为6的单元格，查询超链接控件
                 if (hp.Text == "True")

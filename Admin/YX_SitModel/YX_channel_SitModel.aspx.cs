@@ -132,7 +132,7 @@ public partial class Admin_YX_SitModel_YX_channel_SitModel : System.Web.UI.Page
         strsql="delete from YX_CMSModel where YX_ID in ("+SafeIdList(YX_CH)+")";
         Exc_sql.YX_ExecSql(strsql);
        // Redirect ends the response, so Close below does not run.
-       Response.Redirect("YX_CMSModel_SitModel.aspx");
+       Response.Redirect("YX_channel_SitModel.aspx?ChannelID=" + Request["ChannelID"]);
         Exc_sql.Close();
     }
 
@@ -181,7 +181,7 @@ public partial class Admin_YX_SitModel_YX_channel_SitModel : System.Web.UI.Page
             // to that same channel.
             mycom.Parameters["@ChannelID"].Value = DropDownList4.SelectedValue;
             mycom.ExecuteNonQuery();
-            Response.Write("<script>alert('操作成功！');location.href='YX_Admin_SitModel.aspx?ChannelID="+DropDownList4.SelectedValue+"'</script>");
+            Response.Write("<script>alert('操作成功！');location.href='YX_channel_SitModel.aspx?ChannelID="+DropDownList4.SelectedValue+"'</script>");
         }
         catch { }
         finally { Exc_sql.Close(); }
@@ -209,7 +209,7 @@ public partial class Admin_YX_SitModel_YX_channel_SitModel : System.Web.UI.Page
             mycom1.Parameters["@ChannelID"].Value = HiddenField2.Value;
             mycom1.ExecuteNonQuery();
             Exc_sql.Close();
-            Response.Write("<script>alert('操作成功！');location.href='YX_Admin_SitModel.aspx?ChannelID="+HiddenField2.Value+"'</script>");
+            Response.Write("<script>alert('操作成功！');location.href='YX_channel_SitModel.aspx?ChannelID="+HiddenField2.Value+"'</script>");
         }
         catch (Exception ex)
         {

@@ -14,11 +14,11 @@ using System.Xml.Serialization;
 
 public class Admin_channel_Move_Class : System.Web.UI.Page
 {
-	protected Admin_YX_CheckLogin chk1;
+	protected UserControl chk1; // Admin_YX_CheckLogin: a Src= page compiles before the .ascx types exist
 	protected HtmlHead Head1;
 	protected HiddenField HiddenField1;
 	protected Button Button1;
-	protected Admin_Admin_Btm chp;
+	protected UserControl chp; // Admin_Admin_Btm
 	protected Panel Panel1;
 	protected HtmlForm form1;
 
@@ -115,7 +115,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 				Response.End();
 			}
 			sql = "select Max(YX_RootID) from YX_Article_CMSClass";
-			SqlCommand cmd = new SqlCommand(sql, Exsql.con);
+			Exsql.Open(); SqlCommand cmd = new SqlCommand(sql, Exsql.con);
 			int MaxRootID = Convert.ToInt16(cmd.ExecuteScalar());
 			//修改前一个和后一个栏目属性
 			if (CP1PrevID > 0)
@@ -139,16 +139,16 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 				int SCount = 0;
 				sql = "select count(*) From YX_Article_CMSClass where YX_ParentPath like ('" + CP1ParentPath + "," + ID1 + "%')";
 				cmd.CommandText = sql;
-				cmd.Connection = Exsql.con;
+				Exsql.Open(); cmd.Connection = Exsql.con;
 				SCount = Convert.ToInt16(cmd.ExecuteScalar());
 				sql = "select Max(YX_OrderID) from YX_Article_CMSClass";
 				cmd.CommandText = sql;
-				cmd.Connection = Exsql.con;
+				Exsql.Open(); cmd.Connection = Exsql.con;
 				lniOrderID = Convert.ToInt16(cmd.ExecuteScalar());
 				//修改目标栏目的下一个栏目属性
 				string sql1 = "select max(YX_OrderID) from YX_Article_CMSClass where YX_ParentID=0";
 				cmd.CommandText = sql1;
-				cmd.Connection = Exsql.con;
+				Exsql.Open(); cmd.Connection = Exsql.con;
 				int MaxOrderID = Convert.ToInt16(cmd.ExecuteScalar());
 				int PrevID = 0;
 				sql = "select YX_ID,YX_NextID from YX_Article_CMSClass where YX_ParentID=0 and YX_OrderID=" + MaxOrderID;
@@ -160,7 +160,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 				dr1.Close();
 				sql1 = "update YX_Article_CMSClass set YX_NextID=" + ID1 + " where YX_ID=" + PrevID + "";
 				cmd.CommandText = sql1;
-				cmd.Connection = Exsql.con;
+				Exsql.Open(); cmd.Connection = Exsql.con;
 				cmd.ExecuteNonQuery();
 				//修改自身属性
 				sqlHelper.EexecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "update YX_Article_CMSClass set YX_DePath=0,YX_RootID=" + ID1 + ",YX_OrderID=" + (lniOrderID + 1) + ",YX_parentid=0,YX_ParentPath='0',YX_PrevID=" + PrevID + ",YX_NextID=0 where YX_ID=" + ID1 + "", null);
@@ -191,7 +191,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 				int SCount = 0;
 				sql = "select count(*) From YX_Article_CMSClass where YX_ParentPath like '" + CP1ParentPath + "," + ID1 + "%'";
 				cmd.CommandText = sql;
-				cmd.Connection = Exsql.con;
+				Exsql.Open(); cmd.Connection = Exsql.con;
 				SCount = Convert.ToInt16(cmd.ExecuteScalar());
 				//修改目标栏目属性
 				if (CP2Child > 0)
@@ -199,7 +199,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 					//查找目标栏目的最后一个OrderID
 					sql = "select Max(YX_OrderID) From YX_Article_CMSClass where YX_ParentID=" + ID2 + "";
 					cmd.CommandText = sql;
-					cmd.Connection = Exsql.con;
+					Exsql.Open(); cmd.Connection = Exsql.con;
 					lniOrderID = Convert.ToInt16(cmd.ExecuteScalar());
 					sql = "select YX_ID,YX_NextID From YX_Article_CMSClass where YX_ParentID=" + ID2 + " and YX_OrderID=" + lniOrderID + "";
 					SqlDataReader dr3 = Exsql.Re_dr(sql);
@@ -214,7 +214,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 					int lniOrderID1 = 0;
 					sql = "select Max(YX_OrderID) From YX_Article_CMSClass where YX_ParentPath like '" + CP2ParentPath + "," + ID2 + "%'";
 					cmd.CommandText = sql;
-					cmd.Connection = Exsql.con;
+					Exsql.Open(); cmd.Connection = Exsql.con;
 					lniOrderID1 = Convert.ToInt16(cmd.ExecuteScalar());
 					if (lniOrderID1 > lniOrderID)
 					{
@@ -231,7 +231,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 				int lniOrderID2 = 0;
 				sql = "select max(YX_OrderID) From YX_Article_CMSClass where YX_RootID=" + CP2RootID + "";
 				cmd.CommandText = sql;
-				cmd.Connection = Exsql.con;
+				Exsql.Open(); cmd.Connection = Exsql.con;
 				lniOrderID2 = Convert.ToInt16(cmd.ExecuteScalar());
 				//修改该栏目极其所有下三栏目的OrderID
 				//判断yx_orderid的先后排列顺序是否相同
@@ -281,7 +281,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 				int SCount = 0;
 				sql = "select count(*) From YX_Article_CMSClass where YX_RootID=" + ID1;
 				cmd.CommandText = sql;
-				cmd.Connection = Exsql.con;
+				Exsql.Open(); cmd.Connection = Exsql.con;
 				SCount = Convert.ToInt16(cmd.ExecuteScalar());
 				//修改目标栏目属性
 				if (CP2Child > 0)
@@ -289,7 +289,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 					//查找目标栏目的最后一个OrderID
 					sql = "select Max(YX_OrderID) From YX_Article_CMSClass where YX_ParentID=" + ID2 + "";
 					cmd.CommandText = sql;
-					cmd.Connection = Exsql.con;
+					Exsql.Open(); cmd.Connection = Exsql.con;
 					lniOrderID = Convert.ToInt16(cmd.ExecuteScalar());
 					sql = "select YX_ID,YX_NextID From YX_Article_CMSClass where YX_ParentID=" + ID2 + " and YX_OrderID=" + lniOrderID + "";
 					SqlDataReader dr5 = Exsql.Re_dr(sql);
@@ -304,7 +304,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 					int lniOrderID1 = 0;
 					sql = "select Max(YX_OrderID) From YX_Article_CMSClass where YX_ParentPath like '" + CP2ParentPath + "," + ID2 + "%'";
 					cmd.CommandText = sql;
-					cmd.Connection = Exsql.con;
+					Exsql.Open(); cmd.Connection = Exsql.con;
 					lniOrderID1 = Convert.ToInt16(cmd.ExecuteScalar());
 					if (lniOrderID1 > lniOrderID)
 					{
@@ -321,7 +321,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 				int lniOrderID2 = 0;
 				sql = "select max(YX_OrderID) From YX_Article_CMSClass where YX_RootID=" + CP2RootID + "";
 				cmd.CommandText = sql;
-				cmd.Connection = Exsql.con;
+				Exsql.Open(); cmd.Connection = Exsql.con;
 				lniOrderID2 = Convert.ToInt16(cmd.ExecuteScalar());
 				//修改该栏目极其所有下三栏目的OrderID
 				//判断yx_orderid的先后排列顺序是否相同

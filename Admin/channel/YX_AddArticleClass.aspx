@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="YX_AddArticleClass.aspx.cs" Inherits="Admin_channel_YX_AddArticleClass" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeFile="YX_AddArticleClass.aspx.cs" Inherits="Admin_channel_YX_AddArticleClass" %>
 <%@ Register TagPrefix="uc1" TagName="Article_Classl" Src="Article_Classl.ascx" %>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="YX_EditClaas.aspx.cs" Inherits="Admin_channel_YX_EditClaas" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeFile="YX_EditClaas.aspx.cs" Inherits="Admin_channel_YX_EditClaas" %>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
     <title>修改分类</title>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="YX_News.aspx.cs" Inherits="Admin_channel_YX_News" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" CodeFile="YX_News.aspx.cs" Inherits="Admin_channel_YX_News" %>
 <%@ Register TagPrefix="uc1" TagName="Article_Classl" Src="Article_Classl.ascx" %>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
@@ -61,7 +61,7 @@
                                     <ItemTemplate><%# Ret_stat(Convert.ToInt32(Eval("YX_NewsSH")), "审") %> <%# Ret_stat(Convert.ToInt32(Eval("YX_Stat1")), "荐") %> <%# Ret_stat(Convert.ToInt32(Eval("YX_Stat2")), "热") %> <%# Ret_stat(Convert.ToInt32(Eval("YX_Stat3")), "顶") %></ItemTemplate>
                                 </asp:TemplateColumn>
                                 <asp:TemplateColumn HeaderText="操作">
-                                    <ItemTemplate><a href="EditNews.aspx?YX_MID=<%# Eval("YX_ID") %>&ChannelID=<%# Eval("YX_ChannelID") %>">修改</a>&nbsp;<a href="YX_News.aspx?YX_FS=Del&YX_MID=<%# Eval("YX_ID") %>&ChannelID=<%# Eval("YX_ChannelID") %>" onclick="return confirm('确定删除？');">删除</a></ItemTemplate>
+                                    <ItemTemplate><a href="YX_EditNews.aspx?YX_MID=<%# Eval("YX_ID") %>&ChannelID=<%# Eval("YX_ChannelID") %>">修改</a>&nbsp;<a href="YX_News.aspx?YX_FS=Del&YX_MID=<%# Eval("YX_ID") %>&ChannelID=<%# Eval("YX_ChannelID") %>" onclick="return confirm('确定删除？');">删除</a></ItemTemplate>
                                 </asp:TemplateColumn>
                             </Columns>
                         </asp:DataGrid>

@@ -7,7 +7,9 @@
             <asp:TemplateField HeaderText="选择">
                 <ItemTemplate><asp:CheckBox ID="CheckBox1" runat="server" /></ItemTemplate>
             </asp:TemplateField>
-            <asp:HyperLinkField HeaderText="编号" DataTextField="CS_BianHao" DataNavigateUrlFields="CS_BianHao" DataNavigateUrlFormatString="AddCustomerSouce.aspx?CS_BianHao={0}" />
+            <asp:TemplateField HeaderText="编号">
+                <ItemTemplate><a href='AddCustomerSouce.aspx?CS_BianHao=<%# Eval("CS_BianHao") %>'><%# Eval("CS_BianHao") %></a></ItemTemplate>
+            </asp:TemplateField>
             <asp:BoundField HeaderText="小区名称" DataField="CS_XiaoQuDZ" />
             <asp:BoundField HeaderText="面积(平米)" DataField="CS_SizeMax" />
             <asp:BoundField HeaderText="总价(万元)" DataField="CS_PriceMax" />

@@ -15,10 +15,6 @@ public partial class Member_Member_User_YX_ManagerRequestSale : System.Web.UI.Pa
         TuPianChuLi.BindGridView BGV = new TuPianChuLi.BindGridView();
         BGV.tishi(GridView1, Label6);
         ((Label)Master.FindControl("Label1")).Text = "房屋求购信息管理";
-        if (!IsPostBack)
-        {
-            GridView1.DataBind();
-        }
     }
     /// <summary>
     /// GridView再次绑定，用于翻页

@@ -349,7 +349,7 @@ namespace cylaRex.SQLServerDAL
                 sqlHelper.GetCachedParameters(SQL_SELECTINFOBYNAME);
             if (parameter == null)
             {
-                parameter = new SqlParameter[] { new SqlParameter(cylaRex_PARM_SHONAEM, SqlDbType.VarChar, 8) };
+                parameter = new SqlParameter[] { new SqlParameter(cylaRex_PARM_SHONAEM, SqlDbType.NVarChar, 20) };
                 sqlHelper.CacheParameters(SQL_SELECTINFOBYNAME, parameter);
             }
             return parameter;
@@ -460,7 +460,7 @@ namespace cylaRex.SQLServerDAL
                 sqlHelper.GetCachedParameters(SQL_SELECTINFOBYUserName);
             if (parameter == null)
             {
-                parameter = new SqlParameter[] { new SqlParameter(cylaRex_PARM_USERNAME, SqlDbType.VarChar, 8) };
+                parameter = new SqlParameter[] { new SqlParameter(cylaRex_PARM_USERNAME, SqlDbType.NVarChar, 60) };
                 sqlHelper.CacheParameters(SQL_SELECTINFOBYUserName, parameter);
             }
             return parameter;

@@ -17,7 +17,7 @@ namespace cylaRex.SQLServerDAL
         //用于查询店面信息的SQL命令            
         private const string SQL_SELECT_ACCOUNT =
             @"select ACS_ShopName,ACS_ShopFax,ACS_ShopAddress,
-            ACS_ShopPhone,ACS_ShopLocality from YX_AgencyCompanyShop";
+            ACS_ShopPhone,ACS_ShopLocality from YX_AgencyCompanyShop where ACS_ID=@ACS_ID";
         //用于插入信息到AgencyCompanyShop表中的SQL命令 插入店面基本信息
         private const string SQL_INSERT_SHOP =
             @"Insert into 
@@ -26,25 +26,25 @@ namespace cylaRex.SQLServerDAL
             ACS_ShopLocality,ACS_ShopAdmin,ACS_ShopPhone,ACS_ShopFax,
             ACS_ShopAddress,ACS_ShopEmail,ACS_ShopZipCode,
             ACS_ShopIntegral,ACS_Agencyid,ACS_ShopDesc,
-            ACS_SHOPNAME,ACS_ShopShow,ACS_ShopJob,ac_areaId)
+            ACS_SHOPNAME,ACS_ShopShow,ACS_ShopJob,ac_areaId,ACS_SHOPSTYLE)
             values(@ACS_ShopLogo,@ACS_ShopLocality, @ACS_ShopAdmin,    
             @ACS_ShopPhone,@ACS_ShopFax,@ACS_ShopAddress,
             @ACS_ShopEmail,@ACS_ShopZipCode,@ACS_ShopIntegral,
-            @ACS_Agencyid,@ACS_ShopDesc,@ACS_SHOPNAME,@ACS_ShopShow,@ACS_ShopJob,@ac_areaId)";
+            @ACS_Agencyid,@ACS_ShopDesc,@ACS_SHOPNAME,@ACS_ShopShow,@ACS_ShopJob,@ac_areaId,@ACS_SHOPSTYLE)";
         //更新公司店面信息的SQ命令
         private const string SQL_Update_SHOP =
             @"Update YX_AgencyCompanyShop set
             ACS_ShopLogo=@ACS_ShopLogo,ACS_ShopLocality=@ACS_ShopLocality,ACS_ShopAdmin=@ACS_ShopAdmin,
             ACS_ShopPhone=@ACS_ShopPhone,ACS_ShopFax=@ACS_ShopFax,ACS_ShopAddress=@ACS_ShopAddress,
             ACS_ShopEmail=@ACS_ShopEmail,ACS_ShopZipCode=@ACS_ShopZipCode,
-            ACS_ShopDesc=@ACS_ShopDesc,ACS_ShopShow=@ACS_ShopShow,ACS_ShopJob=@ACS_ShopJob 
-            where ACS_ID={0}";
+            ACS_ShopDesc=@ACS_ShopDesc,ACS_ShopShow=@ACS_ShopShow,ACS_ShopJob=@ACS_ShopJob,ACS_SHOPSTYLE=@ACS_SHOPSTYLE 
+            where ACS_SHOPNAME={0}";
 
         //用于查询公司店面的SQL语句
         private const string SQL_SELECT_SHOP =
             @"select ACS_SHOPNAME,ACS_ShopLogo,ACS_ShopLocality,ACS_ShopAdmin,ACS_ShopShow,
             ACS_ShopPhone,ACS_ShopFax,ACS_ShopAddress,ACS_ShopEmail,ACS_ShopZipCode,ACS_ShopIntegral,ACS_SHOPSTYLE,
-            ACS_ShopDesc,ACS_Agencyid  from YX_AgencyCompanyShop where ACS_SHOPNAME=@ACS_SHOPNAME";
+            ACS_ShopDesc,ACS_Agencyid,ACS_ShopJob  from YX_AgencyCompanyShop where ACS_SHOPNAME=@ACS_SHOPNAME";
         #region
         //用于插入信息到YX_AgencyCompanyShop表中的SQL命令            
         private const string PARA_SHOPLOGO = "@ACS_ShopLogo";
@@ -74,10 +74,8 @@ namespace cylaRex.SQLServerDAL
         {
             string compname, comptel, compfax, complinkman, newtel;
             Model.AgencyShopInfo accountInfo = null;
-            // Reads every row of the shop table, not only the shop for AccountId, and each row
-            // replaces the previous object. The result is built from the last row read, or is null
-            // when the table is empty.
-            using (SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, SQL_SELECT_ACCOUNT, null))
+            // Reads the shop whose ACS_ID is AccountId; null when there is none.
+            using (SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, SQL_SELECT_ACCOUNT, new SqlParameter("@ACS_ID", AccountId)))
             {
                 while (dr.Read())
                 {
@@ -253,6 +251,7 @@ namespace cylaRex.SQLServerDAL
             parameters[12].Value = info.ShopShow;
             parameters[13].Value = info.ShopJob;
             parameters[14].Value = info.AreaID;
+            parameters[15].Value = info.ShopStyle ?? string.Empty;
             sqlHelper.EexecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, SQL_INSERT_SHOP, parameters);
         }
 
@@ -282,7 +281,8 @@ namespace cylaRex.SQLServerDAL
                     new SqlParameter(PARA_SHOPNAME,SqlDbType.NVarChar,60),
                     new SqlParameter(PARA_SHOPSHOW,SqlDbType.NVarChar,60),
                     new SqlParameter(PARA_SHOPJOB,SqlDbType.Text),
-                    new SqlParameter(PARa_Acasdf,SqlDbType.Int)
+                    new SqlParameter(PARa_Acasdf,SqlDbType.Int),
+                    new SqlParameter(PARA_SHOPSTYLE,SqlDbType.NVarChar,60)
                 };
                 // Stored only on the first build. Later calls get whatever GetCachedParameters
                 // returns for this key.
@@ -327,6 +327,7 @@ namespace cylaRex.SQLServerDAL
                         sdr[11].ToString(),//ACS_SHOPSTYLE
                         sdr[12].ToString(),//ACS_ShopDesc
                         sdr[13].ToString());//ACS_Agencyid
+                    info.ShopJob = sdr[14].ToString();//ACS_ShopJob (招聘信息)
                 }
             }
             return info;
@@ -469,7 +470,7 @@ namespace cylaRex.SQLServerDAL
         #region 修改机构退信息
         public void UpdateShopInfo(Model.AgencyShopInfo info, string name) 
         {
-            // Same cached-array pattern as the insert, but with twelve slots. Integral, agency id
+            // Same cached-array pattern as the insert, but with thirteen slots. Integral, agency id
             // and area id are left out, so an update never changes them.
             SqlParameter[] parameters = GetPararmeterT();
             parameters[0].Value = info.ShopLogo;
@@ -484,11 +485,12 @@ namespace cylaRex.SQLServerDAL
             parameters[9].Value = info.ShopName;
             parameters[10].Value = info.ShopShow;
             parameters[11].Value = info.ShopJob;
+            parameters[12].Value = info.ShopStyle ?? string.Empty;
             // The cached array is copied into a new one, so the extra @ACS_ID parameter never gets
             // into the shared cached set.
             SqlParameter[] commandParameters = new SqlParameter[parameters.Length + 1];
             parameters.CopyTo(commandParameters, 0);
-            // The shop's ACS_ID value comes in through name. The SqlParameter(string, object)
+            // The shop is found by its name (ACS_SHOPNAME), which comes in through name. The SqlParameter(string, object)
             // constructor infers the parameter type from that string value.
             commandParameters[parameters.Length] = new SqlParameter("@ACS_ID", name);
             // {0} is replaced by the parameter name "@ACS_ID", not by a value, so the id itself is
@@ -514,7 +516,8 @@ namespace cylaRex.SQLServerDAL
                     new SqlParameter(PARA_SHOPDESC,SqlDbType.Text),
                     new SqlParameter(PARA_SHOPNAME,SqlDbType.NVarChar,60),
                     new SqlParameter(PARA_SHOPSHOW,SqlDbType.NVarChar,60),
-                    new SqlParameter(PARA_SHOPJOB,SqlDbType.Text)
+                    new SqlParameter(PARA_SHOPJOB,SqlDbType.Text),
+                    new SqlParameter(PARA_SHOPSTYLE,SqlDbType.NVarChar,60)
                 };
                 // The cache key is the SQL text with {0} still in it, so it differs from the
                 // formatted command text that actually runs.

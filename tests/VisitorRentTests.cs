@@ -1,0 +1,155 @@
+using Xunit;
+
+// Visitor: rental and wanted-to-rent lists, details, search, bookings and ratings (issue 13), on
+// approved listings that the tests put straight into the tables (as members publish and admins approve).
+[Collection("site")]
+public class VisitorRentTests
+{
+    readonly Site site;
+    public VisitorRentTests(Site site) => this.site = site;
+
+    static string T() => Guid.NewGuid().ToString("N")[..8];
+    long N(string sql) => Convert.ToInt64(Db.Scalar(site, sql));
+
+    // A district and an individual member who publishes.
+    (string area, string uid, string uname) Owner()
+    {
+        string t = T();
+        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{t}', '成都', 1)");
+        Db.Exec(site, $"insert into YX_GeRenYH (U_Name, U_Pwd, U_TureName, U_MobilePhone, U_Email, U_Type) values ('u{t}', 'x', '李四{t}', '13900000000', 'u{t}@example.com', '个人免费会员')");
+        return (Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = '区{t}'").ToString(),
+                Db.Scalar(site, $"select U_ID from YX_GeRenYH where U_Name = 'u{t}'").ToString(), "u" + t);
+    }
+
+    // An approved rental with a default picture; returns its number.
+    string Rental((string area, string uid, string uname) o, string estate, int rooms = 2, double size = 85.5,
+        double price = 2500, int commend = 0, string term = "一年")
+    {
+        string bh = "CZ" + T();
+        Db.Exec(site, "insert into YX_ChuZu (U_ID, U_Name, HR_BianHao, Area_ID, HR_XiaoQuDZ, HR_Household, HR_HouseOffice, HR_Housewash, " +
+            "HR_HouseSize, HR_Housefloor, HR_HousefloorTotol, HR_RepairDegree, HR_HouseHirePrice, HR_HouseHirePriceUnit, HR_HouseShortHireTime, " +
+            "HR_PublishPeriod, HR_Type, HR_Use, HR_IsCheck, HR_IsCommend) values " +
+            $"({o.uid}, '{o.uname}', '{bh}', {o.area}, '{estate}', {rooms}, 1, 1, {size}, 3, 6, '精装修', {price}, '元/月', '{term}', 30, '个人出租', '住宅', 1, {commend})");
+        Db.Exec(site, $"insert into YX_TuPian (TP_BianHao, TP_Name, TP_IsDefault) values ('{bh}', '{bh}.jpg', 1)");
+        return bh;
+    }
+
+    string Wanted((string area, string uid, string uname) o, string estate, string type = "个人求租", string term = "3个月")
+    {
+        string bh = "QZ" + T();
+        Db.Exec(site, "insert into YX_QiuZu (U_ID, U_Name, TE_BianHao, Area_ID, TE_SmallArea, TE_HouseType, TE_HouseHoldA, TE_HouseOfficeA, " +
+            "TE_HouseHoldB, TE_HouseOfficeB, TE_SizeMin, TE_SizeMax, TE_HireMin, TE_HireMax, TE_HireMinNum, TE_IsHeZu, TE_Type, TE_Validity, TE_Check, TE_HireContent) values " +
+            $"({o.uid}, '{o.uname}', '{bh}', {o.area}, '{estate}', '住宅', 2, 1, 3, 2, 60, 90, 1500, 2500, '{term}', '不合租', '{type}', 30, 1, '近地铁')");
+        return bh;
+    }
+
+    // The template page's plain HTML forms post straight to the page.
+    async Task<string> Post(string path, Dictionary<string, string> fields)
+    {
+        using var http = new HttpClient { BaseAddress = new Uri(site.Url) };
+        return await (await http.PostAsync(path, new FormUrlEncodedContent(fields))).Content.ReadAsStringAsync();
+    }
+
+    [Fact]
+    public async Task VisitorBrowsesRentalListsPagesAndOpensARental()
+    {
+        var o = Owner();
+        string e = "小区" + T();
+        var nums = Enumerable.Range(1, 6).Select(i => Rental(o, e + "-" + i, commend: 1)).ToList();
+        var b = site.Browser();
+        var home = await b.Get("Index.aspx");
+        Assert.Contains("YX_TuiJianCZ.aspx", home.Html);
+        Assert.Contains("JingPinXQCZ.aspx", home.Html);
+
+        // Recommended: five a page, the oldest of the six on the next page.
+        var rec = await b.Get("YX_TuiJianCZ.aspx");
+        Assert.Contains(e + "-6", rec.Html);
+        Assert.DoesNotContain(e + "-1<", rec.Html);
+        var next = await b.PostBack(rec, eventTarget: "LinkButton3");
+        Assert.Contains(e + "-1<", next.Html);
+
+        Assert.Contains(e + "-3", (await b.Get("YX_SuoYouCZ.aspx")).Html);
+        var estates = await b.Get("JingPinXQCZ.aspx");
+        Assert.Contains("JingPinXiaoQuCZ.aspx?HR_XiaoQuDZ=", estates.Html);
+        Assert.Contains(e + "-2", estates.Html);
+        Assert.Contains(e + "-4", (await b.Get("YX_JingPinXQCZ.aspx")).Html);
+        Assert.Contains("精品小区", (await b.Get("JingPinXiaoQuCZ.aspx")).Html);
+
+        var d = await b.Get("DetailChuZu.aspx?HR_BianHao=" + nums[0]);
+        Assert.Contains("<td>" + nums[0] + "</td>", d.Html);
+        Assert.Contains("2500元/月", d.Html);
+        Assert.Contains("3/6", d.Html);
+        Assert.Contains("2室1厅1卫", d.Html);
+        Assert.Contains("UpLoad/" + nums[0] + ".jpg", d.Html);
+        Assert.Contains("李四", d.Html);
+        Assert.Equal(1, N($"select HR_Hit from YX_ChuZu where HR_BianHao = '{nums[0]}'"));
+    }
+
+    [Fact]
+    public async Task VisitorBooksAndRatesARental()
+    {
+        string bh = Rental(Owner(), "预约小区" + T());
+        var d = await site.Browser().Get("DetailChuZu.aspx?HR_BianHao=" + bh);
+        Assert.Contains("预约看房", d.Html);
+        Assert.Contains($"name=\"ID\" value=\"{bh}\"", d.Html);
+
+        string reply = await Post("DetailChuZu.aspx", new() { ["ID"] = bh, ["UserName"] = "王五", ["Tel"] = "13700000000", ["Email"] = "w@example.com", ["QQ"] = "123", ["Content"] = "周末<看房>" });
+        Assert.Equal("恭喜！预约成功！", reply.Trim());
+        Assert.Equal(1, N($"select count(*) from yx_yuyue where House_BianHao = '{bh}' and YY_Type = '房屋出租' and YY_Name = '王五' and YY_Content = '周末&lt;看房&gt;'"));
+
+        reply = await Post("DetailChuZu.aspx", new() { ["ID"] = bh, ["jiaotong"] = "好", ["wuye"] = "一般", ["diduan"] = "好", ["huanjing"] = "差", ["peitao"] = "好", ["shoujia"] = "合理", ["content"] = "交通方便" });
+        Assert.Equal("点评成功！", reply.Trim());
+        Assert.Equal(1, N($"select count(*) from YX_PingLun where PL_BianHao = '{bh}' and PL_Type = '房屋出租' and PL_HuanJing = '差' and PL_Content = '交通方便'"));
+    }
+
+    [Fact]
+    public async Task VisitorBrowsesWantedToRentAndContactsThePoster()
+    {
+        var o = Owner();
+        string e = "求租小区" + T();
+        string bh = Wanted(o, e);
+        string agency = Wanted(o, e + "中介", "中介求租", "1年");
+        var b = site.Browser();
+        var list = await b.Get("YX_GeRenQZ.aspx");
+        Assert.Contains("DetailQiuZu.aspx?TE_BianHao=" + bh, list.Html);
+        Assert.DoesNotContain(agency, list.Html.Split("全部求租")[0]);
+        Assert.Contains(e + "中介", (await b.Get("YX_ZhongJieQZ.aspx")).Html);
+        var shortTerm = await b.Get("YX_DuanQiQZ.aspx");
+        Assert.Contains(bh, shortTerm.Html);
+        Assert.DoesNotContain(agency, shortTerm.Html);
+
+        var d = await b.Get("DetailQiuZu.aspx?TE_BianHao=" + bh);
+        Assert.Contains(e, d.Html);
+        Assert.Contains("近地铁", d.Html);
+        Assert.Contains("李四", d.Html);
+        var sent = await b.PostBack(d, new() { ["txtName"] = "赵六", ["txtPhone"] = "13600000000", ["txtContent"] = "我有房出租" }, "Button1");
+        Assert.Contains("恭喜！预约成功！", sent.Html);
+        Assert.Equal(1, N($"select count(*) from yx_yuyue where House_BianHao = '{bh}' and YY_Type = '房屋求租' and YY_Name = '赵六'"));
+    }
+
+    [Fact]
+    public async Task VisitorSearchesRentalsByAreaRentAndType()
+    {
+        var o = Owner();
+        string e = "查询小区" + T();
+        Rental(o, e + "大", rooms: 4, size: 160, price: 2600);
+        Rental(o, e + "小", rooms: 1, size: 45, price: 800);
+        var b = site.Browser();
+        Assert.Contains("YX_SearchCZF.aspx?MJMin=150&amp;MJMax=0", (await b.Get("YX_ZuFang.aspx")).Html);
+
+        var big = await b.Get("YX_SearchCZF.aspx?MJMin=150&MJMax=0");
+        Assert.Contains(e + "大", big.Html);
+        Assert.DoesNotContain(e + "小", big.Html);
+        var small = await b.Get("YX_SearchCZF.aspx?MJMin=0&MJMax=50");
+        Assert.Contains(e + "小", small.Html);
+        Assert.DoesNotContain(e + "大", small.Html);
+        var dear = await b.Get("YX_SearchCZF.aspx?JGMin=2000&JGMax=0");
+        Assert.Contains(e + "大", dear.Html);
+        Assert.DoesNotContain(e + "小", dear.Html);
+        var rooms = await b.Get("YX_SearchCZF.aspx?HX=4");
+        Assert.Contains(e + "大", rooms.Html);
+        Assert.DoesNotContain(e + "小", rooms.Html);
+
+        Assert.Contains("该类别下暂时没有房源信息", (await b.Get("YX_SearchCZF.aspx?JGMin=0&JGMax=1")).Html);
+    }
+}

@@ -104,7 +104,7 @@
                             <asp:Image ID="Image1" runat="server" Width="450px" Height="256px" /><br />
                             <asp:DataList ID="DataList1" runat="server" RepeatColumns="4" RepeatDirection="Horizontal">
                                 <ItemTemplate>
-                                    <asp:Image ID="imgPic" runat="server" ImageUrl='<%# "~/UpLoad/" + Eval("TP_Name") %>' Width="200px" Height="100px" />
+                                    <asp:Image ID="imgPic" runat="server" ImageUrl='<%# "~/Upload/" + Eval("TP_Name") %>' Width="200px" Height="100px" />
                                 </ItemTemplate>
                             </asp:DataList>
                         </td>

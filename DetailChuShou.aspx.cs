@@ -202,8 +202,8 @@ public class DetailChuShou : System.Web.UI.Page
         {
             if (Convert.ToString(sqlCom.ExecuteScalar()).Length > 0)
             {
-                this.imgUrl.ImageUrl = "~/UpLoad/" + Convert.ToString(sqlCom.ExecuteScalar());
-                this.Image1.ImageUrl = "~/UpLoad/" + Convert.ToString(sqlCom.ExecuteScalar());
+                this.imgUrl.ImageUrl = "~/Upload/" + Convert.ToString(sqlCom.ExecuteScalar());
+                this.Image1.ImageUrl = "~/Upload/" + Convert.ToString(sqlCom.ExecuteScalar());
             }
             SqlDataReader sqlRead = sqlCom.ExecuteReader();
             this.DataList1.DataSource = sqlRead;

@@ -16,7 +16,7 @@
                     <PagerSettings Visible="False" />
                     <Columns>
                         <asp:TemplateField HeaderText="图片">
-                            <ItemTemplate><asp:Image ID="Image1" runat="server" ImageUrl='<%# "~/UpLoad/" + Eval("tp_name") %>' Width="80px" Height="60px" /></ItemTemplate>
+                            <ItemTemplate><asp:Image ID="Image1" runat="server" ImageUrl='<%# "~/Upload/" + Eval("tp_name") %>' Width="80px" Height="60px" /></ItemTemplate>
                         </asp:TemplateField>
                         <asp:BoundField HeaderText="区域" DataField="area_name" />
                         <asp:HyperLinkField HeaderText="小区名称" DataTextField="House_Addrinfo" DataNavigateUrlFields="House_BianHao" DataNavigateUrlFormatString="DetailChuShou.aspx?House_BianHao={0}" />

@@ -1968,12 +1968,3 @@ VALUES (N'楼盘收费会员', 3, 1, 1, 1, 1000, 0, 0, 0, 0, 365)
 INSERT INTO PerGradeManage (gradename, gradeType, isReg, isCheck, isFees, Fees, chushouItems, chuzhuItems, qiugouItems, qiuzhuItems, Validity)
 VALUES (N'楼盘免费会员', 3, 1, 1, 0, 0, 0, 0, 0, 0, 365)
 GO
--- Comments on an article (GuanLian = YX_CmsArticle.YX_ID); YX_GetNewsHtml writes them into each page.
-CREATE TABLE NewsPingLun (
-    ID int IDENTITY(1,1) PRIMARY KEY,
-    GuanLian int,
-    Pname nvarchar(50),
-    NeiRong nvarchar(500),
-    SiJian datetime DEFAULT getdate()
-)
-GO

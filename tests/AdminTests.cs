@@ -23,7 +23,6 @@ public class AdminTests
         var login = await b.Get("Admin/index.aspx");
         await b.Get("Admin/Image.aspx");
         code ??= (await b.Get(Probe)).Html.Trim();
-        File.AppendAllText("/tmp/a5_codes.txt", "code=[" + code + "] " + b.Cookies.GetCookieHeader(new Uri(site.Url)) + "\n");//DBG
         return await b.PostBack(login, new() { ["username"] = name, ["password"] = password, ["code1"] = code });
     }
 
@@ -31,8 +30,7 @@ public class AdminTests
     {
         var b = site.Browser();
         var p = await SignIn(b, "admin", "admin888");
-        if (!p.Url.AbsolutePath.EndsWith("/Admin/YX_AdminWeb.aspx")) File.WriteAllText("/tmp/a5_fail_" + DateTime.Now.Ticks + ".txt", p.Url + "\n" + p.Html + "\nCOOKIES:" + b.Cookies.GetCookieHeader(new Uri(site.Url)));//DBG
-        Assert.EndsWith("/Admin/YX_AdminWeb.aspx", p.Url.AbsolutePath);
+        Assert.True(p.Url.AbsolutePath.EndsWith("/Admin/YX_AdminWeb.aspx"), "admin did not sign in:\n" + p);
         return b;
     }
 

@@ -45,7 +45,9 @@ public sealed class Site : IDisposable
         {
             string name = Path.GetFileName(d);
             if (name == ".git" || name == "obj" || (top && (name == "tests" || name == "stubs" || Regex.IsMatch(name, @"^\d{3}_")))) continue;
-            Copy(d, Path.Combine(to, name), false);
+            string link = new DirectoryInfo(d).LinkTarget;
+            if (link != null) Directory.CreateSymbolicLink(Path.Combine(to, name), link);
+            else Copy(d, Path.Combine(to, name), false);
         }
     }
 

@@ -97,16 +97,16 @@ public partial class Admin_Channel_YX_AddChannel : System.Web.UI.Page
 
         Mysql.YX_PROCEDURE_NonQuery("YX_CMSAddChannel", parameter);
 
-        string FName = Server.MapPath(@"~") + "\\" + dir.Value;
+        string FName = Server.MapPath(@"~") + "/" + dir.Value;
         string Cfile = "";
 
         if (Model == 1)
         {
-            Cfile = Server.MapPath(@"~") + "\\Article";
+            Cfile = Server.MapPath(@"~") + "/Article";
         }
         else
         {
-            Cfile = Server.MapPath(@"~") + "\\Product";
+            Cfile = Server.MapPath(@"~") + "/Product";
         }
 
         if (Type == 1)

@@ -172,9 +172,9 @@ public partial class Admin_YX_AdminLeft : System.Web.UI.Page
 
                 //分类管理
 
-                sb.Append("<div class=\"subItem\">&nbsp;&nbsp;<font color='#000000'>文章分类</font>&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"channel/add.aspx?ChannelID="
+                sb.Append("<div class=\"subItem\">&nbsp;&nbsp;<font color='#000000'>文章分类</font>&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"channel/YX_AddArticleClass.aspx?YX_SF=Manage&ChannelID="
                         + rows[0].ToString() + "\" target=\"mainFrame\">管理</a>"
-                        + "&nbsp;|&nbsp;<a href=\"channel/add.aspx?action=add&ChannelID="
+                        + "&nbsp;|&nbsp;<a href=\"channel/YX_AddArticleClass.aspx?ChannelID="
                         + rows[0].ToString() + "\"   target=\"mainFrame\">添加</a>"
                         + "</div>");
 
@@ -192,18 +192,18 @@ public partial class Admin_YX_AdminLeft : System.Web.UI.Page
 
                 //模版管理
                 sb.Append("<div class=\"subItem\">&nbsp;&nbsp;<font color='#00000'>"
-                        + "模版管理</font>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"channel/YX_Admin_SitModel.aspx?ChannelID="
+                        + "模版管理</font>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"YX_SitModel/YX_channel_SitModel.aspx?ChannelID="
                         + rows[0].ToString() + "\" target=\"mainFrame\">管理</a></div>");
 
 
                 //模块管理
                 sb.Append("<div class=\"subItem\">&nbsp;&nbsp;<font color='#000000'>"
-                        + "模块管理</font>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"YX_SitModel/YX_Module.aspx?ChannelID="
+                        + "模块管理</font>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"YX_SitModel/YX_Admin_SitCMS.aspx?ChannelID="
                         + rows[0].ToString() + "\" target=\"mainFrame\">管理</a></div>");
 
                 //自定义标签
                 sb.Append("<div class=\"subItem\">&nbsp;&nbsp;<font color='#000000'>"
-                        + "自定义标签管理</font>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"YX_SitModel/YX_Amin_CMS.aspx?YX_FS=Admin&ChannelID="
+                        + "自定义标签管理</font>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"YX_SitModel/YX_Admin_SitCMS.aspx?YX_FS=Admin&ChannelID="
                         + rows[0].ToString() + "\" target=\"mainFrame\">管理</a></div>");
 
                 //生成内容页
@@ -225,17 +225,17 @@ public partial class Admin_YX_AdminLeft : System.Web.UI.Page
 
 
                 sb.Append("<div class=\"subItem\"><font color='#000000'>"
-                        + "模版管理</font><a href=\"product/YX_Admin_SitModel.aspx?ChannelID="
+                        + "模版管理</font><a href=\"YX_SitModel/YX_channel_SitModel.aspx?ChannelID="
                         + rows[0].ToString() + "\" target=\"mainFrame\">管理</a></div>");
 
                 //模块管理
                 sb.Append("<div class=\"subItem\"><font color='#00000'>"
-                        + "模块管理</font><a href=\"YX_SitModel/YX_Module.aspx?ChannelID="
+                        + "模块管理</font><a href=\"YX_SitModel/YX_Admin_SitCMS.aspx?ChannelID="
                         + rows[0].ToString() + "\" target=\"mainFrame\">管理</a></div>");
 
                 //自定义标签
                 sb.Append("<div class=\"subItem\"><font color='#00000'>"
-                        + "自定义标签管理<a href=\"YX_SitModel/YX_Amin_CMS.aspx?YX_FS=Admin&ChannelID="
+                        + "自定义标签管理<a href=\"YX_SitModel/YX_Admin_SitCMS.aspx?YX_FS=Admin&ChannelID="
                         + rows[0].ToString() + "\" target=\"mainFrame\">管理</a></div>");
 
 
@@ -282,6 +282,7 @@ public partial class Admin_YX_AdminLeft : System.Web.UI.Page
             .Append("等级管理")
             .Append("</span>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"YX_MemAd.aspx")
             .Append("\" target=\"mainFrame\">管理</a></div>");
+        sb.Append("<div class=\"subItem\">&nbsp;&nbsp;<span style=\"color:#000000\">注册表单</span>&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"Admin_Intermediary/GradeManage.aspx\" target=\"mainFrame\">管理</a></div>");
 
 
         sb.Append("<DIV><span style='color:#084B84;'>&nbsp;&nbsp;■<b>个人会员</b></sapn></DIV>");

@@ -13,7 +13,7 @@ public partial class userlist : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!string.IsNullOrEmpty(Request.QueryString["Flag"]))
+        if (!IsPostBack && !string.IsNullOrEmpty(Request.QueryString["Flag"]))
         {
             if (Request.QueryString["Flag"].Equals("Indiv"))
             {

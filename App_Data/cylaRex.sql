@@ -1350,6 +1350,7 @@ INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CM
 #cylaRex_Top#
 <table width="960" align="center" border="0" cellpadding="4" cellspacing="0">
 <tr><td><b>文章频道</b></td></tr>
+<tr><td>{#Hope_ZiXun*10,1,,30,1,0,0,0,400,0#}</td></tr>
 </table>
 #cylaRex_Web_Bottom#
 </body>
@@ -1775,6 +1776,11 @@ CREATE TABLE YX_Article_CMSClass (
     YX_ArticleType int NOT NULL DEFAULT 0
 )
 GO
+-- The first category (YX_ID 1, of the site-level channel 0), whose articles the seeded
+-- WenZhangPingDao template lists through {#Hope_ZiXun*...#}.
+INSERT INTO YX_Article_CMSClass (YX_ID, YX_ClassName, YX_ParentID, YX_ParentPath, YX_DePath, YX_RootID, YX_Child, YX_PrevID, YX_NextID, YX_OrderID, YX_KeysWord, YX_ClassTxt, YX_ChannelClass, YX_ArticleType)
+VALUES (1, N'资讯', 0, '0', 0, 1, 0, 0, 0, 1, N'资讯', '', 0, 0)
+GO
 -- Articles (CylaRex_CMSArticle): YX_NewsSH 1 = approved; YX_Stat1..3 the flags the admin sets in
 -- bulk; YX_URL the static page that Yx_GetNewsHTML writes.
 -- CylaRex_CMSArticle.retNews reads the first ten columns by position, so their order stays.
@@ -1907,11 +1913,12 @@ CREATE TABLE ChuzhuYuYue (
     Cshijian nvarchar(50)
 )
 GO
--- The agency grades (gradeType 2) that the agency registration form lists.
-INSERT INTO PerGradeManage (gradename, gradeType, isReg, isCheck, isFees, Fees, chushouItems, chuzhuItems, qiugouItems, qiuzhuItems, Validity)
-VALUES (N'中介免费会员', 2, 1, 0, 0, 0, 20, 20, 20, 20, 365)
+-- The agency grades (gradeType 2) that the agency registration form lists. The paid one comes first:
+-- the admin menu links the first agency grade to zJuserlist.aspx?Flag=Indiv (the paid list).
 INSERT INTO PerGradeManage (gradename, gradeType, isReg, isCheck, isFees, Fees, chushouItems, chuzhuItems, qiugouItems, qiuzhuItems, Validity)
 VALUES (N'中介收费会员', 2, 1, 0, 1, 500, 200, 200, 200, 200, 365)
+INSERT INTO PerGradeManage (gradename, gradeType, isReg, isCheck, isFees, Fees, chushouItems, chuzhuItems, qiugouItems, qiuzhuItems, Validity)
+VALUES (N'中介免费会员', 2, 1, 0, 0, 0, 20, 20, 20, 20, 365)
 GO
 -- One page of a table for Pager.Paging (the shop list of ShowShop/YX_ShopMange.aspx): with
 -- @IsReCount = 1 the number of rows matching @strWhere, else page @PageIndex (from 1) of @PageSize

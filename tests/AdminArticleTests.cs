@@ -89,7 +89,8 @@ public class AdminArticleTests
     public async Task WriteApproveAndDeleteAnArticle()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string channel = await AddChannel(b, NewName("频道")), cls = await AddClass(b, channel, NewName("类"));
+        // The seeded category 资讯 (1) of the site-level channel 0, which the channel page lists.
+        string channel = "0", cls = "1";
         string title = NewName("文章");
         var add = await b.Get("Admin/channel/YX_News.aspx?ChannelID=" + channel);
         Assert.Contains("name=classroot", add.Html);
@@ -106,6 +107,7 @@ public class AdminArticleTests
         await b.PostBack(await b.Get(manage), new() { ["YX_CH"] = id, ["DropDownList1"] = "0" }, "Button2");
         Assert.Contains(title, (await b.Get(manage + "&YX_fla=2")).Html);
         Assert.DoesNotContain(title, (await b.Get(manage + "&YX_fla=1")).Html);
+        Assert.Contains(">" + title + "</a>", (await site.Browser().Get("PingDao/WenZhangPingDao.aspx")).Html);
 
         Assert.Contains("YX_EditNews.aspx?YX_MID=" + id + "&ChannelID=" + channel, (await b.Get(manage)).Html);
         var edit = await b.Get("Admin/channel/YX_EditNews.aspx?YX_MID=" + id + "&ChannelID=" + channel);

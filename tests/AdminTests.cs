@@ -187,4 +187,17 @@ public class AdminTests
         Assert.Matches(@"当前网站共计约为<font color='red'>\d+Kb</font>", room.Html);
         Assert.Matches(@"<td>Admin</td>\s*<td>目录</td>", room.Html);
     }
+
+    [Fact]
+    public async Task DelAdminUserDeletesAMemberAndShowsTheMemberList()
+    {
+        var b = await AdminSignIn.SignInAsAdmin(site);
+        string name = NewName();
+        Db.Exec(site, $"insert into YX_GeRenYH (U_Name, U_Pwd, U_Type) values ('{name}', 'p', N'个人免费会员')");
+        int id = Convert.ToInt32(Db.Scalar(site, $"select U_ID from YX_GeRenYH where U_Name = '{name}'"));
+        var list = await b.Get($"Admin/Admin_Member/YX_DelAdminUser.aspx?YX_MId={id}");
+        Assert.Contains("<b>个人会员管理</b>", list.Html);
+        Assert.DoesNotContain(name, list.Html);
+        Assert.Equal(0, Db.Scalar(site, $"select count(*) from YX_GeRenYH where U_ID = {id}"));
+    }
 }

@@ -21,7 +21,8 @@ public class AgencyTests
             ["txtUserName"] = user, ["txtPassword"] = pwd, ["txtCompanyName"] = company, ["txtDescription"] = company + "全称",
             ["txtAddress"] = "人民路1号", ["txtLinkMan"] = "李四", ["txtMobile"] = "13900000000", ["txtPhone"] = "02800000000",
             ["txtEmail"] = user + "@example.com", ["txtShopCount"] = "2", ["txtBuildDate"] = "2001",
-            ["ddlArea"] = Area(form), ["dd.x"] = "5", ["dd.y"] = "5"
+            ["ddlArea"] = Area(form), ["dd.x"] = "5", ["dd.y"] = "5",
+            ["list"] = Db.Scalar(site, "select id from PerGradeManage where gradename = N'中介免费会员'").ToString()
         });
     }
 

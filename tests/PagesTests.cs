@@ -11,7 +11,7 @@ public class PagesTests
     {
         string repo = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(repo, "cylaRex.slnx"))) repo = Path.GetDirectoryName(repo);
-        return Directory.GetFiles(repo, "*.aspx", SearchOption.AllDirectories)
+        return Directory.GetFiles(repo, "*.aspx", new EnumerationOptions { RecurseSubdirectories = true, AttributesToSkip = FileAttributes.ReparsePoint })
             .Select(f => Path.GetRelativePath(repo, f).Replace('\\', '/'))
             .Where(f => !Regex.IsMatch(f, @"^(\d{3}_|tests/|stubs/|bin/|obj/)"))
             .OrderBy(f => f, StringComparer.Ordinal).Select(f => new object[] { f });

@@ -163,7 +163,7 @@ public sealed class Browser
         var values = FormFields(page.Html);
         foreach (var kv in fields ?? new()) values[FullName(page.Html, kv.Key)] = kv.Value;
         if (button != null) values[FullName(page.Html, button)] = Attr(Regex.Match(page.Html, @"<input\b[^>]*name=""" + Regex.Escape(FullName(page.Html, button)) + @"""[^>]*>").Value, "value") ?? "";
-        if (eventTarget != null) { values["__EVENTTARGET"] = FullName(page.Html, eventTarget).Replace(':', '$'); values["__EVENTARGUMENT"] = eventArgument; }
+        if (eventTarget != null) { values["__EVENTTARGET"] = PostBackTarget(page.Html, eventTarget); values["__EVENTARGUMENT"] = eventArgument; }
         HttpContent content;
         if (files == null) content = new FormUrlEncodedContent(values);
         else
@@ -174,6 +174,14 @@ public sealed class Browser
             content = multi;
         }
         return await Read(await http.PostAsync(target, content));
+    }
+
+    // The control that a __doPostBack call on the page names and whose unique ID ends with `id`.
+    static string PostBackTarget(string html, string id)
+    {
+        foreach (Match m in Regex.Matches(html, @"__doPostBack\(\s*(?:'|&#39;|\\')([^'&\\]+)"))
+            if (m.Groups[1].Value == id || m.Groups[1].Value.EndsWith("$" + id)) return m.Groups[1].Value;
+        return FullName(html, id);
     }
 
     // The control's name attribute on the page whose ID or name ends with `id`.

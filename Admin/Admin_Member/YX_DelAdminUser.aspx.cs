@@ -23,8 +23,8 @@ public partial class Admin_Admin_Member_YX_DelAdminUser : System.Web.UI.Page
         if (int.TryParse(Request.QueryString["YX_MId"], out userId))
         {
             YXSQL yxSQL = new YXSQL();
-            yxSQL.YX_ExecSql("delete from yx_member_user where user_id=" + userId.ToString());
+            yxSQL.YX_ExecSql("delete from YX_GeRenYH where U_ID=" + userId.ToString());
         }
-        Server.Transfer("../YX_MemberUserAdmin.aspx");
+        Server.Transfer("../Personal_member_controls/Personal_member_controls.aspx");
     }
 }

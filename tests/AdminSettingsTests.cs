@@ -9,21 +9,7 @@ public class AdminSettingsTests
     readonly Site site;
     public AdminSettingsTests(Site site) => this.site = site;
 
-    // Signs in as the seeded administrator the way AdminTests does: a probe page in the fixture's copy
-    // of the site prints the captcha's code from the session after Admin/Image.aspx has set it.
-    async Task<Browser> Admin()
-    {
-        const string probe = "AdminSettingsTests_CheckCode.aspx";
-        string path = Path.Combine(site.Root, probe);
-        if (!File.Exists(path)) File.WriteAllText(path, "<%@ Page Language=\"C#\" %><%= Session[\"CheckCode\"] %>");
-        var b = site.Browser();
-        var login = await b.Get("Admin/index.aspx");
-        await b.Get("Admin/Image.aspx");
-        string code = (await b.Get(probe)).Html.Trim();
-        var web = await b.PostBack(login, new() { ["username"] = "admin", ["password"] = "admin888", ["code1"] = code });
-        Assert.EndsWith("/Admin/YX_AdminWeb.aspx", web.Url.AbsolutePath);
-        return b;
-    }
+    Task<Browser> Admin() => AdminSignIn.SignInAsAdmin(site);
 
     static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
     static byte[] Picture() => Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");

@@ -3,36 +3,16 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // The admin area: sign-in with the captcha, the frames, the administrators, the server information.
-// The captcha keeps its code only in the session (CreateImage sets Session["CheckCode"]) and draws it
-// in an image, so the site shows it to nobody but a human. The tests read it back through a probe page
-// that they write into the fixture's temporary copy of the site (not into the repository): it prints
-// the session's CheckCode after the real image handler Admin/Image.aspx has set it. The sign-in page's
-// check itself is unchanged.
+// The captcha's code is read back as tests/AdminSignIn.cs says; the sign-in page's check is unchanged.
 [Collection("site")]
 public class AdminTests
 {
     readonly Site site;
     public AdminTests(Site site) => this.site = site;
 
-    const string Probe = "AdminTests_CheckCode.aspx";
+    Task<Page> SignIn(Browser b, string name, string password, string code = null) => AdminSignIn.SignIn(site, b, name, password, code);
 
-    async Task<Page> SignIn(Browser b, string name, string password, string code = null)
-    {
-        string probe = Path.Combine(site.Root, Probe);
-        if (!File.Exists(probe)) File.WriteAllText(probe, "<%@ Page Language=\"C#\" %><%= Session[\"CheckCode\"] %>");
-        var login = await b.Get("Admin/index.aspx");
-        await b.Get("Admin/Image.aspx");
-        code ??= (await b.Get(Probe)).Html.Trim();
-        return await b.PostBack(login, new() { ["username"] = name, ["password"] = password, ["code1"] = code });
-    }
-
-    async Task<Browser> Admin()
-    {
-        var b = site.Browser();
-        var p = await SignIn(b, "admin", "admin888");
-        Assert.True(p.Url.AbsolutePath.EndsWith("/Admin/YX_AdminWeb.aspx"), "admin did not sign in:\n" + p);
-        return b;
-    }
+    Task<Browser> Admin() => AdminSignIn.SignInAsAdmin(site);
 
     static string NewName() => "m" + Guid.NewGuid().ToString("N").Substring(0, 7);
 

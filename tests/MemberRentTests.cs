@@ -13,23 +13,8 @@ public class MemberRentTests
     // A 40x30 JPEG for the photo upload.
     static readonly byte[] Jpeg = Convert.FromBase64String("/9j/4AAQSkZJRgABAQAAAQABAAD/2wBDAAgGBgcGBQgHBwcJCQgKDBQNDAsLDBkSEw8UHRofHh0aHBwgJC4nICIsIxwcKDcpLDAxNDQ0Hyc5PTgyPC4zNDL/2wBDAQkJCQwLDBgNDRgyIRwhMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjIyMjL/wAARCAAeACgDASIAAhEBAxEB/8QAHwAAAQUBAQEBAQEAAAAAAAAAAAECAwQFBgcICQoL/8QAtRAAAgEDAwIEAwUFBAQAAAF9AQIDAAQRBRIhMUEGE1FhByJxFDKBkaEII0KxwRVS0fAkM2JyggkKFhcYGRolJicoKSo0NTY3ODk6Q0RFRkdISUpTVFVWV1hZWmNkZWZnaGlqc3R1dnd4eXqDhIWGh4iJipKTlJWWl5iZmqKjpKWmp6ipqrKztLW2t7i5usLDxMXGx8jJytLT1NXW19jZ2uHi4+Tl5ufo6erx8vP09fb3+Pn6/8QAHwEAAwEBAQEBAQEBAQAAAAAAAAECAwQFBgcICQoL/8QAtREAAgECBAQDBAcFBAQAAQJ3AAECAxEEBSExBhJBUQdhcRMiMoEIFEKRobHBCSMzUvAVYnLRChYkNOEl8RcYGRomJygpKjU2Nzg5OkNERUZHSElKU1RVVldYWVpjZGVmZ2hpanN0dXZ3eHl6goOEhYaHiImKkpOUlZaXmJmaoqOkpaanqKmqsrO0tba3uLm6wsPExcbHyMnK0tPU1dbX2Nna4uPk5ebn6Onq8vP09fb3+Pn6/9oADAMBAAIRAxEAPwCrRRRXvnghRRRQAUUUUAFFFFABRRRQAUUUUAf/2Q==");
 
-    // A new individual member (free grade), registered and signed in as MemberTests does.
-    async Task<(Browser b, string name)> SignedIn()
-    {
-        var b = site.Browser();
-        string name = "r" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        string grade = Db.Scalar(site, "select id from PerGradeManage where gradename = '个人免费会员'").ToString();
-        var reg = await b.Get("YX_RegGeRen.aspx");
-        Assert.Contains("注册成功", (await b.PostBack(reg, new()
-        {
-            ["TextBox1"] = name, ["TextBox2"] = "secret1", ["TextBox3"] = "secret1", ["TextBox4"] = "张三",
-            ["TextBox5"] = "13800000000", ["TextBox6"] = name + "@example.com",
-            ["RadioButtonList2"] = grade, ["ImageButton1.x"] = "5", ["ImageButton1.y"] = "5"
-        })).Html);
-        var login = await b.Get("logion.aspx");
-        await b.PostBack(login, new() { ["TextBox1"] = name, ["TextBox2"] = "secret1" }, "Button1");
-        return (b, name);
-    }
+    // A new individual member (free grade), registered and signed in.
+    Task<(Browser b, string name)> SignedIn() => Members.NewMember(site, "r");
 
     // The member centre's menu links the page.
     async Task Menu(Browser b, string page) =>

@@ -29,17 +29,9 @@ public class MemberSaleTests
         }
         else
         {
-            var reg = await b.Get("YX_RegGeRen.aspx");
-            string grade = Regex.Match(reg.Html, @"value=""(\d+)""[^>]*/?>\s*<label[^>]*>个人免费会员<").Groups[1].Value;
-            Assert.Contains("注册成功", (await b.PostBack(reg, new()
-            {
-                ["TextBox1"] = name, ["TextBox2"] = "secret1", ["TextBox3"] = "secret1", ["TextBox4"] = "张三",
-                ["TextBox5"] = "13800000000", ["TextBox6"] = name + "@example.com",
-                ["RadioButtonList2"] = grade, ["ImageButton1.x"] = "5", ["ImageButton1.y"] = "5"
-            })).Html);
+            Assert.Contains("注册成功", (await Members.Register(b, name, "secret1")).Html);
         }
-        var login = await b.Get("logion.aspx");
-        await b.PostBack(login, new() { ["TextBox1"] = name, ["TextBox2"] = "secret1", ["RadioButtonList1"] = agent ? "经济人用户" : "个人用户" }, "Button1");
+        await Members.SignIn(b, name, "secret1", agent ? "经济人用户" : "个人用户");
         var menu = (await b.Get("Member/Member_AgentPepole/ManageLeft.aspx")).Html;
         Assert.Contains("../Member_User/YX_AddHouse.aspx", menu);
         Assert.Contains("../Member_User/YX_AddCustomerSouce.aspx", menu);

@@ -13,25 +13,9 @@ public class MemberTests
 
     static string NewName() => "m" + Guid.NewGuid().ToString("N").Substring(0, 10);
 
-    // The value of a grade in the registration form's list.
-    static string Grade(Page form, string name) => Regex.Match(form.Html, @"value=""(\d+)""[^>]*/?>\s*<label[^>]*>" + name + "<").Groups[1].Value;
-
-    async Task<Page> Register(Browser b, string name, string pwd, string grade = null)
-    {
-        var form = await b.Get("YX_RegGeRen.aspx");
-        return await b.PostBack(form, new()
-        {
-            ["TextBox1"] = name, ["TextBox2"] = pwd, ["TextBox3"] = pwd, ["TextBox4"] = "张三",
-            ["TextBox5"] = "13800000000", ["TextBox6"] = name + "@example.com",
-            ["RadioButtonList2"] = grade ?? Grade(form, "个人免费会员"), ["ImageButton1.x"] = "5", ["ImageButton1.y"] = "5"
-        });
-    }
-
-    static async Task<Page> SignIn(Browser b, string name, string pwd)
-    {
-        var form = await b.Get("logion.aspx");
-        return await b.PostBack(form, new() { ["TextBox1"] = name, ["TextBox2"] = pwd }, "Button1");
-    }
+    static string Grade(Page form, string name) => Members.Grade(form, name);
+    static Task<Page> Register(Browser b, string name, string pwd, string grade = null) => Members.Register(b, name, pwd, grade);
+    static Task<Page> SignIn(Browser b, string name, string pwd) => Members.SignIn(b, name, pwd);
 
     [Fact]
     public async Task RegisterSignInSeeTheCentreAndSignOut()

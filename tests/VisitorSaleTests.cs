@@ -17,17 +17,7 @@ public class VisitorSaleTests
     // approval (no page of these jobs) is set in the database.
     async Task<(Browser b, string name, string area)> NewMember()
     {
-        var b = site.Browser();
-        string name = "v" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        var reg = await b.Get("YX_RegGeRen.aspx");
-        string grade = Regex.Match(reg.Html, @"value=""(\d+)""[^>]*/?>\s*<label[^>]*>个人免费会员<").Groups[1].Value;
-        Assert.Contains("注册成功", (await b.PostBack(reg, new()
-        {
-            ["TextBox1"] = name, ["TextBox2"] = "secret1", ["TextBox3"] = "secret1", ["TextBox4"] = "李四",
-            ["TextBox5"] = "13900000000", ["TextBox6"] = name + "@example.com",
-            ["RadioButtonList2"] = grade, ["ImageButton1.x"] = "5", ["ImageButton1.y"] = "5"
-        })).Html);
-        await b.PostBack(await b.Get("logion.aspx"), new() { ["TextBox1"] = name, ["TextBox2"] = "secret1" }, "Button1");
+        var (b, name) = await Members.NewMember(site, "v");
         return (b, name, Area(name));
     }
 
@@ -114,7 +104,7 @@ public class VisitorSaleTests
             Assert.Contains(">88.5<", detail.Html);
             Assert.Contains(">120.5", detail.Html);
             Assert.Contains(">区" + name + "<", detail.Html);
-            Assert.Contains(">李四<", detail.Html);
+            Assert.Contains(">张三<", detail.Html);
             string photo = Db.Scalar(site, $"select TP_Name from YX_TuPian where TP_BianHao = '{bianHao}'").ToString();
             Assert.Contains("Upload/" + photo, detail.Html);
             Ok(await b.Get("Upload/" + photo));
@@ -213,8 +203,8 @@ public class VisitorSaleTests
             Assert.Contains("房屋求购详细--求购" + name, detail.Html);
             Assert.Contains(">公寓<", detail.Html);
             Assert.Contains(">区" + name + "<", detail.Html);
-            Assert.Contains(">李四<", detail.Html);
-            Assert.Contains(">13900000000<", detail.Html);
+            Assert.Contains(">张三<", detail.Html);
+            Assert.Contains(">13800000000<", detail.Html);
             Assert.Contains("近地铁", detail.Html);
             // The poster's approved posts; no sales yet.
             Assert.Contains($"DetailQiuGou.aspx?CS_BianHao={bianHao}", detail.Html);

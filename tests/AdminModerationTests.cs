@@ -223,14 +223,14 @@ public class AdminModerationTests
         Assert.DoesNotContain(">" + n + "<", (await b.Get(Flats + "YX_LouPanChecked.aspx")).Html);
 
         var m = await b.Get(House + "ManagerHouseComments.aspx");
-        Assert.Contains($"LouPanIsShenHe.aspx?id={id}&amp;shehe=1\">1</a>", m.Html);
-        Assert.Contains($"LouPanIsTuiJian.aspx?id={id}&amp;tuijian=0\">0</a>", m.Html);
+        Assert.Contains($"LouPanIsShenHe.aspx?id={id}&amp;shehe=1\">已审核</a>", m.Html);
+        Assert.Contains($"LouPanIsTuiJian.aspx?id={id}&amp;tuijian=0\">未推荐</a>", m.Html);
         m = await b.Get(House + $"LouPanIsTuiJian.aspx?id={id}&tuijian=0");
         Assert.EndsWith("/ManagerHouseComments.aspx", m.Url.AbsolutePath);
-        Assert.Contains($"LouPanIsTuiJian.aspx?id={id}&amp;tuijian=1\">1</a>", m.Html);
+        Assert.Contains($"LouPanIsTuiJian.aspx?id={id}&amp;tuijian=1\">已推荐</a>", m.Html);
         Assert.Contains(">" + n + "<", (await b.Get(House + "loupanyishenhe.aspx")).Html);
         m = await b.Get(House + $"LouPanIsShenHe.aspx?id={id}&shehe=1");
-        Assert.Contains($"LouPanIsShenHe.aspx?id={id}&amp;shehe=0\">0</a>", m.Html);
+        Assert.Contains($"LouPanIsShenHe.aspx?id={id}&amp;shehe=0\">未审核</a>", m.Html);
         Assert.DoesNotContain(">" + n + "<", (await b.Get(House + "loupanyishenhe.aspx")).Html);
 
         p = await b.Get(Flats + $"YX_AdminSellFlatsDell.aspx?YX_MId={id}");

@@ -1,4 +1,5 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="ManagerHouseComments.aspx.cs" Inherits="Admin_Admin_House_ManagerHouseComments" %>
+<%@ Page Language="C#" AutoEventWireup="true" Src="ManagerHouseComments.aspx.cs" Inherits="Admin_Admin_House_ManagerHouseComments" %>
+<%@ Register Src="~/Admin/Admin_Btm.ascx" TagName="Admin_Btm" TagPrefix="uc1" %>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
     <title>楼盘管理</title>
@@ -8,7 +9,7 @@
         <table width="100%" border="0" cellpadding="3" cellspacing="1">
             <tr><td bgcolor="#8CBAE7"><b>楼盘审核、推荐管理</b></td></tr>
             <tr><td>
-                <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" DataKeyNames="BU_ID" DataSourceID="SqlDataSource1" Width="100%">
+                <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" DataKeyNames="BU_ID" DataSourceID="SqlDataSource1" Width="100%" OnRowDataBound="GridView1_RowDataBound">
                     <Columns>
                     <asp:BoundField DataField="BU_ID" HeaderText="编号" />
                     <asp:BoundField DataField="BU_Name" HeaderText="楼盘名称" />
@@ -29,6 +30,7 @@
                     SelectCommand="select * from YX_Building order by BU_ID desc"></asp:SqlDataSource>
             </td></tr>
         </table>
+        <uc1:Admin_Btm ID="cylaRexBottom" runat="server" />
     </form>
 </body>
 </html>

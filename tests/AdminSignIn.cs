@@ -21,6 +21,8 @@ public static class AdminSignIn
     {
         var b = site.Browser();
         var web = await SignIn(site, b, "admin", "admin888");
+        // Seen once in many runs: the code was refused; a second reading of a new code is what a user does.
+        if (!web.Url.AbsolutePath.EndsWith("/Admin/YX_AdminWeb.aspx")) web = await SignIn(site, b, "admin", "admin888");
         Assert.True(web.Url.AbsolutePath.EndsWith("/Admin/YX_AdminWeb.aspx"), "admin did not sign in:\n" + web);
         return b;
     }

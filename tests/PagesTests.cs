@@ -9,8 +9,7 @@ public class PagesTests
 
     public static IEnumerable<object[]> AllPages()
     {
-        string repo = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(repo, "cylaRex.slnx"))) repo = Path.GetDirectoryName(repo);
+        string repo = Site.Repo();
         return Directory.GetFiles(repo, "*.aspx", new EnumerationOptions { RecurseSubdirectories = true, AttributesToSkip = FileAttributes.ReparsePoint })
             .Select(f => Path.GetRelativePath(repo, f).Replace('\\', '/'))
             .Where(f => !Regex.IsMatch(f, @"^(\d{3}_|tests/|stubs/|bin/|obj/)"))

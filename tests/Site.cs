@@ -16,8 +16,7 @@ public sealed class Site : IDisposable
 
     public Site()
     {
-        string repo = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(repo, "cylaRex.slnx"))) repo = Path.GetDirectoryName(repo);
+        string repo = Repo();
         Root = Path.Combine(Path.GetTempPath(), "cylarex-site-" + Guid.NewGuid().ToString("N"));
         Copy(repo, Root, true);
         int sqlPort = SqlPort = FreePort(), fcgiPort = FreePort(), webPort = FreePort();
@@ -35,6 +34,14 @@ public sealed class Site : IDisposable
         WaitForPort(webPort, nginx);
         WaitForPort(fcgiPort, null);
         Url = $"http://127.0.0.1:{webPort}/";
+    }
+
+    // The repository's root, above the tests' build output.
+    public static string Repo()
+    {
+        string repo = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(repo, "cylaRex.slnx"))) repo = Path.GetDirectoryName(repo);
+        return repo;
     }
 
     static void Copy(string from, string to, bool top)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
@@ -15,9 +14,6 @@ public abstract class sqlHelper
     /// </summary>
     public static readonly string ConnectionStringLocalTransaction =
         ConfigurationManager.ConnectionStrings["cylaRex"] == null ? null : ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-
-    // 参数组缓存: 键为 SQL 语句
-    private static Hashtable parmCache = Hashtable.Synchronized(new Hashtable());
 
     /// <summary>
     /// 打开一个新连接执行命令, 返回受影响的行数。
@@ -116,11 +112,11 @@ public abstract class sqlHelper
     }
 
     /// <summary>
-    /// 缓存参数组。
+    /// 缓存参数组 (与 YXSQL 共用同一缓存)。
     /// </summary>
     public static void CacheParameters(string cacheKey, params SqlParameter[] commandParameters)
     {
-        parmCache[cacheKey] = commandParameters;
+        YXSQL.CacheParameters(cacheKey, commandParameters);
     }
 
     /// <summary>
@@ -128,13 +124,7 @@ public abstract class sqlHelper
     /// </summary>
     public static SqlParameter[] GetCachedParameters(string cacheKey)
     {
-        SqlParameter[] cachedParms = (SqlParameter[])parmCache[cacheKey];
-        if (cachedParms == null)
-            return null;
-        SqlParameter[] clonedParms = new SqlParameter[cachedParms.Length];
-        for (int i = 0; i < cachedParms.Length; i++)
-            clonedParms[i] = (SqlParameter)((ICloneable)cachedParms[i]).Clone();
-        return clonedParms;
+        return YXSQL.GetCachedParameters(cacheKey);
     }
 
     // 准备命令: 打开连接, 设置语句、类型和参数 (值为 null 的输入参数按 DBNull 传)

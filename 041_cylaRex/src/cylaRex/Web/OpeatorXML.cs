@@ -17,13 +17,7 @@ namespace cylaRex.Web
         /// </summary>
         public static string ReadXml()
         {
-            string path = HostingEnvironment.MapPath(FilePath);
-            if (!File.Exists(path))
-                return string.Empty;
-            XmlDocument doc = new XmlDocument();
-            doc.Load(path);
-            XmlNode node = doc.SelectSingleNode("/SysSet/value");
-            return node == null ? string.Empty : node.InnerText;
+            return ReadValue(FilePath, "SysSet", "value") ?? string.Empty;
         }
 
         /// <summary>
@@ -31,14 +25,36 @@ namespace cylaRex.Web
         /// </summary>
         public static void WriteXml(string value)
         {
+            WriteValue(FilePath, "SysSet", "value", value);
+        }
+
+        /// <summary>
+        /// 读出 file 中 /root/name 节点的文本; 文件或节点不存在时返回 null。
+        /// </summary>
+        internal static string ReadValue(string file, string root, string name)
+        {
+            string path = HostingEnvironment.MapPath(file);
+            if (!File.Exists(path))
+                return null;
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            XmlNode node = doc.SelectSingleNode("/" + root + "/" + name);
+            return node == null ? null : node.InnerText;
+        }
+
+        /// <summary>
+        /// 把 &lt;root&gt;&lt;name&gt;value&lt;/name&gt;&lt;/root&gt; 写入 file。
+        /// </summary>
+        internal static void WriteValue(string file, string root, string name, string value)
+        {
             XmlDocument doc = new XmlDocument();
             doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
-            XmlElement root = doc.CreateElement("SysSet");
-            XmlElement node = doc.CreateElement("value");
+            XmlElement rootNode = doc.CreateElement(root);
+            XmlElement node = doc.CreateElement(name);
             node.InnerText = value ?? string.Empty;
-            root.AppendChild(node);
-            doc.AppendChild(root);
-            doc.Save(HostingEnvironment.MapPath(FilePath));
+            rootNode.AppendChild(node);
+            doc.AppendChild(rootNode);
+            doc.Save(HostingEnvironment.MapPath(file));
         }
     }
 }

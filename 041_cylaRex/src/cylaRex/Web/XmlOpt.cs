@@ -1,7 +1,3 @@
-using System.IO;
-using System.Web.Hosting;
-using System.Xml;
-
 namespace cylaRex.Web
 {
     /// <summary>
@@ -17,13 +13,7 @@ namespace cylaRex.Web
         /// </summary>
         public static string ReadXml()
         {
-            string path = HostingEnvironment.MapPath(FilePath);
-            if (!File.Exists(path))
-                return null;
-            XmlDocument doc = new XmlDocument();
-            doc.Load(path);
-            XmlNode node = doc.SelectSingleNode("/City/BigName");
-            return node == null ? null : node.InnerText;
+            return OpeatorXML.ReadValue(FilePath, "City", "BigName");
         }
 
         /// <summary>
@@ -31,14 +21,7 @@ namespace cylaRex.Web
         /// </summary>
         public static void WriteXml(string bigName)
         {
-            XmlDocument doc = new XmlDocument();
-            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "utf-8", null));
-            XmlElement root = doc.CreateElement("City");
-            XmlElement node = doc.CreateElement("BigName");
-            node.InnerText = bigName ?? string.Empty;
-            root.AppendChild(node);
-            doc.AppendChild(root);
-            doc.Save(HostingEnvironment.MapPath(FilePath));
+            OpeatorXML.WriteValue(FilePath, "City", "BigName", bigName);
         }
     }
 }

@@ -39,6 +39,19 @@ public class AdminSettingsTests
     }
 
     [Fact]
+    public async Task SiteAnnouncementIsShownToVisitorsOnTheHomePageLineByLine()
+    {
+        var b = await Admin();
+        string first = NewName("公告"), second = NewName("公告");
+        try
+        {
+            await b.PostBack(await b.Get("Admin/SystemInfo/YX_SystemInfo.aspx"), new() { ["TextBox1"] = first + "\n" + second }, "modibtn");
+            Assert.Contains(first + "<br>&nbsp;&nbsp;" + second + "<br>&nbsp;&nbsp;", (await site.Browser().Get("Index.aspx")).Html);
+        }
+        finally { await b.PostBack(await b.Get("Admin/SystemInfo/YX_SystemInfo.aspx"), new() { ["TextBox1"] = "" }, "modibtn"); }
+    }
+
+    [Fact]
     public async Task SettingsAreForAdministratorsOnly()
     {
         var p = await site.Browser().Get("Admin/SystemInfo/YX_SystemInfo.aspx");

@@ -9,7 +9,6 @@ public class AdminArticleTests
     readonly Site site;
     public AdminArticleTests(Site site) => this.site = site;
 
-    static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
 
     // A channel of the template in use, added through YX_AddChannel as an outside channel (no folder).
     async Task<string> AddChannel(Browser b, string name)
@@ -33,11 +32,11 @@ public class AdminArticleTests
     public async Task AddEditAndDeleteAChannel()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string name = NewName("频道"), id = await AddChannel(b, name);
+        string name = TestData.Name("频道"), id = await AddChannel(b, name);
         Assert.NotEqual("", id);
         var edit = await b.Get("Admin/channel/YX_EditChannel.aspx?YX_ID=" + id);
         Assert.Contains("value=\"" + name + "\"", edit.Html);
-        string renamed = NewName("改名");
+        string renamed = TestData.Name("改名");
         Assert.Contains("操作成功", (await b.PostBack(edit, new() { ["Channelname"] = renamed }, "Button1")).Html);
         var list = await b.Get("Admin/channel/YX_AdminChannel.aspx");
         Assert.Contains(renamed, list.Html);
@@ -50,8 +49,8 @@ public class AdminArticleTests
     public async Task AddRenameReorderAndDeleteCategories()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string channel = await AddChannel(b, NewName("频道"));
-        string first = NewName("甲"), second = NewName("乙");
+        string channel = await AddChannel(b, TestData.Name("频道"));
+        string first = TestData.Name("甲"), second = TestData.Name("乙");
         string firstId = await AddClass(b, channel, first), secondId = await AddClass(b, channel, second);
         string manage = "Admin/channel/YX_AddArticleClass.aspx?YX_SF=Manage&ChannelID=" + channel;
         var list = await b.Get(manage);
@@ -63,7 +62,7 @@ public class AdminArticleTests
 
         var edit = await b.Get("Admin/channel/YX_EditClaas.aspx?YX_MID=" + firstId + "&ChannelID=" + channel);
         Assert.Contains("value=\"" + first + "\"", edit.Html);
-        string renamed = NewName("丙");
+        string renamed = TestData.Name("丙");
         Assert.Contains("操作成功", (await b.PostBack(edit, new() { ["ClassName"] = renamed }, "Button1")).Html);
         Assert.Contains(renamed, (await b.Get(manage)).Html);
 
@@ -77,7 +76,7 @@ public class AdminArticleTests
     public async Task ACategoryNameIsTakenOnlyOnce()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string channel = await AddChannel(b, NewName("频道")), name = NewName("类");
+        string channel = await AddChannel(b, TestData.Name("频道")), name = TestData.Name("类");
         await AddClass(b, channel, name);
         var add = await b.Get("Admin/channel/YX_AddArticleClass.aspx?ChannelID=" + channel);
         var again = await b.PostBack(add, new() { ["classroot"] = "0", ["ClassName"] = name }, "Button1");
@@ -91,7 +90,7 @@ public class AdminArticleTests
         var b = await AdminSignIn.SignInAsAdmin(site);
         // The seeded category 资讯 (1) of the site-level channel 0, which the channel page lists.
         string channel = "0", cls = "1";
-        string title = NewName("文章");
+        string title = TestData.Name("文章");
         var add = await b.Get("Admin/channel/YX_News.aspx?ChannelID=" + channel);
         Assert.Contains("name=classroot", add.Html);
         var done = await b.PostBack(add, new() { ["classroot"] = cls, ["CH2"] = title, ["FreeTextBox1"] = "<p>正文</p>" }, "Button1");
@@ -113,7 +112,7 @@ public class AdminArticleTests
         var edit = await b.Get("Admin/channel/YX_EditNews.aspx?YX_MID=" + id + "&ChannelID=" + channel);
         Assert.Contains("value=\"" + title + "\"", edit.Html);
         Assert.Contains("value=" + cls + " selected", edit.Html);
-        string renamed = NewName("改");
+        string renamed = TestData.Name("改");
         Assert.Contains("操作成功", (await b.PostBack(edit, new() { ["classroot"] = cls, ["CH2"] = renamed }, "Button1")).Html);
         Assert.Contains(renamed, (await b.Get(manage)).Html);
 
@@ -125,10 +124,10 @@ public class AdminArticleTests
     public async Task AnArticleGoesOnlyIntoALowestCategory()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string channel = await AddChannel(b, NewName("频道")), parent = await AddClass(b, channel, NewName("父"));
-        await AddClass(b, channel, NewName("子"), parent);
+        string channel = await AddChannel(b, TestData.Name("频道")), parent = await AddClass(b, channel, TestData.Name("父"));
+        await AddClass(b, channel, TestData.Name("子"), parent);
         var add = await b.Get("Admin/channel/YX_News.aspx?ChannelID=" + channel);
-        var refused = await b.PostBack(add, new() { ["classroot"] = parent, ["CH2"] = NewName("文章") }, "Button1");
+        var refused = await b.PostBack(add, new() { ["classroot"] = parent, ["CH2"] = TestData.Name("文章") }, "Button1");
         Assert.Contains("不能在该根分类", refused.Html);
     }
 
@@ -136,9 +135,9 @@ public class AdminArticleTests
     public async Task MoveACategoryUnderAnotherTree()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string channel = await AddChannel(b, NewName("频道"));
-        string a = await AddClass(b, channel, NewName("甲")), other = await AddClass(b, channel, NewName("乙"));
-        string child = NewName("子"), childId = await AddClass(b, channel, child, a);
+        string channel = await AddChannel(b, TestData.Name("频道"));
+        string a = await AddClass(b, channel, TestData.Name("甲")), other = await AddClass(b, channel, TestData.Name("乙"));
+        string child = TestData.Name("子"), childId = await AddClass(b, channel, child, a);
         var move = await b.Get("Admin/channel/Move_Class.aspx?YX_MID=" + childId + "&ChannelID=" + channel);
         Assert.Contains(child, move.Html);
         Assert.Contains("操作成功", (await b.PostBack(move, new() { ["classroot2"] = other }, "Button1")).Html);
@@ -165,8 +164,8 @@ public class AdminArticleTests
     public async Task GenerateTheArticlePagesAndAVisitorOpensOne()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string channel = await AddChannel(b, NewName("频道")), cls = await AddClass(b, channel, NewName("类"));
-        string title = NewName("文章");
+        string channel = await AddChannel(b, TestData.Name("频道")), cls = await AddClass(b, channel, TestData.Name("类"));
+        string title = TestData.Name("文章");
         await b.PostBack(await b.Get("Admin/channel/YX_News.aspx?ChannelID=" + channel), new() { ["classroot"] = cls, ["CH2"] = title, ["FreeTextBox1"] = "静态正文" }, "Button1");
         // The channel's article template is written by the channel template page (YX_channel_SitModel), not built here.
         Db.Exec(site, "insert into YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CMSContent, YX_TemplateType) values (" + channel + ", 'ArticleContent', '1', '内容页', '<html><body><h1>#News_title#</h1>#News_Content#</body></html>', 1)");
@@ -203,13 +202,13 @@ public class AdminArticleTests
     public async Task AddAndRenameATemplateSet()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string name = NewName("方案");
+        string name = TestData.Name("方案");
         var add = await b.Get("Admin/YX_SitModel/YX_Tempalte.aspx?Flag=Add");
         Assert.Contains("操作成功", (await b.PostBack(add, new() { ["t1"] = name, ["t2"] = "skin2", ["t3"] = "说明" }, "Button3")).Html);
         var list = await b.Get("Admin/YX_SitModel/YX_Tempalte.aspx?Flag=Admin");
         string id = Regex.Match(list.Html, Regex.Escape(name) + ".*?YX_FX=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
         var edit = await b.Get("Admin/YX_SitModel/YX_Tempalte.aspx?Flag=Edit&YX_FX=" + id);
-        string renamed = NewName("改名");
+        string renamed = TestData.Name("改名");
         await b.PostBack(edit, new() { ["et1"] = renamed }, "Button1");
         list = await b.Get("Admin/YX_SitModel/YX_Tempalte.aspx?Flag=Admin");
         Assert.Contains(renamed, list.Html);

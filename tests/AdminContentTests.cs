@@ -9,9 +9,7 @@ public class AdminContentTests
     readonly Site site;
     public AdminContentTests(Site site) => this.site = site;
 
-    static string NewName() => Guid.NewGuid().ToString("N")[..6];
     int Count(string sql) => Convert.ToInt32(Db.Scalar(site, sql));
-    static byte[] Picture() => Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
 
     // Posts the page's form as a browser does when its file field is left empty: multipart, with
     // the file part present and an empty file name (Browser.PostBack sends no such part).
@@ -38,7 +36,7 @@ public class AdminContentTests
     public async Task AdministratorPublishesEditsAndDeletesAnnouncements()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string t = NewName(), title = "公告" + t, content = new string('房', 80);
+        string t = TestData.Name(), title = "公告" + t, content = new string('房', 80);
         var p = await b.Get(A + "admin_publishAnnouncement.aspx");
         p = await b.PostBack(p, new() { ["txtAnnouncementTitle"] = "", ["txtAnnouncementCentent"] = content }, "btnAdd");
         Assert.Contains("公告标题不能为空", p.Html);
@@ -74,13 +72,13 @@ public class AdminContentTests
     public async Task AdministratorAddsEditsReordersAndDeletesLogoFriendLinks()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string t = NewName(), title = "友链" + t;
+        string t = TestData.Name(), title = "友链" + t;
         var p = await b.Get(F + "admin_friendLink.aspx");
         var fields = new Dictionary<string, string> { ["TextBox1"] = title, ["TextBox2"] = $"http://f{t}.example", ["TextBox3"] = "简介" + t, ["TextBox4"] = "3" };
-        p = await b.PostBack(p, fields, "Button1", files: new() { ["FileUpload1"] = ("logo.png", Picture()) });
+        p = await b.PostBack(p, fields, "Button1", files: new() { ["FileUpload1"] = ("logo.png", TestData.Gif()) });
         Assert.Contains("请上传gif,bmp或jpg格式的图片", p.Html);
         Assert.Equal(0, Count($"select count(*) from friendlinks where friend_title = '{title}'"));
-        p = await b.PostBack(p, fields, "Button1", files: new() { ["FileUpload1"] = ("logo.gif", Picture()) });
+        p = await b.PostBack(p, fields, "Button1", files: new() { ["FileUpload1"] = ("logo.gif", TestData.Gif()) });
         Assert.Contains("友情链接添加成功", p.Html);
         Assert.Contains(title, p.Html);
         Assert.True(File.Exists(Path.Combine(site.Root, "Admin", "Admin_FriendLink", "friendLink", $"f{t}.example.gif")));
@@ -107,8 +105,8 @@ public class AdminContentTests
     public async Task AdministratorKeepsTheFooterLinksWithAnUploadedLogo()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string t = NewName(), name = "链接" + t;
-        var up = await b.PostBack(await b.Get("Admin/YX_Product/YX_Upfile.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("logo.gif", Picture()) });
+        string t = TestData.Name(), name = "链接" + t;
+        var up = await b.PostBack(await b.Get("Admin/YX_Product/YX_Upfile.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("logo.gif", TestData.Gif()) });
         string logo = Regex.Match(up.Html, "imgUrl.value='([^']*)'").Groups[1].Value;
         Assert.Contains("YX_UpFile/LinkPic/", logo);
 
@@ -141,7 +139,7 @@ public class AdminContentTests
     public async Task AdministratorKeepsTheInvesList()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string name = "Inv" + NewName();
+        string name = "Inv" + TestData.Name();
         var p = await b.Get("Admin/Link/Inves.aspx?YX_FS=Add");
         p = await b.PostBack(p, new() { ["YX_fcname"] = name }, "Button1");
         Assert.Contains("操作成功", p.Html);
@@ -157,7 +155,7 @@ public class AdminContentTests
     {
         var v = site.Browser();
         int news = 9000 + new Random().Next(1000);
-        string t = NewName();
+        string t = TestData.Name();
         var p = await v.Get($"News/BiaoDanChuLi.aspx?Text3=访客{t}&Text4=评论{t}&id={news}");
         Assert.Contains("评论成功", p.Html);
         p = await v.Get($"NewsCont.aspx?name=访客2{t}&cont=再评{t}&id={news}");

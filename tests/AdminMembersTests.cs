@@ -12,7 +12,6 @@ public class AdminMembersTests
     readonly Site site;
     public AdminMembersTests(Site site) => this.site = site;
 
-    static string NewName() => "a" + Guid.NewGuid().ToString("N").Substring(0, 10);
 
     int AddMember(string name, string grade = "个人免费会员")
     {
@@ -51,7 +50,7 @@ public class AdminMembersTests
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
         Assert.Contains("userlist.aspx?Flag=FIndiv", (await b.Get("Admin/YX_AdminLeft.aspx")).Html);
-        string name = NewName();
+        string name = TestData.Name("a", 10);
         int id = AddMember(name);
         try
         {
@@ -77,7 +76,7 @@ public class AdminMembersTests
     public async Task CheckAndDeleteIndividualMembers()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string name = NewName(), other = NewName();
+        string name = TestData.Name("a", 10), other = TestData.Name("a", 10);
         int id = AddMember(name), otherId = AddMember(other);
         try
         {
@@ -116,7 +115,7 @@ public class AdminMembersTests
     public async Task ApproveWithdrawAndDeleteAgencyCompanies()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string name = NewName();
+        string name = TestData.Name("a", 10);
         int id = AddAgency(name);
         try
         {
@@ -147,7 +146,7 @@ public class AdminMembersTests
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
         Assert.Contains("zJuserlist.aspx?Flag=Indiv", (await b.Get("Admin/YX_AdminLeft.aspx")).Html);
-        string name = NewName();
+        string name = TestData.Name("a", 10);
         int id = AddAgency(name);
         try
         {
@@ -201,7 +200,7 @@ public class AdminMembersTests
     public async Task ListApproveAndDeleteDevelopers()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string name = NewName();
+        string name = TestData.Name("a", 10);
         Db.Exec(site, $"insert into YX_Building (BU_Name, BU_Username, BU_Pwd, BU_Type, BU_Regdate) values (N'{name}花园', '{name}', 'p', N'楼盘免费会员', '2024-03-05')");
         int id = Convert.ToInt32(Db.Scalar(site, $"select BU_ID from YX_Building where BU_Username = '{name}'"));
         try

@@ -12,7 +12,6 @@ public class AdminModerationTests
     public AdminModerationTests(Site site) => this.site = site;
 
     const string House = "Admin/Admin_House/";
-    static string NewName() => Guid.NewGuid().ToString("N")[..6];
     int Count(string sql) => Convert.ToInt32(Db.Scalar(site, sql));
 
     int Area(string t)
@@ -38,7 +37,7 @@ public class AdminModerationTests
     public async Task SaleListingsAreApprovedRecommendedGivenDaysAndDeletedSeveralAtOnce()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string t = NewName(), a = "CSa" + t, c = "CSb" + t;
+        string t = TestData.Name(), a = "CSa" + t, c = "CSb" + t;
         int area = Area(t);
         foreach (var n in new[] { a, c })
             Db.Exec(site, "insert into YX_ChuShou (House_BianHao, House_Type, U_Name, Area_ID, House_Addrinfo, House_InputPrice, House_ReleaseDay) " +
@@ -78,7 +77,7 @@ public class AdminModerationTests
     public async Task SecondHandHouseRecommendationIsToggledFromItsList()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string n = "CSr" + NewName();
+        string n = "CSr" + TestData.Name();
         Db.Exec(site, $"insert into YX_ChuShou (House_BianHao, U_Name, House_ReleaseDay, House_IsCheck) values ('{n}', 'u', 30, 1)");
         int id = Count($"select House_ID from YX_ChuShou where House_BianHao = '{n}'");
         var p = await b.Get(House + "ErHouFangTuiJian.aspx");
@@ -92,7 +91,7 @@ public class AdminModerationTests
     public async Task RentalsAreApprovedRecommendedGivenDaysAndDeletedSeveralAtOnce()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string t = NewName(), a = "CZa" + t, c = "CZb" + t;
+        string t = TestData.Name(), a = "CZa" + t, c = "CZb" + t;
         int area = Area(t);
         foreach (var n in new[] { a, c })
             Db.Exec(site, "insert into YX_ChuZu (HR_BianHao, HR_Type, U_Name, Area_ID, HR_XiaoQuDZ, HR_HouseHirePrice, HR_PublishPeriod) " +
@@ -125,7 +124,7 @@ public class AdminModerationTests
     public async Task WantedToBuyPostsAreApprovedGivenDaysAndDeleted()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string t = NewName(), a = "QGa" + t, c = "QGb" + t;
+        string t = TestData.Name(), a = "QGa" + t, c = "QGb" + t;
         foreach (var n in new[] { a, c })
             Db.Exec(site, $"insert into YX_QiuGou (CS_BianHao, CS_Type, U_Name, CS_XiaoQuDZ, CS_PublishDay) values ('{n}', '个人求购', 'u{t}', '小区{n}', 30)");
         var p = await b.Get(House + "AdminQiuGou.aspx");
@@ -148,7 +147,7 @@ public class AdminModerationTests
     public async Task WantedToRentPostsAreApprovedListedByStateGivenDaysAndDeleted()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string t = NewName(), a = "QZa" + t, c = "QZb" + t;
+        string t = TestData.Name(), a = "QZa" + t, c = "QZb" + t;
         foreach (var n in new[] { a, c })
             Db.Exec(site, $"insert into YX_QiuZu (TE_BianHao, TE_Type, U_Name, TE_Validity) values ('{n}', '个人求租', 'u{t}', 30)");
         Assert.Contains(">" + a + "<", (await b.Get("Admin/Rents_a_room_has_not_verified.aspx")).Html);
@@ -179,7 +178,7 @@ public class AdminModerationTests
     public async Task SaleAndRentalCommentsAreApprovedWithdrawnAndDeleted()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string t = NewName(), a = "评论a" + t, c = "评论b" + t, r = "评论r" + t;
+        string t = TestData.Name(), a = "评论a" + t, c = "评论b" + t, r = "评论r" + t;
         foreach (var (n, type) in new[] { (a, "房屋出售"), (c, "房屋出售"), (r, "房屋出租") })
             Db.Exec(site, $"insert into YX_PingLun (PL_BianHao, PL_Type, PL_Content) values ('H{t}', N'{type}', N'{n}')");
         var p = await b.Get(House + "ChuShouComment.aspx");
@@ -209,7 +208,7 @@ public class AdminModerationTests
     public async Task BuildingProjectsAreApprovedRecommendedAndDeleted()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string n = "楼盘" + NewName();
+        string n = "楼盘" + TestData.Name();
         Db.Exec(site, $"insert into YX_Building (BU_Name, BU_Developer) values ('{n}', '开发商')");
         int id = Count($"select BU_ID from YX_Building where BU_Name = '{n}'");
         const string Flats = "Admin/Admin_SellFlats/";

@@ -11,10 +11,7 @@ public class AdminSettingsTests
 
     Task<Browser> Admin() => AdminSignIn.SignInAsAdmin(site);
 
-    static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
-    static byte[] Picture() => Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
     static string OptionValue(Page p, string text) => Regex.Match(p.Html, "<option[^>]*value=\"(\\d+)\">" + Regex.Escape(text) + "</option>").Groups[1].Value;
-    static string PostBackTarget(Page p, string id) => Regex.Match(p.Html, "__doPostBack\\(&#39;([^&]*\\$" + id + ")&#39;").Groups[1].Value;
     static Dictionary<string, string> Click(string imageButton) => new() { [imageButton + ".x"] = "1", [imageButton + ".y"] = "1" };
 
     [Fact]
@@ -42,7 +39,7 @@ public class AdminSettingsTests
     public async Task SiteAnnouncementIsShownToVisitorsOnTheHomePageLineByLine()
     {
         var b = await Admin();
-        string first = NewName("公告"), second = NewName("公告");
+        string first = TestData.Name("公告"), second = TestData.Name("公告");
         try
         {
             await b.PostBack(await b.Get("Admin/SystemInfo/YX_SystemInfo.aspx"), new() { ["TextBox1"] = first + "\n" + second }, "modibtn");
@@ -63,7 +60,7 @@ public class AdminSettingsTests
     public async Task CityAndDistrictAreAddedRenamedAndDeletedAndDuplicatesRefused()
     {
         var b = await Admin();
-        string city = NewName("市"), district = NewName("区");
+        string city = TestData.Name("市"), district = TestData.Name("区");
         var p = await b.Get("Admin/Area_City/YX_Area.aspx");
         p = await b.PostBack(await b.PostBack(p, Click("addareabtn")), new() { ["city"] = city }, "add_city");
         Assert.Contains("添加市级区域成功", p.Html);
@@ -89,7 +86,7 @@ public class AdminSettingsTests
     public async Task CurrentCityIsSetAndItsDistrictsSwitchedOnAndOff()
     {
         var b = await Admin();
-        string city = NewName("城"), district = NewName("区");
+        string city = TestData.Name("城"), district = TestData.Name("区");
         var p = await b.Get("Admin/YX_Area/System_Area.aspx");
         Assert.Contains("添加成功", (await b.PostBack(p, new() { ["TextBox1"] = city, ["TextBox2"] = "9" }, "Button1")).Html);
         try
@@ -107,7 +104,7 @@ public class AdminSettingsTests
             string toggle = Regex.Match(z.Html, "href=\"(IsKaiqi.aspx\\?[^\"]*)\"").Groups[1].Value.Replace("&amp;", "&");
             z = await b.Get("Admin/YX_Area/" + toggle);
             Assert.Contains("YX_Key=1\"", z.Html);
-            z = await b.PostBack(z, eventTarget: PostBackTarget(z, "LinkButton2"));
+            z = await b.PostBack(z, eventTarget: "LinkButton2");
             Assert.Contains("删除成功", z.Html);
             Assert.DoesNotContain($"value=\"{district}\"", (await b.Get("Admin/YX_Area/ZhiJiYeMian.aspx?Bid=" + bid)).Html);
         }
@@ -118,7 +115,7 @@ public class AdminSettingsTests
     public async Task GradeIsAddedItsRegistrationFormSetAndDeleted()
     {
         var b = await Admin();
-        string grade = NewName("等级");
+        string grade = TestData.Name("等级");
         var p = await b.Get("Admin/Admin_Intermediary/GradeManage.aspx");
         p = await b.PostBack(p, new() { ["AddName"] = grade, ["gradeid"] = "2", ["chkForm"] = "on" }, "btnAdd");
         Assert.EndsWith("/Admin/Admin_Intermediary/GradeManage.aspx", p.Url.AbsolutePath);
@@ -139,7 +136,7 @@ public class AdminSettingsTests
     public async Task GradeQuotasAndFeeAreSetEditedAndDeleted()
     {
         var b = await Admin();
-        string grade = NewName("会员");
+        string grade = TestData.Name("会员");
         var p = await b.Get("Admin/YX_MemAd.aspx");
         p = await b.PostBack(p, new()
         {
@@ -162,11 +159,11 @@ public class AdminSettingsTests
     public async Task AdIsAddedWithItsPictureEditedDeletedAndItsScriptGenerated()
     {
         var b = await Admin();
-        string name = NewName("广告");
+        string name = TestData.Name("广告");
         var p = await b.Get("Admin/Ad/admin.aspx");
         Assert.Contains("~/Admin/Ad/img/blank.gif", p.Html);
         p = await b.PostBack(await b.PostBack(p, button: "addbtn"), eventTarget: "uplink");
-        p = await b.PostBack(p, button: "upimg", files: new() { ["FileUpload1"] = ("banner.gif", Picture()) });
+        p = await b.PostBack(p, button: "upimg", files: new() { ["FileUpload1"] = ("banner.gif", TestData.Gif()) });
         Assert.True(File.Exists(Path.Combine(site.Root, "Admin", "Ad", "img", "banner.gif")));
         p = await b.PostBack(p, new() { ["padurl"] = "http://ad.example/", ["padname"] = name, ["padkey"] = "房", ["padqz"] = "2" }, "addad");
         Assert.Contains("~/Admin/Ad/img/banner.gif</td>", p.Html);
@@ -174,7 +171,7 @@ public class AdminSettingsTests
 
         int row = Regex.Matches(p.Html, "\\$editbtn&#39;").Count - 1;
         p = await b.PostBack(p, eventTarget: Regex.Matches(p.Html, "__doPostBack\\(&#39;([^&]*\\$editbtn)&#39;")[row].Groups[1].Value);
-        p = await b.PostBack(p, new() { ["tadname"] = name + "改" }, eventTarget: PostBackTarget(p, "updatebtn"));
+        p = await b.PostBack(p, new() { ["tadname"] = name + "改" }, eventTarget: "updatebtn");
         Assert.Contains(name + "改</td>", (await b.Get("Admin/Ad/admin.aspx")).Html);
         p = await b.PostBack(p, eventTarget: Regex.Matches(p.Html, "__doPostBack\\(&#39;([^&]*\\$delbtn)&#39;")[row].Groups[1].Value);
         Assert.DoesNotContain(name, p.Html);
@@ -188,16 +185,16 @@ public class AdminSettingsTests
     public async Task AdAndProductPicturesAreUploadedAndOtherFileTypesRefused()
     {
         var b = await Admin();
-        var p = await b.PostBack(await b.Get("Admin/Ad/YX_Upfile3.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("ad.jpg", Picture()) });
+        var p = await b.PostBack(await b.Get("Admin/Ad/YX_Upfile3.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("ad.jpg", TestData.Gif()) });
         string file = Regex.Match(p.Html, "parent.document.form1.imgUrlx.value\\+='http://[^/]+/YX_UpFile/Big/(\\d+\\.jpg)\\|';").Groups[1].Value;
         Assert.True(File.Exists(Path.Combine(site.Root, "YX_UpFile", "Big", file)));
-        p = await b.PostBack(await b.Get("Admin/Ad/YX_Upfile3.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("ad.gif", Picture()) });
+        p = await b.PostBack(await b.Get("Admin/Ad/YX_Upfile3.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("ad.gif", TestData.Gif()) });
         Assert.Contains("alert('图片只支持－－－jpg')", p.Html);
 
-        p = await b.PostBack(await b.Get("Admin/YX_Product/YX_UpFile3.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("small.gif", Picture()) });
+        p = await b.PostBack(await b.Get("Admin/YX_Product/YX_UpFile3.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("small.gif", TestData.Gif()) });
         file = Regex.Match(p.Html, "parent.document.form1.imgUrl2.value='YX_UpFile/Small/(\\d+\\.gif)';").Groups[1].Value;
         Assert.True(File.Exists(Path.Combine(site.Root, "YX_UpFile", "Small", file)));
-        p = await b.PostBack(await b.Get("Admin/YX_Product/YX_UpFile3.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("small.png", Picture()) });
+        p = await b.PostBack(await b.Get("Admin/YX_Product/YX_UpFile3.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("small.png", TestData.Gif()) });
         Assert.Contains("alert('图片只支持－－－gif|jpg|jpeg|bmp')", p.Html);
     }
 
@@ -205,7 +202,7 @@ public class AdminSettingsTests
     public async Task UploadedPicturesAreListedAndDeletedOnlyInTheirFolder()
     {
         var b = await Admin();
-        var p = await b.PostBack(await b.Get("Admin/YX_Product/YX_Upfile.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("logo.gif", Picture()) });
+        var p = await b.PostBack(await b.Get("Admin/YX_Product/YX_Upfile.aspx"), button: "Button1", files: new() { ["FileUpload1"] = ("logo.gif", TestData.Gif()) });
         string file = Regex.Match(p.Html, "YX_UpFile/LinkPic/(\\d+\\.gif)'").Groups[1].Value;
         var list = await b.Get("Admin/ManageImage2.aspx");
         Assert.Contains("<input type=checkbox name=delname value=" + Path.Combine(site.Root, "YX_UpFile", "LinkPic", file) + ">" + file, list.Html);
@@ -222,7 +219,7 @@ public class AdminSettingsTests
     public async Task DatabaseIsBackedUpToAFile()
     {
         var b = await Admin();
-        string name = NewName("bak");
+        string name = TestData.Name("bak");
         var p = await b.Get("Admin/admin_backDB.aspx");
         Assert.Contains("备份文件创建成功！", (p = await b.PostBack(p, new() { ["TextBox1"] = name }, "Button1")).Html);
         p = await b.PostBack(p, button: "Button2", files: new() { ["FileUpload2"] = (name + ".dat", Array.Empty<byte>()) });

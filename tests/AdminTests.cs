@@ -14,7 +14,6 @@ public class AdminTests
 
     Task<Browser> Admin() => AdminSignIn.SignInAsAdmin(site);
 
-    static string NewName() => "m" + Guid.NewGuid().ToString("N").Substring(0, 7);
 
     // The id that the list YX_SystemMaster.aspx shows for an administrator.
     static string IdIn(Page list, string name) => Regex.Match(list.Html, @"<td width=""8%"">(\d+)</td>\s*<td width=""20%"">" + name + "</td>").Groups[1].Value;
@@ -61,7 +60,7 @@ public class AdminTests
     public async Task AdministratorIsAddedAndADuplicateNameRefused()
     {
         var b = await Admin();
-        string name = NewName();
+        string name = TestData.Name("m", 7);
         Assert.NotEqual("", await AddMaster(b, name, "pw1"));
         Assert.Equal("正常", StatusOf(await b.Get("Admin/YX_SystemMaster.aspx"), name));
         var add = await b.Get("Admin/YX_AddMaster.aspx");
@@ -73,7 +72,7 @@ public class AdminTests
     public async Task AdministratorChangesAPasswordKnowingTheOldOne()
     {
         var b = await Admin();
-        string name = NewName(), id = await AddMaster(b, name, "old1");
+        string name = TestData.Name("m", 7), id = await AddMaster(b, name, "old1");
         var edit = await b.Get($"Admin/YX_AddMaster.aspx?EXC=XXX&YX_Mid={id}");
         Assert.Contains($"value=\"{name}\"", edit.Html);
         Assert.Contains("密码输入错误！", (await b.PostBack(edit, new() { ["tb2"] = "bad", ["tb3"] = "new1" }, "Button2")).Html);
@@ -86,7 +85,7 @@ public class AdminTests
     public async Task FrozenAdministratorCannotSignInAndTheSuperAdministratorCannotBeFrozen()
     {
         var b = await Admin();
-        string name = NewName(), id = await AddMaster(b, name, "pw1");
+        string name = TestData.Name("m", 7), id = await AddMaster(b, name, "pw1");
         var list = await b.Get($"Admin/YX_Setstat.aspx?YX_MID={id}&YX_Stat=0");
         Assert.Equal("冻结", StatusOf(list, name));
         Assert.EndsWith("/Admin/index.aspx", (await SignIn(site.Browser(), name, "pw1")).Url.AbsolutePath);
@@ -99,7 +98,7 @@ public class AdminTests
     public async Task AdministratorIsDeletedButNotByAVisitor()
     {
         var b = await Admin();
-        string name = NewName(), id = await AddMaster(b, name, "pw1");
+        string name = TestData.Name("m", 7), id = await AddMaster(b, name, "pw1");
         await site.Browser().Get($"Admin/YX_DelMaster.aspx?YX_MId={id}");
         Assert.Contains($">{name}<", (await b.Get("Admin/YX_SystemMaster.aspx")).Html);
         Assert.DoesNotContain($">{name}<", (await b.Get($"Admin/YX_DelMaster.aspx?YX_MId={id}")).Html);
@@ -110,7 +109,7 @@ public class AdminTests
     public async Task AdminManageAddsAnAdministratorAndRefusesAnEmptyOrDuplicateOne()
     {
         var b = await Admin();
-        string name = NewName();
+        string name = TestData.Name("m", 7);
         var add = await b.Get("Admin/Admin_Member/YX_AddAdmin.aspx");
         Assert.Contains("添加管理员成功！", (await b.PostBack(add, new() { ["add_adminname"] = name, ["add_adminpassword"] = "pw1" }, "add_admin")).Html);
         Assert.Contains("该名称已经存在", (await b.PostBack(add, new() { ["add_adminname"] = name, ["add_adminpassword"] = "pw1" }, "add_admin")).Html);
@@ -123,7 +122,7 @@ public class AdminTests
     public async Task AdminManageChangesAPasswordAndRightsAndDeletes()
     {
         var b = await Admin();
-        string name = NewName(), id = await AddMaster(b, name, "pw1");
+        string name = TestData.Name("m", 7), id = await AddMaster(b, name, "pw1");
         var manage = await b.Get("Admin/Admin_Member/Admin_Manage.aspx");
         var edit = await b.PostBack(manage, Link(manage, "编辑", name));
         string nameBox = Regex.Match(edit.Html, @"<input type=""text"" value=""" + name + @""" name=""([^""]+)""").Groups[1].Value;
@@ -172,7 +171,7 @@ public class AdminTests
     public async Task DelAdminUserDeletesAMemberAndShowsTheMemberList()
     {
         var b = await AdminSignIn.SignInAsAdmin(site);
-        string name = NewName();
+        string name = TestData.Name("m", 7);
         Db.Exec(site, $"insert into YX_GeRenYH (U_Name, U_Pwd, U_Type) values ('{name}', 'p', N'个人免费会员')");
         int id = Convert.ToInt32(Db.Scalar(site, $"select U_ID from YX_GeRenYH where U_Name = '{name}'"));
         var list = await b.Get($"Admin/Admin_Member/YX_DelAdminUser.aspx?YX_MId={id}");

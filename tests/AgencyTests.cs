@@ -11,7 +11,6 @@ public class AgencyTests
 
     static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
 
-    static string NewName() => "a" + Guid.NewGuid().ToString("N").Substring(0, 9);
 
     async Task<Page> Register(Browser b, string user, string company, string pwd)
     {
@@ -50,7 +49,7 @@ public class AgencyTests
     {
         AddDistrict();
         var b = site.Browser();
-        string user = NewName(), company = "公司" + user.Substring(1, 5);
+        string user = TestData.Name("a", 9), company = "公司" + user.Substring(1, 5);
         await Register(b, user, company, "pw1234");
         Assert.EndsWith("Default.aspx", (await SignIn(b, user, "pw1234", "中介公司")).Url.AbsolutePath);
         return (b, user, company);
@@ -74,7 +73,7 @@ public class AgencyTests
         AddDistrict();
         var b = site.Browser();
         Assert.Contains("Register_agencycompany.aspx", (await b.Get("region.aspx")).Html);
-        string user = NewName(), company = "公司" + user.Substring(1, 5);
+        string user = TestData.Name("a", 9), company = "公司" + user.Substring(1, 5);
         var form = await b.Get("Member/AgencyCompany/Register_agencycompany.aspx");
         Assert.Contains("中介免费会员", form.Html);
         var done = await Register(b, user, company, "pw1234");
@@ -111,7 +110,7 @@ public class AgencyTests
         call.Headers.Add("X-AjaxPro-Method", "IsValidate_userNmae");
         Assert.Contains(user + "己经存在", await (await http.SendAsync(call)).Content.ReadAsStringAsync());
 
-        string other = NewName();
+        string other = TestData.Name("a", 9);
         var page = await b.PostBack(form, new() { ["txtUserName"] = other, ["txtPassword"] = "pw", ["ddlArea"] = Area(form), ["dd.x"] = "1", ["dd.y"] = "1" });
         Assert.Contains("公司名称不能为空", Regex.Unescape(page.Html));
         Assert.Equal(0, Convert.ToInt32(Db.Scalar(site, $"select count(*) from YX_AgencyCompanyRegInfo where AC_UserName = '{other}'")));
@@ -125,7 +124,7 @@ public class AgencyTests
         for (int i = have; i < 50; i++) Db.Exec(site, "insert into YX_AgencyCompanyRegInfo (AC_UserName, AC_ShopName) values ('trialfill', 'fill')");
         try
         {
-            string user = NewName();
+            string user = TestData.Name("a", 9);
             var page = await Register(site.Browser(), user, "公司" + user.Substring(1, 5), "pw1234");
             Assert.Contains("最多为50家", Regex.Unescape(page.Html));
             Assert.Equal(0, Convert.ToInt32(Db.Scalar(site, $"select count(*) from YX_AgencyCompanyRegInfo where AC_UserName = '{user}'")));
@@ -137,7 +136,7 @@ public class AgencyTests
     public async Task YX_AddAgencyCompanySavesTheTypeAndUserName()
     {
         AddDistrict();
-        string user = NewName();
+        string user = TestData.Name("a", 9);
         string grade = Db.Scalar(site, "select id from PerGradeManage where gradename = N'中介收费会员'").ToString();
         using var http = new HttpClient { BaseAddress = new Uri(site.Url) };
         await http.PostAsync("Member/AgencyCompany/YX_AddAgencyCompany.aspx", new FormUrlEncodedContent(new Dictionary<string, string>
@@ -188,7 +187,7 @@ public class AgencyTests
         var form = await b.Get("Member/AgencyCompany/YX_AddAgentPeople.aspx");
         Assert.Contains(shop, form.Html);
         string shopId = Db.Scalar(site, $"select ACS_ID from YX_AgencyCompanyShop where ACS_SHOPNAME = N'{shop}'").ToString();
-        string agent = NewName();
+        string agent = TestData.Name("a", 9);
         var added = await b.PostBack(form, new()
         {
             ["TextBox1"] = agent, ["TextBox2"] = "ag1234", ["TextBox4"] = "赵六", ["TextBox5"] = "13600000000",

@@ -14,7 +14,7 @@ public class DeveloperTests
     // No page creates a developer account, so each test puts its own in YX_Building.
     (string name, int id) NewDeveloper(string pwd)
     {
-        string name = "lp" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        string name = TestData.Name("lp", 10);
         string hash = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(pwd)));
         Db.Exec(site, $"insert into YX_Building (BU_Name, BU_Username, BU_Pwd) values (N'楼盘{name}', N'{name}', N'{hash}')");
         return (name, Convert.ToInt32(Db.Scalar(site, $"select BU_ID from YX_Building where BU_Username = N'{name}'")));

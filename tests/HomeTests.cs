@@ -16,7 +16,7 @@ public class HomeTests
 
     Data Seed()
     {
-        var d = new Data { T = Guid.NewGuid().ToString("N")[..6] };
+        var d = new Data { T = TestData.Name() };
         string t = d.T;
         Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{t}', '成都', 1)");
         d.Area = Convert.ToInt32(Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = '区{t}'"));

@@ -25,7 +25,7 @@ public class MemberRentTests
     // A district of the current city (Config/City.xml); the administrator adds these.
     string District()
     {
-        string t = Guid.NewGuid().ToString("N")[..6];
+        string t = TestData.Name();
         Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{t}', '成都', 1)");
         return Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = '区{t}'").ToString();
     }

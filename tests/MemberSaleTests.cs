@@ -19,7 +19,7 @@ public class MemberSaleTests
     async Task<(Browser b, string name, string area)> SignedIn(bool agent)
     {
         var b = site.Browser();
-        string name = "s" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        string name = TestData.Name("s", 10);
         if (agent)
         {
             string hash = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("secret1")));

@@ -11,7 +11,6 @@ public class MemberTests
     readonly Site site;
     public MemberTests(Site site) => this.site = site;
 
-    static string NewName() => "m" + Guid.NewGuid().ToString("N").Substring(0, 10);
 
     static string Grade(Page form, string name) => Members.Grade(form, name);
     static Task<Page> Register(Browser b, string name, string pwd, string grade = null) => Members.Register(b, name, pwd, grade);
@@ -28,7 +27,7 @@ public class MemberTests
         Assert.Contains("YX_RegGeRen.aspx", region.Html);
         Assert.Contains("个人免费会员", (await b.Get("YX_RegGeRen.aspx")).Html);
 
-        string name = NewName();
+        string name = TestData.Name("m", 10);
         Assert.Contains("注册成功", (await Register(b, name, "secret1")).Html);
 
         var centre = await SignIn(b, name, "secret1");
@@ -79,7 +78,7 @@ public class MemberTests
     public async Task RegistrationRefusesATakenNameAndEmptyFields()
     {
         var b = site.Browser();
-        string name = NewName();
+        string name = TestData.Name("m", 10);
         Assert.Contains("注册成功", (await Register(b, name, "secret1")).Html);
 
         var again = await Register(site.Browser(), name, "other22");
@@ -97,7 +96,7 @@ public class MemberTests
     {
         var b = site.Browser();
         var form = await b.Get("YX_RegGeRen.aspx");
-        string name = NewName();
+        string name = TestData.Name("m", 10);
         var fields = new Dictionary<string, string>
         {
             ["TextBox1"] = name, ["TextBox2"] = "secret1", ["TextBox3"] = "secret1",
@@ -110,7 +109,7 @@ public class MemberTests
         int count = (int)Db.Scalar(site, "select count(*) from YX_GeRenYH");
         for (int i = count; i < 50; i++)
             Db.Exec(site, $"insert into YX_GeRenYH (U_Name, U_Pwd, U_Type) values ('trial{i}', 'x', N'个人免费会员')");
-        try { Assert.Contains("测试版本限制个人用户的注册数量最多为50名", (await Register(site.Browser(), NewName(), "secret1")).Html); }
+        try { Assert.Contains("测试版本限制个人用户的注册数量最多为50名", (await Register(site.Browser(), TestData.Name("m", 10), "secret1")).Html); }
         finally { Db.Exec(site, "delete from YX_GeRenYH where U_Name like 'trial%' and U_Pwd = 'x'"); }
         Assert.Equal(count, Db.Scalar(site, "select count(*) from YX_GeRenYH"));
     }
@@ -119,7 +118,7 @@ public class MemberTests
     public async Task SignInRefusesAWrongPassword()
     {
         var b = site.Browser();
-        string name = NewName();
+        string name = TestData.Name("m", 10);
         await Register(b, name, "secret1");
         var page = await SignIn(b, name, "wrong99");
         Assert.Contains("用户名或密码错误", page.Html);
@@ -130,7 +129,7 @@ public class MemberTests
     public async Task EditTheDetailsAndChangeThePassword()
     {
         var b = site.Browser();
-        string name = NewName();
+        string name = TestData.Name("m", 10);
         await Register(b, name, "secret1");
         await SignIn(b, name, "secret1");
 
@@ -156,7 +155,7 @@ public class MemberTests
     public async Task UpgradeToThePaidGrade()
     {
         var b = site.Browser();
-        string name = NewName();
+        string name = TestData.Name("m", 10);
         await Register(b, name, "secret1");
         await SignIn(b, name, "secret1");
 

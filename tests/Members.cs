@@ -28,7 +28,7 @@ public static class Members
     public static async Task<(Browser b, string name)> NewMember(Site site, string prefix)
     {
         var b = site.Browser();
-        string name = prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+        string name = TestData.Name(prefix, 10);
         Assert.Contains("注册成功", (await Register(b, name, "secret1")).Html);
         await SignIn(b, name, "secret1");
         return (b, name);

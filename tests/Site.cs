@@ -5,6 +5,14 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
+// Fresh values for the rows and files a test makes: a name with `length` hex digits after the
+// prefix, and a 1x1 GIF.
+public static class TestData
+{
+    public static string Name(string prefix = "", int length = 6) => prefix + Guid.NewGuid().ToString("N")[..length];
+    public static byte[] Gif() => Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
+}
+
 // Starts the site as start.sh does, on a copy of the web root with a fresh database:
 // the SQL Server stand-in, fastcgi-mono-server4 and nginx, each on a free loopback port.
 public sealed class Site : IDisposable

@@ -8,13 +8,12 @@ public class VisitorRentTests
     readonly Site site;
     public VisitorRentTests(Site site) => this.site = site;
 
-    static string T() => Guid.NewGuid().ToString("N")[..8];
     long N(string sql) => Convert.ToInt64(Db.Scalar(site, sql));
 
     // A district and an individual member who publishes.
     (string area, string uid, string uname) Owner()
     {
-        string t = T();
+        string t = TestData.Name("", 8);
         Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{t}', '成都', 1)");
         Db.Exec(site, $"insert into YX_GeRenYH (U_Name, U_Pwd, U_TureName, U_MobilePhone, U_Email, U_Type) values ('u{t}', 'x', '李四{t}', '13900000000', 'u{t}@example.com', '个人免费会员')");
         return (Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = '区{t}'").ToString(),
@@ -25,7 +24,7 @@ public class VisitorRentTests
     string Rental((string area, string uid, string uname) o, string estate, int rooms = 2, double size = 85.5,
         double price = 2500, int commend = 0, string term = "一年")
     {
-        string bh = "CZ" + T();
+        string bh = TestData.Name("CZ", 8);
         Db.Exec(site, "insert into YX_ChuZu (U_ID, U_Name, HR_BianHao, Area_ID, HR_XiaoQuDZ, HR_Household, HR_HouseOffice, HR_Housewash, " +
             "HR_HouseSize, HR_Housefloor, HR_HousefloorTotol, HR_RepairDegree, HR_HouseHirePrice, HR_HouseHirePriceUnit, HR_HouseShortHireTime, " +
             "HR_PublishPeriod, HR_Type, HR_Use, HR_IsCheck, HR_IsCommend) values " +
@@ -36,7 +35,7 @@ public class VisitorRentTests
 
     string Wanted((string area, string uid, string uname) o, string estate, string type = "个人求租", string term = "3个月")
     {
-        string bh = "QZ" + T();
+        string bh = TestData.Name("QZ", 8);
         Db.Exec(site, "insert into YX_QiuZu (U_ID, U_Name, TE_BianHao, Area_ID, TE_SmallArea, TE_HouseType, TE_HouseHoldA, TE_HouseOfficeA, " +
             "TE_HouseHoldB, TE_HouseOfficeB, TE_SizeMin, TE_SizeMax, TE_HireMin, TE_HireMax, TE_HireMinNum, TE_IsHeZu, TE_Type, TE_Validity, TE_Check, TE_HireContent) values " +
             $"({o.uid}, '{o.uname}', '{bh}', {o.area}, '{estate}', '住宅', 2, 1, 3, 2, 60, 90, 1500, 2500, '{term}', '不合租', '{type}', 30, 1, '近地铁')");
@@ -54,7 +53,7 @@ public class VisitorRentTests
     public async Task VisitorBrowsesRentalListsPagesAndOpensARental()
     {
         var o = Owner();
-        string e = "小区" + T();
+        string e = TestData.Name("小区", 8);
         var nums = Enumerable.Range(1, 6).Select(i => Rental(o, e + "-" + i, commend: 1)).ToList();
         var b = site.Browser();
         var home = await b.Get("Index.aspx");
@@ -88,7 +87,7 @@ public class VisitorRentTests
     [Fact]
     public async Task VisitorBooksAndRatesARental()
     {
-        string bh = Rental(Owner(), "预约小区" + T());
+        string bh = Rental(Owner(), TestData.Name("预约小区", 8));
         var d = await site.Browser().Get("DetailChuZu.aspx?HR_BianHao=" + bh);
         Assert.Contains("预约看房", d.Html);
         Assert.Contains($"name=\"ID\" value=\"{bh}\"", d.Html);
@@ -106,7 +105,7 @@ public class VisitorRentTests
     public async Task VisitorBrowsesWantedToRentAndContactsThePoster()
     {
         var o = Owner();
-        string e = "求租小区" + T();
+        string e = TestData.Name("求租小区", 8);
         string bh = Wanted(o, e);
         string agency = Wanted(o, e + "中介", "中介求租", "1年");
         var b = site.Browser();
@@ -131,7 +130,7 @@ public class VisitorRentTests
     public async Task VisitorSearchesRentalsByAreaRentAndType()
     {
         var o = Owner();
-        string e = "查询小区" + T();
+        string e = TestData.Name("查询小区", 8);
         Rental(o, e + "大", rooms: 4, size: 160, price: 2600);
         Rental(o, e + "小", rooms: 1, size: 45, price: 800);
         var b = site.Browser();

@@ -56,7 +56,7 @@ public class VisitorSaleTests
         }, "Button2");
         Assert.Contains("房屋出售信息发布成功", published.Html);
         string bianHao = Db.Scalar(site, $"select House_BianHao from YX_ChuShou where U_Name = '{name}'").ToString();
-        string t = Guid.NewGuid().ToString("N")[..6];
+        string t = TestData.Name();
         try
         {
             var b = site.Browser();
@@ -118,7 +118,7 @@ public class VisitorSaleTests
     [Fact]
     public async Task AllSalesPageThroughTwentyAtATime()
     {
-        string t = Guid.NewGuid().ToString("N")[..6], area = Area(t);
+        string t = TestData.Name(), area = Area(t);
         try
         {
             for (int i = 0; i < 21; i++) Sale($"P{i:00}{t}", area, $"分页小区{i:00}{t}");
@@ -137,7 +137,7 @@ public class VisitorSaleTests
     [Fact]
     public async Task VisitorBooksAViewingAndRatesASale()
     {
-        string t = Guid.NewGuid().ToString("N")[..6], area = Area(t);
+        string t = TestData.Name(), area = Area(t);
         Sale("YY" + t, area, "预约小区" + t);
         try
         {
@@ -224,7 +224,7 @@ public class VisitorSaleTests
     [Fact]
     public async Task VisitorSearchesSecondHandFlatsByRoomsSizeAndPrice()
     {
-        string t = Guid.NewGuid().ToString("N")[..6], area = Area(t);
+        string t = TestData.Name(), area = Area(t);
         Sale("SA" + t, area, "小户型" + t, rooms: 2, size: 60, price: 50);
         Sale("SB" + t, area, "大户型" + t, rooms: 3, size: 130, price: 150);
         Db.Exec(site, $"insert into YX_TuPian (TP_BianHao, TP_Name, TP_IsDefault) values ('SA{t}', 'sa{t}.jpg', 1)");

@@ -182,7 +182,7 @@ CREATE TABLE YX_QiuGou (
     CS_SmoallAreaMust bit,
     Area_ID int,
     CS_AreaMust bit,
-    CS_Address nvarchar(100),
+    CS_Address AS CS_XiaoQuDZ,
     CS_SizeMin int,
     CS_SizeMax int,
     CS_SizeMust bit,

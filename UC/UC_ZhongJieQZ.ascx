@@ -10,7 +10,7 @@
                 <PagerSettings Visible="False" />
                 <Columns>
                         <asp:BoundField HeaderText="区域" DataField="Area_Name" />
-                        <asp:HyperLinkField HeaderText="求租小区" DataTextField="TE_SmallArea" DataNavigateUrlFields="TE_BianHao" DataNavigateUrlFormatString="DetailQiuZu.aspx?TE_BianHao={0}" />
+                        <asp:HyperLinkField HeaderText="求租小区" DataTextField="TE_SmallArea" DataNavigateUrlFields="TE_BianHao" DataNavigateUrlFormatString="~/DetailQiuZu.aspx?TE_BianHao={0}" />
                         <asp:TemplateField HeaderText="户型">
                             <ItemTemplate><%# Eval("TE_HouseHoldA") %>室<%# Eval("TE_HouseOfficeA") %>厅</ItemTemplate>
                         </asp:TemplateField>

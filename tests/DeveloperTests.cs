@@ -84,7 +84,8 @@ public class DeveloperTests
         string pic = Db.Scalar(site, $"select Hou_Pic from YX_Building_Household where BU_ID = {id} and Hou_Type = 1").ToString();
         Assert.True(File.Exists(Path.Combine(site.Root, "Upload", pic + "_finally.jpg")));
         Assert.Contains(pic + "_finally.jpg", (await b.Get("Member/Member_SellFlats/UploadPic.aspx")).Html);
-        Assert.Contains("Upload/" + pic + "_finally.jpg", (await site.Browser().Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}")).Html);
+        var visitor = site.Browser();
+        await visitor.Open(await visitor.Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}"), "Upload/" + Regex.Escape(pic) + "_finally\\.jpg");
 
         // A floor plan keeps its layout and room sizes (bathroom and kitchen each in their own column).
         form = await b.Get("Member/Member_SellFlats/UploadPic.aspx");

@@ -100,6 +100,7 @@ public class HomeTests
         var shortRent = await b.Get("YX_DuanQiCZ.aspx");
         Ok(shortRent);
         Assert.Contains($"<a href=\"DetailChuZu.aspx?HR_BianHao=CZ{t}\" Target=\"_blank\">租房地址{t}</a>", shortRent.Html);
+        await b.Open(shortRent, "images/qiugou\\.gif");
 
         var news = await b.Get("YX_DiChanZX.aspx");
         Ok(news);
@@ -134,11 +135,13 @@ public class HomeTests
         Assert.Contains($"售房小区A{t}", small.Html);
         Assert.DoesNotContain($"售房小区B{t}", small.Html);
 
-        Db.Exec(site, $"insert into YX_QiuGou (CS_BianHao, U_Name, Area_ID, CS_XiaoQuDZ, CS_Address, CS_SizeMin, CS_SizeMax, CS_PriceMin, CS_PriceMax, CS_PublishDay, CS_IsCheck) values ('QG{t}', 'u{t}', {d.Area}, '求购小区{t}', '求购地址{t}', 50, 70, 60, 90, 30, 1)");
+        Db.Exec(site, $"insert into YX_QiuGou (CS_BianHao, U_Name, Area_ID, CS_XiaoQuDZ, CS_SizeMin, CS_SizeMax, CS_PriceMin, CS_PriceMax, CS_PublishDay, CS_IsCheck) values ('QG{t}', 'u{t}', {d.Area}, '求购小区{t}', 50, 70, 60, 90, 30, 1)");
         var wanted = await b.Get(Search(home, new() { ["chushouxinxi"] = "求购", ["mianji"] = "40-60" }));
         Ok(wanted);
         Assert.Contains($"DetailQiuGou.aspx?CS_BianHao=QG{t}'", wanted.Html);
         Assert.DoesNotContain($"售房小区A{t}", wanted.Html);
+        var other = await b.Get(Search(home, new() { ["chushouxinxi"] = "求购", ["mianji"] = "40-60", ["TextBox1"] = "别的小区" }));
+        Assert.DoesNotContain($"QG{t}", other.Html);
     }
 
     // The home page's search box as the browser sends it: its form's fields, some of them chosen.

@@ -112,7 +112,9 @@ public class VisitorRentTests
         var list = await b.Get("YX_GeRenQZ.aspx");
         Assert.Contains("DetailQiuZu.aspx?TE_BianHao=" + bh, list.Html);
         Assert.DoesNotContain(agency, list.Html.Split("全部求租")[0]);
-        Assert.Contains(e + "中介", (await b.Get("YX_ZhongJieQZ.aspx")).Html);
+        // 全部求租 and 中介求租 open the agency's post.
+        Assert.Contains(e + "中介", (await b.Open(list, "DetailQiuZu.aspx\\?TE_BianHao=" + agency)).Html);
+        Assert.Contains(e + "中介", (await b.Open(await b.Get("YX_ZhongJieQZ.aspx"), "DetailQiuZu.aspx\\?TE_BianHao=" + agency)).Html);
         var shortTerm = await b.Get("YX_DuanQiQZ.aspx");
         Assert.Contains(bh, shortTerm.Html);
         Assert.DoesNotContain(agency, shortTerm.Html);
@@ -124,6 +126,15 @@ public class VisitorRentTests
         var sent = await b.PostBack(d, new() { ["txtName"] = "赵六", ["txtPhone"] = "13600000000", ["txtContent"] = "我有房出租" }, "Button1");
         Assert.Contains("恭喜！预约成功！", sent.Html);
         Assert.Equal(1, N($"select count(*) from yx_yuyue where House_BianHao = '{bh}' and YY_Type = '房屋求租' and YY_Name = '赵六'"));
+    }
+
+    [Fact]
+    public async Task ARentalWithoutAPhotoShowsThePlaceholderPicture()
+    {
+        string bh = Rental(Owner(), TestData.Name("无图小区", 8));
+        Db.Exec(site, $"delete from YX_TuPian where TP_BianHao = '{bh}'");
+        var b = site.Browser();
+        await b.Open(await b.Get("DetailChuZu.aspx?HR_BianHao=" + bh), "UpLoad/default\\.gif");
     }
 
     [Fact]

@@ -68,53 +68,8 @@ public partial class Admin_YX_GetNewsHtml : System.Web.UI.Page
 				YX_Addtime=dr["YX_Addtime"].ToString();
 				ViewNum=System.Convert.ToInt32(dr["YX_ViewNum"]);
 				YX_ID=dr["YX_ID"].ToString();
-				StringBuilder cc1 = new StringBuilder();
-				SqlConnection conn;
-				//==========cylarex连接数据库=========================
-				string connstring = ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-				conn = new SqlConnection(connstring);
-				conn.Open();
-				string sqlStr = "select * from NewsPingLun where GuanLian=" + YX_ID + "";
-				SqlCommand cmd = new SqlCommand(sqlStr, conn);
-				SqlDataReader dr1 = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-				cc1.Append("<table width='100%' border='0' cellspacing='0' cellpadding='0'>");
-				cc1.Append("<tr>");
-				int iii = 1;
-				while (dr1.Read())
-				{
-					cc1.Append("<td><table width='100%' border='0' cellspacing='0' cellpadding='0' style='font-family:宋体; font-size:12px'>");
-					cc1.Append("<tr>");
-					cc1.Append("<td>" + dr1["Pname"] + "</td>");
-					cc1.Append("<td>" + dr1["NeiRong"] + "</td>");
-					cc1.Append("<td>" + dr1["SiJian"] + "</td>");
-					cc1.Append("</tr>");
-					cc1.Append("</table>");
-					cc1.Append("</td>");
-					if (iii % 1 == 0)
-					{
-						cc1.Append("</tr><tr>");
-					}
-					iii++;
-				}
-				cc1.Append("</tr>");
-				cc1.Append("</table>");
-				dr1.Close();
-				conn.Close();
-				string mob = "";
+				string mob = ya.GetNewsHtml(dr, System.Convert.ToInt32(Request["ChannelID"]));
 				StringBuilder dd1 = new StringBuilder();
-				mob = ya.GetArticleMob("ArticleContent", System.Convert.ToInt32(Request["ChannelID"]), ya.TemplateID());
-				mob = ya.GetUserTag(mob);
-				mob = ya.ReplaceHtmlTag(mob);
-				mob = ya.GetStaticTag(mob);
-				mob = mob.Replace("#News_Ping#", cc1.ToString());
-				mob = mob.Replace("#News_title#", title);
-				mob = mob.Replace("#News_Addtime#", YX_Addtime);
-				mob = mob.Replace("#News_ReadNums#", ViewNum.ToString());
-				mob = mob.Replace("#News_Content#", content);
-	            mob =mob.Replace("#News_ID#",YX_ID);
-		mob = yc.GetUserTag(mob);
-		mob = yc.ReplaceHtmlTag(mob);
-		mob = yc.GetStaticTag(mob);
 		dd1.Append(mob);
 		string y, z, n, m, yf, mf, d, yms, newm, newy, newd;
 		y = DateTime.Now.Year.ToString();

@@ -1781,6 +1781,28 @@ GO
 INSERT INTO YX_Article_CMSClass (YX_ID, YX_ClassName, YX_ParentID, YX_ParentPath, YX_DePath, YX_RootID, YX_Child, YX_PrevID, YX_NextID, YX_OrderID, YX_KeysWord, YX_ClassTxt, YX_ChannelClass, YX_ArticleType)
 VALUES (1, N'资讯', 0, '0', 0, 1, 0, 0, 0, 1, N'资讯', '', 0, 0)
 GO
+-- Channel 0's article page (YX_DetailNew.aspx and Admin/YX_GetNewsHtml's static pages): the
+-- article, its comments and the comment form, which News/BiaoDanChuLi.aspx reads from the query.
+INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CMSContent, YX_TemplateType) VALUES (0, N'ArticleContent', '2', N'文章内容页', N'<html>
+<head>
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<title>#News_title# - #cylaRex_WebTitle#</title>
+</head>
+<body>
+#cylaRex_Top#
+<table width="960" align="center" border="0" cellpadding="4" cellspacing="0">
+<tr><td align="center"><b>#News_title#</b></td></tr>
+<tr><td align="center">发布时间：#News_Addtime#&nbsp;&nbsp;浏览次数：#News_ReadNums#</td></tr>
+<tr><td>#News_Content#</td></tr>
+<tr><td><b>网友评论</b></td></tr>
+<tr><td>#News_Ping#</td></tr>
+<tr><td><form action="/News/BiaoDanChuLi.aspx" method="get"><input type="hidden" name="id" value="#News_ID#" />
+姓名：<input type="text" name="Text3" /> 评论：<input type="text" name="Text4" /> <input type="submit" value="发表评论" /></form></td></tr>
+</table>
+#cylaRex_Web_Bottom#
+</body>
+</html>', 1)
+GO
 -- Articles (CylaRex_CMSArticle): YX_NewsSH 1 = approved; YX_Stat1..3 the flags the admin sets in
 -- bulk; YX_URL the static page that Yx_GetNewsHTML writes.
 -- CylaRex_CMSArticle.retNews reads the first ten columns by position, so their order stays.

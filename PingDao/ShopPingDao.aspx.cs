@@ -9,7 +9,8 @@ using System.Web.UI.HtmlControls;
 public partial class PingDao_ShopPingDao : System.Web.UI.Page
 {
     /// <summary>
-    /// Builds the shop channel page from the "ShopPingDao" template of the active theme. Each pass
+    /// Builds the shop channel page from the "ShopPingDao" template of the active theme and of the
+    /// channel whose folder holds the page (a new channel's copy of ~/Product; 0 here). Each pass
     /// rewrites the output of the pass before it.
     /// </summary>
     YXSQL Exsql = new YXSQL();
@@ -21,7 +22,7 @@ public partial class PingDao_ShopPingDao : System.Web.UI.Page
         CylaRexCMS PD = new CylaRexCMS();
         CylaRexArticle A = new CylaRexArticle();
 
-        pd = (PD.GetMob("ShopPingDao", PD.TemplateID()));
+        pd = A.GetArticleMob("ShopPingDao", A.DirChannelID(), PD.TemplateID());
 
         pd = PD.GetUserTag(pd);
         pd = PD.GetStaticTag(pd);

@@ -21,7 +21,7 @@ public partial class PingDao_WenZhangPingDao : System.Web.UI.Page
         CylaRexCMS PD = new CylaRexCMS();
         CylaRexArticle A = new CylaRexArticle();
 
-        pd = (PD.GetMob("WenZhangPingDao", PD.TemplateID()));
+        pd = A.GetArticleMob("WenZhangPingDao", A.DirChannelID(), PD.TemplateID());
 
         pd = PD.GetUserTag(pd);
         pd = PD.GetStaticTag(pd);

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="~/PingDao/WenZhangPingDao.aspx.cs" Inherits="PingDao_WenZhangPingDao" %>

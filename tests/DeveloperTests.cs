@@ -4,7 +4,8 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // Developers' back office (Member/Member_SellFlats/, the diary in Member/SellFlats/) and the
-// visitor's sign-up for a development (Member/SellFlats/XiangXiLoiPanBaoMing.aspx).
+// visitor's sign-up for a development (Member/SellFlats/XiangXiLoiPanBaoMing.aspx) and comments on it
+// (Member/SellFlats/XiangXiYeMianDianPin.aspx).
 [Collection("site")]
 public class DeveloperTests
 {
@@ -183,6 +184,36 @@ public class DeveloperTests
         var reply = await visitor.PostBack(form, new() { ["TextBox1"] = "李四", ["ImageButton1.x"] = "3", ["ImageButton1.y"] = "3" });
         Assert.Contains("请选择报名方式", reply.Html);
         Assert.Equal(0, Db.Scalar(site, $"select count(*) from YX_Building_Registration where BU_ID = {id}"));
+    }
+
+    [Fact]
+    public async Task VisitorPostsTwoCommentsAndTheProjectPageShowsBoth()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        var visitor = site.Browser();
+        Assert.Contains("XiangXiYeMianDianPin.aspx", (await visitor.Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}")).Html);
+        var form = await visitor.Get("Member/SellFlats/XiangXiYeMianDianPin.aspx");
+        var reply = await visitor.PostBack(form, new() { ["TextBox1"] = "交通方便" + id }, "Button1");
+        Assert.Contains("点评成功！", reply.Html);
+        Assert.Contains("点评成功！", (await visitor.PostBack(reply, new() { ["TextBox1"] = "绿化很好" + id }, "Button1")).Html);
+
+        var show = await visitor.Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}");
+        Assert.Contains("交通方便" + id, show.Html);
+        Assert.Contains("绿化很好" + id, show.Html);
+        Assert.Contains($"）楼盘{name}", show.Html);
+    }
+
+    [Fact]
+    public async Task EmptyCommentIsRefused()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        var visitor = site.Browser();
+        await visitor.Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}");
+        var form = await visitor.Get("Member/SellFlats/XiangXiYeMianDianPin.aspx");
+        var reply = await visitor.PostBack(form, new() { ["TextBox1"] = "" }, "Button1");
+        Assert.Contains("请填写点评内容", reply.Html);
+        Assert.DoesNotContain("点评成功！", reply.Html);
+        Assert.Equal(0, Db.Scalar(site, $"select count(*) from YX_Building_Commentar where BU_ID = {id}"));
     }
 
     [Fact]

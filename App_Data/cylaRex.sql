@@ -888,7 +888,7 @@ INSERT INTO YX_ModCms (YX_ModCMSName, YX_ModCMSCode, YX_TemplateType) VALUES (N'
 <tr><td>
 <a href="/">首页</a> | <a href="/Member/SellFlats/NewLouPan.aspx">新楼盘</a> | <a href="/YX_SuoYouCS.aspx">二手房</a> | <a href="/YX_TuiJianCS.aspx">推荐二手房</a> | <a href="/YX_GeRenCS.aspx">个人出售</a> | <a href="/YX_ZhongJieCS.aspx">中介出售</a> | <a href="/YX_SuoYouQG.aspx">求购</a> | <a href="/YX_GeRenQG.aspx">个人求购</a> | <a href="/YX_ZhongJieQG.aspx">中介求购</a> | <a href="/YX_SearchESF.aspx">二手房查询</a><br />
 <a href="/YX_ZuFang.aspx">租房</a> | <a href="/YX_SuoYouCZ.aspx">全部出租</a> | <a href="/YX_TuiJianCZ.aspx">推荐出租</a> | <a href="/JingPinXQCZ.aspx">精品小区</a> | <a href="/YX_DuanQiCZ.aspx">短期出租</a> | <a href="/YX_GeRenQZ.aspx">个人求租</a> | <a href="/YX_ZhongJieQZ.aspx">中介求租</a> | <a href="/YX_DuanQiQZ.aspx">短期求租</a> | <a href="/YX_SearchCZF.aspx">出租查询</a><br />
-<a href="/YX_DiChanZX.aspx">地产资讯</a> | <a href="/housesearch.aspx">房源搜索</a> | <a href="/KeFuZhongXin.aspx">客服中心</a> | <a href="/HeZuoDaiLi.aspx">合作代理</a> | <a href="/ChengPinYingCai.aspx">诚聘英才</a> | <a href="/region.aspx">免费注册</a> | <a href="/logion.aspx">会员登录</a>
+<a href="/YX_DiChanZX.aspx">地产资讯</a> | <a href="/housesearch.aspx">房源搜索</a> | <a href="/KeFuZhongXin.aspx">客服中心</a> | <a href="/HeZuoDaiLi.aspx">合作代理</a> | <a href="/ChengPinYingCai.aspx">诚聘英才</a> | <a href="/region.aspx">免费注册</a> | <a href="/logion.aspx">会员登录</a> | <a href="/PingDao/ShopPingDao.aspx">店铺频道</a>
 </td></tr>
 </table>', 1)
 GO
@@ -1367,6 +1367,18 @@ INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CM
 #cylaRex_Top#
 <table width="960" align="center" border="0" cellpadding="4" cellspacing="0">
 <tr><td><b>店铺频道</b></td></tr>
+<tr><td><b>人气店铺</b>
+{#cylaRexShopShowByCredit*488,110#}
+</td></tr>
+<tr><td><b>店铺排行</b>
+{#ShopList*488,200#}
+</td></tr>
+<tr><td><b>经纪人房源</b>
+{#AgencyHouseSource*488,100#}
+</td></tr>
+<tr><td><b>经纪人房源排行</b>
+{#AgentPeopleHouseSource*488,103#}
+</td></tr>
 </table>
 #cylaRex_Web_Bottom#
 </body>

@@ -241,4 +241,87 @@ public class AgencyTests
         Assert.Contains("交通方便" + hr, rated.Html);
         Assert.Equal(bh, Db.Scalar(site, $"select PL_BianHao from YX_PingLun where PL_Content = N'交通方便{hr}'"));
     }
+
+    // An agency's shop (made through its pages), one agent of it, and the agent's approved sale and
+    // rental with a picture each (as agents publish them and the administrator approves them).
+    async Task<(string shop, string t)> ShopWithListings()
+    {
+        var (b, user, _) = await NewAgency();
+        string shop = "店" + user.Substring(1, 6), t = user.Substring(1, 6);
+        await OpenShop(b, shop);
+        Db.Exec(site, $"insert into YX_JingJiRen (U_Name, U_TureName, ShopId) select 'ag{t}', '赵六', ACS_ID from YX_AgencyCompanyShop where ACS_SHOPNAME = N'{shop}'");
+        string uid = Db.Scalar(site, $"select U_ID from YX_JingJiRen where U_Name = 'ag{t}'").ToString();
+        Db.Exec(site, "insert into YX_ChuShou (House_BianHao, House_Type, U_ID, U_Name, Area_ID, House_Addrinfo, House_HouseType, House_Size1, House_InputPrice, House_RoomNum, House_OfficeNum, House_ReleaseDay, House_IsCheck) " +
+            $"values ('CS{t}', N'中介出售', {uid}, 'ag{t}', 1, N'售房小区{t}', N'公寓', 88, 120.5, 3, 2, 30, 1)");
+        Db.Exec(site, "insert into YX_ChuZu (HR_BianHao, HR_Type, U_ID, U_Name, Area_ID, HR_XiaoQuDZ, HR_Use, HR_Household, HR_HouseOffice, HR_Housewash, HR_HouseSize, HR_HouseHirePrice, HR_Housefloor, HR_HousefloorTotol, HR_PublishPeriod, HR_IsCheck) " +
+            $"values ('CZ{t}', N'中介出租', {uid}, 'ag{t}', 1, N'租房小区{t}', N'住宅', 2, 1, 1, 60, 1800, 3, 6, 30, 1)");
+        foreach (string bh in new[] { "CS" + t, "CZ" + t })
+            Db.Exec(site, $"insert into YX_TuPian (TP_Name, TP_BianHao, TP_IsDefault) values ('default.gif', '{bh}', 1)");
+        return (shop, t);
+    }
+
+    void Clean(string t)
+    {
+        Db.Exec(site, $"delete from YX_ChuShou where House_BianHao = 'CS{t}'");
+        Db.Exec(site, $"delete from YX_ChuZu where HR_BianHao = 'CZ{t}'");
+        Db.Exec(site, $"delete from YX_TuPian where TP_BianHao in ('CS{t}', 'CZ{t}')");
+    }
+
+    [Fact]
+    public async Task VisitorReachesAShopFromTheHomePageAndOpensItsAgentsListings()
+    {
+        var (shop, t) = await ShopWithListings();
+        try
+        {
+            Db.Exec(site, $"update YX_AgencyCompanyShop set ACS_ShopIntegral = 1000000 where ACS_SHOPNAME = N'{shop}'");
+            var v = site.Browser();
+            Assert.Contains("href=\"/PingDao/ShopPingDao.aspx\"", (await v.Get("")).Html);
+            var channel = await v.Get("PingDao/ShopPingDao.aspx");
+            Assert.DoesNotContain("{#", channel.Html);
+            string link = Regex.Matches(channel.Html, @"Member/AgencyCompany/ShowShop/ShowShop\.aspx\?shopName=[^'""]+").Select(m => m.Value)
+                .First(l => Uri.UnescapeDataString(l.Substring(l.IndexOf('=') + 1)) == shop);
+
+            var page = await v.Get(link);
+            Assert.Contains("春熙路8号", page.Html);
+            Assert.Contains("售房小区" + t, page.Html);
+            Assert.Contains("租房小区" + t, page.Html);
+            string hr = Db.Scalar(site, $"select HR_ID from YX_ChuZu where HR_BianHao = 'CZ{t}'").ToString();
+            Assert.Contains($"href=\"YX_Zfdetail.aspx?id={hr}\"", page.Html);
+
+            string sale = Regex.Match(page.Html, @"href=""(YX_Detail\.aspx\?id=\d+&amp;Type=sell)""").Groups[1].Value;
+            var detail = await v.Get("Member/AgencyCompany/ShowShop/" + sale.Replace("&amp;", "&"));
+            Assert.Contains("售房小区" + t, detail.Html);
+            Assert.Contains("CS" + t, detail.Html);
+            Assert.Contains("3室2厅", detail.Html);
+            Assert.Contains("Upload/default.gif", detail.Html);
+            Assert.DoesNotContain("admin/index.aspx", detail.Html);
+        }
+        finally { Clean(t); }
+    }
+
+    [Fact]
+    public async Task TheShopSearchBarNarrowsItsSalesOrRentals()
+    {
+        var (shop, t) = await ShopWithListings();
+        try
+        {
+            var v = site.Browser();
+            var page = await v.Get("Member/AgencyCompany/ShowShop/ShowShop.aspx?shopName=" + Uri.EscapeDataString(shop));
+            var sales = await v.PostBack(page, new() { ["selectType"] = "公寓", ["selectCond"] = "House_InputPrice", ["price"] = "120.5" }, eventTarget: "Submit1");
+            Assert.Contains("SearchType=oldHouse", sales.Url.Query);
+            Assert.Contains("售房小区" + t, sales.Html);
+            Assert.DoesNotContain("租房小区" + t, sales.Html);
+            var none = await v.PostBack(page, new() { ["selectCond"] = "House_Size1", ["area"] = "87" }, eventTarget: "Submit1");
+            Assert.DoesNotContain("售房小区" + t, none.Html);
+            Assert.Contains("对不起，暂时没有相关信息！", none.Html);
+
+            var rentals = await v.PostBack(page, new() { ["Type"] = "住宅", ["selectWay"] = "zf_hm", ["zf_hm"] = "2" }, eventTarget: "Submit2");
+            Assert.Contains("租房小区" + t, rentals.Html);
+            Assert.DoesNotContain("售房小区" + t, rentals.Html);
+            none = await v.PostBack(page, new() { ["selectWay"] = "zf_rent", ["zf_rent"] = "1799" }, eventTarget: "Submit2");
+            Assert.DoesNotContain("租房小区" + t, none.Html);
+            Assert.Contains("对不起，暂时没有相关信息！", none.Html);
+        }
+        finally { Clean(t); }
+    }
 }

@@ -1,54 +1,67 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeFile="YX_Detail.aspx.cs" Inherits="Member_AgencyCompany_ShowShop_YX_Detail" %>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head>
-    <title>出售房详细信息</title>
+    <title>出售房详细信息 - <%=Title %></title>
+    <meta name="keywords" content="<%=keyWord %>" />
+    <meta name="description" content="<%=Desc %>" />
 </head>
 <body>
     <form id="form1" runat="server">
+    <asp:SqlDataSource ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:cylaRex %>"
+        SelectCommand="select yx_chushou.*, YX_TuPian.TP_Name from yx_chushou left join YX_TuPian on YX_TuPian.TP_BianHao=yx_chushou.House_BianHao and YX_TuPian.TP_IsDefault=1 where yx_chushou.House_ID=@id and @Type='sell'">
+        <SelectParameters>
+            <asp:QueryStringParameter Name="id" QueryStringField="id" Type="Int32" />
+            <asp:QueryStringParameter Name="Type" QueryStringField="Type" Type="String" />
+        </SelectParameters>
+    </asp:SqlDataSource>
+    <asp:FormView ID="FormView1" runat="server" DataSourceID="SqlDataSource1" Width="760" HorizontalAlign="Center">
+        <ItemTemplate>
     <table width="760" align="center" border="0" cellpadding="4" cellspacing="1" bgcolor="#C5DCF0" style="font-size:12px">
         <tr>
-            <td colspan="4" height="30" bgcolor="#E6F1FB"><b>出售房详细信息</b></td>
+            <td colspan="4" height="30" bgcolor="#E6F1FB"><b>出售房详细信息：<%# Server.HtmlEncode(Convert.ToString(Eval("House_Addrinfo"))) %></b></td>
         </tr>
         <tr bgcolor="#FFFFFF">
-            <td rowspan="4" width="210"><asp:Image ID="imgUrl" runat="server" Width="200" /></td>
-            <td>编号：<asp:Label ID="lblNumber" runat="server"></asp:Label></td>
-            <td>区域：<asp:Label ID="lblArea" runat="server"></asp:Label></td>
-            <td>售价：<asp:Label ID="lblPrice" runat="server"></asp:Label></td>
+            <td rowspan="4" width="210"><img src="../../../Upload/<%# Eval("TP_Name") %>" width="200" alt="" /></td>
+            <td>编号：<%# Eval("House_BianHao") %></td>
+            <td>区域：<%# cylaRex.Web.WebUtility.AreaIdtoCityName(Convert.ToString(Eval("Area_ID"))) %></td>
+            <td>售价：<%# Eval("House_InputPrice") %></td>
         </tr>
         <tr bgcolor="#FFFFFF">
-            <td>面积：<asp:Label ID="lblMianJI" runat="server"></asp:Label></td>
-            <td>结构：<asp:Label ID="lblHouseStructe" runat="server"></asp:Label></td>
-            <td>户型：<asp:Label ID="lblUniteState" runat="server"></asp:Label></td>
+            <td>面积：<%# Eval("House_Size1") %></td>
+            <td>结构：<%# Eval("House_Structure") %></td>
+            <td>户型：<%# Eval("House_RoomNum") %>室<%# Eval("House_OfficeNum") %>厅</td>
         </tr>
         <tr bgcolor="#FFFFFF">
-            <td>装修：<asp:Label ID="lblZhuJIuLevel" runat="server"></asp:Label></td>
-            <td>楼层：<asp:Label ID="lblFloor" runat="server"></asp:Label></td>
-            <td>朝向：<asp:Label ID="lblDirection" runat="server"></asp:Label></td>
+            <td>装修：<%# Eval("House_RepaiDegree") %></td>
+            <td>楼层：<%# Eval("House_Floor") %>/<%# Eval("House_TotalFloor") %></td>
+            <td>朝向：<%# Eval("House_Forward") %></td>
         </tr>
         <tr bgcolor="#FFFFFF">
-            <td>建筑年代：<asp:Label ID="lblBuildYear" runat="server"></asp:Label></td>
-            <td>产权：<asp:Label ID="lblBelong" runat="server"></asp:Label></td>
-            <td>梯户：<asp:Label ID="lblTiHu" runat="server"></asp:Label></td>
+            <td>建筑年代：<%# Eval("House_BuildYear") %></td>
+            <td>产权：<%# Eval("House_Right") %></td>
+            <td>梯户：<%# Eval("House_CellCount") %></td>
         </tr>
         <tr bgcolor="#FFFFFF">
-            <td>车位：<asp:Label ID="lblParking" runat="server"></asp:Label></td>
-            <td>物业费：<asp:Label ID="lblHouseCost" runat="server"></asp:Label></td>
-            <td>封闭小区：<asp:Label ID="lblFenBI" runat="server"></asp:Label></td>
-            <td>会所：<asp:Label ID="lblClub" runat="server"></asp:Label></td>
+            <td>车位：<%# Eval("House_StopCar") %></td>
+            <td>物业费：<%# Eval("House_ServicePrice") %>/<%# Eval("House_ServiceexPress") %></td>
+            <td>封闭小区：<%# Eval("House_CloseArea") %></td>
+            <td>会所：<%# Eval("House_Chamber") %></td>
         </tr>
         <tr bgcolor="#FFFFFF">
-            <td>学校：<asp:Label ID="lblSchool" runat="server"></asp:Label></td>
-            <td>公园：<asp:Label ID="lblPark" runat="server"></asp:Label></td>
-            <td>公交：<asp:Label ID="lblBus" runat="server"></asp:Label></td>
-            <td>街道：<asp:Label ID="lblStreat" runat="server"></asp:Label></td>
+            <td>学校：<%# Eval("House_School") %></td>
+            <td>公园：<%# Eval("House_Garden") %></td>
+            <td>公交：<%# Eval("House_Buslineinfo") %></td>
+            <td>街道：<%# Eval("House_Street") %></td>
         </tr>
         <tr bgcolor="#FFFFFF">
-            <td colspan="4">配套设施：<asp:Label ID="lblSet" runat="server"></asp:Label></td>
+            <td colspan="4">配套设施：<%# Eval("House_RoomSetting") %></td>
         </tr>
         <tr bgcolor="#FFFFFF">
-            <td colspan="4">房源介绍：<asp:Label ID="lblIntrduce" runat="server"></asp:Label></td>
+            <td colspan="4">房源介绍：<%# Eval("House_Feature") %></td>
         </tr>
     </table>
+        </ItemTemplate>
+    </asp:FormView>
     </form>
 </body>
 </html>

@@ -584,6 +584,24 @@ CREATE TABLE YX_ModCms (
     YX_TemplateType smallint
 )
 GO
+-- Custom tags: CylaRexCMS.GetUserTag puts YX_CMS_Code in place of a #cylaRex_User_...# tag
+-- written as YX_CMS_Name. Admin/YX_SitModel/YX_Admin_SitCMS.aspx adds them as YX_CMS_Type 2 (its
+-- module list shows type 1); the description column is spelt with a full-width ＿, as the page does.
+CREATE TABLE YX_CMS (
+    YX_ID int IDENTITY(1,1) PRIMARY KEY,
+    YX_CMS_Name varchar(50),
+    YX_CMS_Code text,
+    YX_CMS＿SM varchar(5000),
+    YX_CMS_Type varchar(50),
+    YX_TemplateType smallint,
+    ChannelType smallint
+)
+GO
+-- Read with * by YX_Admin_SitCMS's add panel, which uses none of its columns.
+CREATE TABLE YX_PageType (
+    YX_ID int IDENTITY(1,1) PRIMARY KEY
+)
+GO
 -- CylaRexCMS.GetMob(name, id): the page's template. Callers pass some names with a trailing
 -- space ("YX_DuanQiCZ "), which SQL Server's = ignores; RTRIM keeps that so on the stand-in too.
 CREATE PROCEDURE Pro_GetTemplate

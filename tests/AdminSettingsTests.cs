@@ -182,6 +182,40 @@ public class AdminSettingsTests
     }
 
     [Fact]
+    public async Task CustomTagIsAddedEditedAndDeletedAndATemplateHoldingItShowsItsText()
+    {
+        var b = await Admin();
+        string tag = "#cylaRex_User_" + TestData.Name() + "#", manage = "Admin/YX_SitModel/YX_Admin_SitCMS.aspx?YX_FS=Admin&ChannelID=0";
+        var p = await b.PostBack(await b.Get(manage), new() { ["TextBox1"] = tag, ["TextBox5"] = "说明", ["TextBox4"] = "<b>标签甲</b>" }, "Button3");
+        Assert.Contains("location.href='YX_Admin_SitCMS.aspx?YX_FS=Admin'", p.Html);
+        p = await b.Get("Admin/YX_SitModel/YX_Admin_SitCMS.aspx?YX_FS=Admin");
+        Assert.Contains(tag, p.Html);
+
+        // The 合作代理 page's template, edited on the template page to hold the tag on a line of its own.
+        var list = await b.Get("Admin/YX_SitModel/YX_channel_SitModel.aspx?ChannelID=0");
+        string template = "Admin/YX_SitModel/YX_channel_SitModel.aspx?YX_FS=Edit&ChannelID=0&YX_ID=" + Regex.Match(list.Html, "HeZuoDaiLi.*?YX_FS=Edit&YX_ID=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
+        var edit = await b.Get(template);
+        string original = Browser.FormFields(edit.Html)["TextBox4"].TrimStart();
+        try
+        {
+            Assert.Contains("操作成功", (await b.PostBack(edit, new() { ["TextBox4"] = original.Replace("</body>", tag + "\n</body>") }, "Button3")).Html);
+            Assert.Contains("<b>标签甲</b>", (await site.Browser().Get("HeZuoDaiLi.aspx")).Html);
+
+            int row = Regex.Matches(p.Html, "Edit\\$").Count - 1;
+            p = await b.PostBack(p, eventTarget: "GridView1", eventArgument: "Edit$" + row);
+            string save = Regex.Match(p.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">保存").Groups[1].Value;
+            p = await b.PostBack(p, new() { ["TextBox2"] = "<b>标签乙</b>" }, eventTarget: save);
+            Assert.Contains("&lt;b&gt;标签乙&lt;/b&gt;", p.Html);
+            Assert.Contains("<b>标签乙</b>", (await site.Browser().Get("HeZuoDaiLi.aspx")).Html);
+
+            p = await b.PostBack(p, eventTarget: "GridView1", eventArgument: "Delete$" + row);
+            Assert.DoesNotContain(tag, p.Html);
+            Assert.DoesNotContain("标签乙", (await site.Browser().Get("HeZuoDaiLi.aspx")).Html);
+        }
+        finally { await b.PostBack(await b.Get(template), new() { ["TextBox4"] = original }, "Button3"); }
+    }
+
+    [Fact]
     public async Task AdAndProductPicturesAreUploadedAndOtherFileTypesRefused()
     {
         var b = await Admin();

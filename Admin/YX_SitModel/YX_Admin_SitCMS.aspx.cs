@@ -65,8 +65,8 @@ public partial class Admin_YX_SitModel_YX_Admin_SitCMS : System.Web.UI.Page
         try
         {
             Exsql.Open();
-            // The list shows only rows of type '1', while Button3 inserts type "2", so new
-            // snippets do not appear in this grid.
+            // The list shows only rows of type '1'; the custom tags that Button3 inserts as type "2"
+            // are listed in Panel2.
             string sql = "select * from YX_CMS where YX_CMS_Type='1'";
             SqlDataAdapter adp = new SqlDataAdapter(sql, Exsql.con);
             DataSet myds = new DataSet();
@@ -125,7 +125,7 @@ public partial class Admin_YX_SitModel_YX_Admin_SitCMS : System.Web.UI.Page
             // A value of 0 stands for the "no channel" item added in bindDropdownlist.
             cmd.Parameters["@ChannelType"].Value = Convert.ToInt16(DropDownList2.SelectedValue);
             cmd.ExecuteNonQuery();
-            ShowMsg.Show_Msg("操作成功", "YX_Amin_CMS.aspx?YX_FS=Admin");
+            ShowMsg.Show_Msg("操作成功", "YX_Admin_SitCMS.aspx?YX_FS=Admin");
         }
         catch (Exception Ex)
         {

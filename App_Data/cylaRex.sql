@@ -935,6 +935,7 @@ INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CM
 </head>
 <body>
 #cylaRex_Top#
+<table width="960" align="center" border="0" cellpadding="0" cellspacing="0"><tr><td align="center"><script type="text/javascript" src="/Include/Ad/index_top.JS"></script></td></tr></table>
 <table width="960" align="center" border="0" cellpadding="4" cellspacing="0">
 <tr><td valign="top" width="240">
 <b>会员登录</b><br />

@@ -182,6 +182,17 @@ public class AdminSettingsTests
     }
 
     [Fact]
+    public async Task TheTopAdScriptTheAdminGeneratesShowsOnTheHomePage()
+    {
+        var b = await Admin();
+        Assert.Contains("生成成功", (await b.Get("Admin/Ad/YX_CreateJS.aspx")).Html);
+        var visitor = site.Browser();
+        string src = Regex.Match((await visitor.Get("Index.aspx")).Html, "<script type=\"text/javascript\" src=\"([^\"]*)\"></script>").Groups[1].Value;
+        Assert.Equal("/Include/Ad/index_top.JS", src);
+        Assert.Contains("<img border=0 src='/Admin/Ad/img/blank.gif' width='760' height='80' alt='房产网'>", (await visitor.Get(src.TrimStart('/'))).Html);
+    }
+
+    [Fact]
     public async Task CustomTagIsAddedEditedAndDeletedAndATemplateHoldingItShowsItsText()
     {
         var b = await Admin();

@@ -584,6 +584,24 @@ CREATE TABLE YX_ModCms (
     YX_TemplateType smallint
 )
 GO
+-- Custom tags: CylaRexCMS.GetUserTag puts YX_CMS_Code in place of a #cylaRex_User_...# tag
+-- written as YX_CMS_Name. Admin/YX_SitModel/YX_Admin_SitCMS.aspx adds them as YX_CMS_Type 2 (its
+-- module list shows type 1); the description column is spelt with a full-width ＿, as the page does.
+CREATE TABLE YX_CMS (
+    YX_ID int IDENTITY(1,1) PRIMARY KEY,
+    YX_CMS_Name varchar(50),
+    YX_CMS_Code text,
+    YX_CMS＿SM varchar(5000),
+    YX_CMS_Type varchar(50),
+    YX_TemplateType smallint,
+    ChannelType smallint
+)
+GO
+-- Read with * by YX_Admin_SitCMS's add panel, which uses none of its columns.
+CREATE TABLE YX_PageType (
+    YX_ID int IDENTITY(1,1) PRIMARY KEY
+)
+GO
 -- CylaRexCMS.GetMob(name, id): the page's template. Callers pass some names with a trailing
 -- space ("YX_DuanQiCZ "), which SQL Server's = ignores; RTRIM keeps that so on the stand-in too.
 CREATE PROCEDURE Pro_GetTemplate
@@ -917,6 +935,7 @@ INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CM
 </head>
 <body>
 #cylaRex_Top#
+<table width="960" align="center" border="0" cellpadding="0" cellspacing="0"><tr><td align="center"><script type="text/javascript" src="/Include/Ad/index_top.JS"></script></td></tr></table>
 <table width="960" align="center" border="0" cellpadding="4" cellspacing="0">
 <tr><td valign="top" width="240">
 <b>会员登录</b><br />

@@ -7,14 +7,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-    <asp:SqlDataSource ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:cylaRex %>"
-        SelectCommand="select yx_chushou.*, YX_TuPian.TP_Name from yx_chushou left join YX_TuPian on YX_TuPian.TP_BianHao=yx_chushou.House_BianHao and YX_TuPian.TP_IsDefault=1 where yx_chushou.House_ID=@id and @Type='sell'">
-        <SelectParameters>
-            <asp:QueryStringParameter Name="id" QueryStringField="id" Type="Int32" />
-            <asp:QueryStringParameter Name="Type" QueryStringField="Type" Type="String" />
-        </SelectParameters>
-    </asp:SqlDataSource>
-    <asp:FormView ID="FormView1" runat="server" DataSourceID="SqlDataSource1" Width="760" HorizontalAlign="Center">
+    <asp:FormView ID="FormView1" runat="server" Width="760" HorizontalAlign="Center">
         <ItemTemplate>
     <table width="760" align="center" border="0" cellpadding="4" cellspacing="1" bgcolor="#C5DCF0" style="font-size:12px">
         <tr>

@@ -25,9 +25,9 @@ public partial class Member_AgencyCompany_ShowShop_YX_Detail :System.Web.UI.Page
             // The {0} placeholder is filled with the parameter name @id, so the id value goes in
             // as a SqlParameter.
             SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, System.Data.CommandType.Text, string.Format(cmdText(), "@id"), new SqlParameter[] { new SqlParameter("@id", Request.QueryString["id"]) });
-            while (dr.Read())
-            {
-            }
+            FormView1.DataSource = dr;
+            FormView1.DataBind();
+            dr.Close();
         }
     }
     public string cmdText()

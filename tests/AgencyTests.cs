@@ -288,8 +288,7 @@ public class AgencyTests
             string hr = Db.Scalar(site, $"select HR_ID from YX_ChuZu where HR_BianHao = 'CZ{t}'").ToString();
             Assert.Contains($"href=\"YX_Zfdetail.aspx?id={hr}\"", page.Html);
 
-            string sale = Regex.Match(page.Html, @"href=""(YX_Detail\.aspx\?id=\d+&amp;Type=sell)""").Groups[1].Value;
-            var detail = await v.Get("Member/AgencyCompany/ShowShop/" + sale.Replace("&amp;", "&"));
+            var detail = await v.Open(page, @"YX_Detail\.aspx\?id=\d+&amp;Type=sell");
             Assert.Contains("售房小区" + t, detail.Html);
             Assert.Contains("CS" + t, detail.Html);
             Assert.Contains("3室2厅", detail.Html);

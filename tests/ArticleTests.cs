@@ -16,16 +16,6 @@ public class ArticleTests
         return title;
     }
 
-    // Fills in the article page's comment form (method get) and sends it as the browser does.
-    static async Task<Page> Comment(Browser b, Page article, string name, string text)
-    {
-        var form = Regex.Match(article.Html, "<form action=\"([^\"]+)\" method=\"get\">(.*?)</form>", RegexOptions.Singleline);
-        var fields = Browser.FormFields(form.Groups[2].Value);
-        fields["Text3"] = name;
-        fields["Text4"] = text;
-        return await b.Get(new Uri(article.Url, form.Groups[1].Value) + "?" + string.Join("&", fields.Select(f => f.Key + "=" + Uri.EscapeDataString(f.Value))));
-    }
-
     static string Link(Page list, string title) => Regex.Match(list.Html, "href=(YX_DetailNew.aspx\\?YX_ID=\\d+)[^>]*>" + title).Groups[1].Value;
 
     [Fact]
@@ -41,7 +31,7 @@ public class ArticleTests
         int views = int.Parse(Regex.Match(page.Html, "浏览次数：(\\d+)").Groups[1].Value);
 
         string name = TestData.Name("网友"), text = TestData.Name("好文");
-        Assert.Contains("评论成功", (await Comment(b, page, name, text)).Html);
+        Assert.Contains("评论成功", (await b.Submit(page, new() { ["Text3"] = name, ["Text4"] = text })).Html);
         page = await b.Get("PingDao/" + link);
         Assert.Contains("<td>" + name + "</td><td>" + text + "</td>", page.Html);
         Assert.Contains("浏览次数：" + (views + 1), page.Html);
@@ -73,7 +63,7 @@ public class ArticleTests
         var page = await b.Get(dir + "/" + Link(list, title));
         Assert.Contains("<h1>" + title + "</h1>频道正文", page.Html);
         string text = TestData.Name("评论");
-        Assert.Contains("评论成功", (await Comment(b, page, TestData.Name("网友"), text)).Html);
+        Assert.Contains("评论成功", (await b.Submit(page, new() { ["Text3"] = TestData.Name("网友"), ["Text4"] = text })).Html);
 
         await admin.PostBack(await admin.Get("Admin/YX_GetNewsHtml.aspx?ChannelID=" + channel), null, "Button2");
         string url = Db.Scalar(site, "select YX_URL from YX_CmsArticle where YX_newstitle='" + title + "'").ToString();

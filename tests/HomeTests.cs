@@ -122,34 +122,26 @@ public class HomeTests
         string t = d.T;
         Sale(d, "B", 100);
         var b = site.Browser();
-        var home = (await b.Get("")).Html;
-        Assert.Contains($"<option value='{d.Area}'>区{t}</option>", home);
+        var home = await b.Get("");
+        Assert.Contains($"<option value='{d.Area}'>区{t}</option>", home.Html);
 
-        var all = await b.Get(Search(home, new()));
+        var all = await b.Submit(home, new());
         Ok(all);
         Assert.Contains($"DetailChuShou.aspx?House_BianHao=CSA{t}'", all.Html);
         Assert.Contains($"DetailChuShou.aspx?House_BianHao=CSB{t}'", all.Html);
 
-        var small = await b.Get(Search(home, new() { ["quyu"] = d.Area.ToString(), ["mianji"] = "40-60" }));
+        var small = await b.Submit(home, new() { ["quyu"] = d.Area.ToString(), ["mianji"] = "40-60" });
         Ok(small);
         Assert.Contains($"售房小区A{t}", small.Html);
         Assert.DoesNotContain($"售房小区B{t}", small.Html);
 
         Db.Exec(site, $"insert into YX_QiuGou (CS_BianHao, U_Name, Area_ID, CS_XiaoQuDZ, CS_SizeMin, CS_SizeMax, CS_PriceMin, CS_PriceMax, CS_PublishDay, CS_IsCheck) values ('QG{t}', 'u{t}', {d.Area}, '求购小区{t}', 50, 70, 60, 90, 30, 1)");
-        var wanted = await b.Get(Search(home, new() { ["chushouxinxi"] = "求购", ["mianji"] = "40-60" }));
+        var wanted = await b.Submit(home, new() { ["chushouxinxi"] = "求购", ["mianji"] = "40-60" });
         Ok(wanted);
         Assert.Contains($"DetailQiuGou.aspx?CS_BianHao=QG{t}'", wanted.Html);
         Assert.DoesNotContain($"售房小区A{t}", wanted.Html);
-        var other = await b.Get(Search(home, new() { ["chushouxinxi"] = "求购", ["mianji"] = "40-60", ["TextBox1"] = "别的小区" }));
+        var other = await b.Submit(home, new() { ["chushouxinxi"] = "求购", ["mianji"] = "40-60", ["TextBox1"] = "别的小区" });
         Assert.DoesNotContain($"QG{t}", other.Html);
     }
 
-    // The home page's search box as the browser sends it: its form's fields, some of them chosen.
-    static string Search(string html, Dictionary<string, string> chosen)
-    {
-        var form = Regex.Match(html, @"<form action=""/([^""]+)"" method=""get"">(.*?)</form>", RegexOptions.Singleline);
-        var fields = Browser.FormFields(form.Groups[2].Value);
-        foreach (var kv in chosen) fields[kv.Key] = kv.Value;
-        return form.Groups[1].Value + "?" + string.Join("&", fields.Select(kv => kv.Key + "=" + Uri.EscapeDataString(kv.Value)));
-    }
 }

@@ -139,6 +139,16 @@ public sealed class Browser
         return opened;
     }
 
+    // Sends the page's plain get form (a template's search box or comment form) as the browser does:
+    // its own fields, some of them chosen.
+    public async Task<Page> Submit(Page page, Dictionary<string, string> chosen)
+    {
+        var form = Regex.Match(page.Html, @"<form action=""([^""]+)"" method=""get"">(.*?)</form>", RegexOptions.Singleline);
+        var fields = FormFields(form.Groups[2].Value);
+        foreach (var kv in chosen) fields[kv.Key] = kv.Value;
+        return await Get(new Uri(page.Url, form.Groups[1].Value) + "?" + string.Join("&", fields.Select(kv => kv.Key + "=" + Uri.EscapeDataString(kv.Value))));
+    }
+
     static async Task<Page> Read(HttpResponseMessage r)
     {
         var bytes = await r.Content.ReadAsByteArrayAsync();

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -278,6 +279,10 @@ public class AgencyTests
             Assert.Contains("href=\"/PingDao/ShopPingDao.aspx\"", (await v.Get("")).Html);
             var channel = await v.Get("PingDao/ShopPingDao.aspx");
             Assert.DoesNotContain("{#", channel.Html);
+            // 人气店铺 counts the shop's sale and rental; 店铺排行 shows its rank pictures.
+            Assert.Matches("(?s)店铺名称:" + shop.Substring(0, 4) + "</td>(?:(?!店铺名称).)*信息条数:2<", channel.Html);
+            Assert.Contains("/skin/skin1/order/1.jpg'", channel.Html);
+            Assert.Equal(HttpStatusCode.OK, (await v.Get("skin/skin1/order/1.jpg")).Status);
             string link = Regex.Matches(channel.Html, @"Member/AgencyCompany/ShowShop/ShowShop\.aspx\?shopName=[^'""]+").Select(m => m.Value)
                 .First(l => Uri.UnescapeDataString(l.Substring(l.IndexOf('=') + 1)) == shop);
 
@@ -320,6 +325,14 @@ public class AgencyTests
             none = await v.PostBack(page, new() { ["selectWay"] = "zf_rent", ["zf_rent"] = "1799" }, eventTarget: "Submit2");
             Assert.DoesNotContain("租房小区" + t, none.Html);
             Assert.Contains("对不起，暂时没有相关信息！", none.Html);
+
+            // A rental search by district (the search bar sends the district's name).
+            Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values (N'区{t}', N'成都', 1)");
+            string area = Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = N'区{t}'").ToString();
+            Db.Exec(site, $"update YX_ChuZu set Area_ID = {area} where HR_BianHao = 'CZ{t}'");
+            var district = await v.PostBack(page, new() { ["selectArea1"] = area, ["selectWay"] = "zf_hm", ["zf_hm"] = "2" }, eventTarget: "Submit2");
+            Assert.True(district.Status == HttpStatusCode.OK, district.ToString());
+            Assert.Contains("租房小区" + t, district.Html);
         }
         finally { Clean(t); }
     }

@@ -36,7 +36,7 @@ public class DeveloperTests
     }
 
     // A 16x16 24-bit BMP; the upload checks only the posted type (image/jpeg) and GDI+ reads the content.
-    static byte[] Picture()
+    internal static byte[] Picture()
     {
         int w = 16, h = 16, row = 48, size = 54 + row * h;
         var bmp = new byte[size];
@@ -97,6 +97,22 @@ public class DeveloperTests
         }, "btnSubmit1", files: new() { ["FileUpload3"] = ("plan.jpg", Picture()) });
         Assert.Contains("户型图上传成功", done.Html);
         Assert.Equal("3,5,8,63", Db.Scalar(site, $"select cast(Hou_Shi as varchar(9)) + ',' + cast(Hou_WeiSize as varchar(9)) + ',' + cast(Hou_ChuSize as varchar(9)) + ',' + cast(Hou_ZongSize as varchar(9)) from YX_Building_Household where BU_ID = {id} and Hou_Type = 3"));
+
+        // A second rendering (named by the upload's second, after the floor plan's) is not the
+        // development's default picture.
+        await Task.Delay(1100);
+        done = await b.PostBack(await b.Get("Member/Member_SellFlats/UploadPic.aspx"), button: "btnSubmit", files: new() { ["FileUpload1"] = ("side.jpg", Picture()) });
+        Assert.Contains("效果图上传成功", done.Html);
+        string second = Db.Scalar(site, $"select top 1 Hou_Pic from YX_Building_Household where BU_ID = {id} and Hou_Type = 1 order by Hou_ID desc").ToString();
+        // The first rendering and the floor plan list the development on the new developments
+        // page (最新楼盘, 最新户型) and in the development search, once.
+        string plan = Db.Scalar(site, $"select Hou_Pic from YX_Building_Household where BU_ID = {id} and Hou_Type = 3").ToString();
+        var news = (await visitor.Get("Member/SellFlats/NewLouPan.aspx")).Html;
+        Assert.Contains($"Upload/{pic}_finally.jpg", news);
+        Assert.Contains($"Upload/{plan}", news);
+        var found = (await visitor.Get("housesearch.aspx?which=yx1")).Html;
+        Assert.Contains($"UpLoad/{pic}'", found);
+        Assert.DoesNotContain(second, news + found);
     }
 
     [Fact]

@@ -1,4 +1,6 @@
 using System.Net;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -11,7 +13,8 @@ public class HomeTests
 
     // What members, developers and administrators publish through pages outside these jobs: a
     // district of the current city (Config/City.xml), an approved sale and short-term rental in it,
-    // a recommended development with a picture and a comment, a news item and two friend links.
+    // a recommended development (with its developer's account, password pw1234) and a comment, a
+    // news item and two friend links.
     sealed class Data { public string T; public int Area, Building, News; }
 
     Data Seed()
@@ -23,10 +26,9 @@ public class HomeTests
         Sale(d, "A", 50);
         Db.Exec(site, "insert into YX_ChuZu (HR_BianHao, HR_Type, U_Name, Area_ID, HR_XiaoQuDZ, HR_DetailAddress, HR_Household, HR_HouseOffice, HR_HouseSize, HR_HouseHirePrice, HR_HouseHirePriceUnit, HR_Housefloor, HR_HousefloorTotol, HR_RepairDegree, HR_HouseShortHireTime, HR_PublishPeriod, HR_IsCheck) " +
             $"values ('CZ{t}', '个人出租', 'u{t}', {d.Area}, '租房小区{t}', '租房地址{t}', 2, 1, 60, 1500, '元/月', 3, 6, '精装', '三个月', 30, 1)");
-        Db.Exec(site, "insert into YX_Building (BU_Name, BU_Region, BU_Developer, BU_Propertytype, BU_Avgprice, BU_Salescondition, BU_Projectaddress, BU_Projectsynopsis, BU_isRecommendation, BU_Picture) " +
-            $"values ('楼盘{t}', '区{t}', '开发商{t}', '住宅', 6000, '在售', '楼盘地址{t}', '楼盘简介{t}', '1', 'Upload/lp{t}.jpg')");
+        Db.Exec(site, "insert into YX_Building (BU_Name, BU_Username, BU_Pwd, BU_Region, BU_Developer, BU_Propertytype, BU_Avgprice, BU_Salescondition, BU_Projectaddress, BU_Projectsynopsis, BU_isRecommendation, BU_Picture) " +
+            $"values ('楼盘{t}', 'lp{t}', '{Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("pw1234")))}', '区{t}', '开发商{t}', '住宅', 6000, '在售', '楼盘地址{t}', '楼盘简介{t}', '1', 'Upload/lp{t}.jpg')");
         d.Building = Convert.ToInt32(Db.Scalar(site, $"select BU_ID from YX_Building where BU_Name = '楼盘{t}'"));
-        Db.Exec(site, $"insert into YX_Building_Household (BU_ID, Hou_Type, Hou_Pic, Hou_Isdefault) values ({d.Building}, 1, 'lp{t}', 1)");
         Db.Exec(site, $"insert into YX_Building_Commentar (BU_ID, BU_Name, Com_Content) values ({d.Building}, '楼盘{t}', '点评{t}')");
         Db.Exec(site, $"insert into YX_Building_CityZx (CityZxType, CityZxTitle, CityZxCount) values (1, '资讯{t}', '资讯内容{t}')");
         d.News = Convert.ToInt32(Db.Scalar(site, $"select CityZxID from YX_Building_CityZx where CityZxTitle = '资讯{t}'"));
@@ -68,6 +70,11 @@ public class HomeTests
     {
         var d = Seed();
         string t = d.T;
+        var dev = site.Browser();
+        await Members.SignIn(dev, "lp" + t, "pw1234", "楼盘");
+        var done = await dev.PostBack(await dev.Get("Member/Member_SellFlats/UploadPic.aspx"), button: "btnSubmit", files: new() { ["FileUpload1"] = ("lp.jpg", DeveloperTests.Picture()) });
+        Assert.Contains("效果图上传成功", done.Html);
+        string pic = Db.Scalar(site, $"select Hou_Pic from YX_Building_Household where BU_ID = {d.Building}").ToString();
         var b = site.Browser();
         Assert.Contains("/Member/SellFlats/NewLouPan.aspx", (await b.Get("")).Html);
         var list = await b.Get("Member/SellFlats/NewLouPan.aspx");
@@ -80,7 +87,7 @@ public class HomeTests
         Assert.Contains($"<title>楼盘{t}</title>", lp.Html);
         Assert.Contains($"开发商{t}", lp.Html);
         Assert.Contains($"楼盘简介{t}", lp.Html);
-        Assert.Contains($"Upload/lp{t}_finally.jpg", lp.Html);
+        Assert.Contains($"Upload/{pic}_finally.jpg", lp.Html);
         Assert.Contains($"点评{t}", lp.Html);
     }
 

@@ -41,6 +41,15 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
             dataBind4(BU_ID);
         }
     }
+    // The first picture of each kind stays the development's default one (Hou_Isdefault), which
+    // the site's development lists show, as TJTPTuPianCL does for a listing's pictures.
+    void SetDefault(int houType)
+    {
+        sqlHelper.ExecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
+            "update YX_Building_Household set Hou_Isdefault=1 where Hou_ID=(select min(Hou_ID) from YX_Building_Household where BU_ID=@BU_ID and Hou_Type=@Hou_Type)"
+            + " and not exists (select Hou_ID from YX_Building_Household where BU_ID=@BU_ID and Hou_Type=@Hou_Type and Hou_Isdefault=1)",
+            new SqlParameter("@BU_ID", BU_ID), new SqlParameter("@Hou_Type", houType));
+    }
     //绑定效果图
     public void dataBind(int id)
     {
@@ -139,6 +148,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
                         // The row is written only after the image steps finish, so an exception
                         // there leaves no database record for the file. 1 marks a rendering.
                         yxbuilding.Intupian(BU_ID, 1, bstrFileName);
+                        SetDefault(1);
                         // The alert is written into the response, and the script then reloads this
                         // page.
                         Response.Write("<script>alert('效果图上传成功');window.location.href('UploadPic.aspx')</script>");
@@ -200,6 +210,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
                         YX_Building yxbuilding = new YX_Building();
                         // Type 2 marks a location map.
                         yxbuilding.Intupian(BU_ID, 2, bstrFileName);
+                        SetDefault(2);
                         Response.Write("<script>alert('位置图上传成功');window.location.href('UploadPic.aspx')</script>");
                     }
                     else
@@ -327,6 +338,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
                         // The insert runs only after the file was saved and processed, so a failed
                         // image step leaves no row.
                         cmd.ExecuteNonQuery();
+                        SetDefault(3);
                         Response.Write("<script>alert('户型图上传成功');window.location.href('UploadPic.aspx');</script>");
                     
                     }
@@ -409,6 +421,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
                         cmd.Parameters.AddWithValue("@Hou_Picinfo", info);
 
                         cmd.ExecuteNonQuery();
+                        SetDefault(4);
                         Response.Write("<script>alert('展示图上传成功');window.location.href('UploadPic.aspx')</script>");
                     }
                     else

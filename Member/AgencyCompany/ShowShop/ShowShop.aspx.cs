@@ -38,6 +38,9 @@ public partial class Member_AgencyCompany_ShowShop : System.Web.UI.Page
         lblTel.Text = detailInfo.ShopPhone;
         lblZip.Text = detailInfo.ShopZip;
         shopName = Request.QueryString["shopName"];
+        // A search of one kind leaves the other list hidden, so its data source does not select.
+        GridView1.Visible = Request.QueryString["SearchType"] != "Zent";
+        GridView2.Visible = Request.QueryString["SearchType"] != "oldHouse";
              
     }
 }

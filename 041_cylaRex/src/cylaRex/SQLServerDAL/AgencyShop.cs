@@ -330,6 +330,7 @@ namespace cylaRex.SQLServerDAL
                     info.ShopJob = sdr[14].ToString();//ACS_ShopJob (招聘信息)
                 }
             }
+            if (info != null) info.SHOPID = GetShopIdByName(shopName).SHOPID;
             return info;
         }
         public static SqlParameter[] getPrePrePara()

@@ -279,8 +279,10 @@ public class AgencyTests
             Assert.Contains("href=\"/PingDao/ShopPingDao.aspx\"", (await v.Get("")).Html);
             var channel = await v.Get("PingDao/ShopPingDao.aspx");
             Assert.DoesNotContain("{#", channel.Html);
-            // 人气店铺 counts the shop's sale and rental; 店铺排行 shows its rank pictures.
-            Assert.Matches("(?s)店铺名称:" + shop.Substring(0, 4) + "</td>(?:(?!店铺名称).)*信息条数:2<", channel.Html);
+            // 人气店铺 counts the shop's sale and rental (and any listing whose member id is its agent's
+            // id); 店铺排行 shows its rank pictures.
+            var count = Regex.Match(channel.Html, "(?s)店铺名称:" + shop.Substring(0, 4) + "</td>(?:(?!店铺名称).)*信息条数:(\\d+)<");
+            Assert.True(int.Parse(count.Groups[1].Value) >= 2, count.Value);
             Assert.Contains("/skin/skin1/order/1.jpg'", channel.Html);
             Assert.Equal(HttpStatusCode.OK, (await v.Get("skin/skin1/order/1.jpg")).Status);
             string link = Regex.Matches(channel.Html, @"Member/AgencyCompany/ShowShop/ShowShop\.aspx\?shopName=[^'""]+").Select(m => m.Value)

@@ -40,19 +40,13 @@ public class AgencyTests
             Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values (N'高新区', N'{city}', 1)");
     }
 
-    static async Task<Page> SignIn(Browser b, string name, string pwd, string type)
-    {
-        var form = await b.Get("logion.aspx");
-        return await b.PostBack(form, new() { ["TextBox1"] = name, ["TextBox2"] = pwd, ["RadioButtonList1"] = type }, "Button1");
-    }
-
     async Task<(Browser b, string user, string company)> NewAgency()
     {
         AddDistrict();
         var b = site.Browser();
         string user = TestData.Name("a", 9), company = "公司" + user.Substring(1, 5);
         await Register(b, user, company, "pw1234");
-        Assert.EndsWith("Default.aspx", (await SignIn(b, user, "pw1234", "中介公司")).Url.AbsolutePath);
+        Assert.EndsWith("Default.aspx", (await Members.SignIn(b, user, "pw1234", "中介公司")).Url.AbsolutePath);
         return (b, user, company);
     }
 
@@ -81,7 +75,7 @@ public class AgencyTests
         Assert.Contains("等待管理员审核", done.Html);
         Assert.Equal("中介免费会员", Db.Scalar(site, $"select AC_Type from YX_AgencyCompanyRegInfo where AC_UserName = '{user}'"));
 
-        var centre = await SignIn(b, user, "pw1234", "中介公司");
+        var centre = await Members.SignIn(b, user, "pw1234", "中介公司");
         Assert.EndsWith("Member/Member_AgentPepole/Default.aspx", centre.Url.AbsolutePath);
         Assert.Contains("YX_ModfiyInfo.aspx", (await b.Get("Member/Member_AgentPepole/ManageLeft.aspx")).Html);
         Assert.Contains("中介免费会员", (await b.Get("Member/Member_AgentPepole/index1.aspx")).Html);
@@ -94,7 +88,7 @@ public class AgencyTests
         var pass = await b.Get("Member/AgencyCompany/YX_ModfiyPass.aspx");
         Assert.Contains("旧密码不正确", (await b.PostBack(pass, new() { ["tbOlbPass"] = "wrong", ["tbPass"] = "new5678" }, "Button1")).Html);
         Assert.Contains("修改成功", (await b.PostBack(pass, new() { ["tbOlbPass"] = "pw1234", ["tbPass"] = "new5678" }, "Button1")).Html);
-        Assert.EndsWith("Default.aspx", (await SignIn(site.Browser(), user, "new5678", "中介公司")).Url.AbsolutePath);
+        Assert.EndsWith("Default.aspx", (await Members.SignIn(site.Browser(), user, "new5678", "中介公司")).Url.AbsolutePath);
 
         Assert.Contains("Index.aspx", (await b.Get("Member/AgencyCompany/Logout.aspx")).Html);
     }
@@ -200,7 +194,7 @@ public class AgencyTests
         var list = await b.Get("Member/AgencyCompany/YX_ManagerAgentPeople.aspx");
         Assert.Contains(agent, list.Html);
 
-        var centre = await SignIn(site.Browser(), agent, "ag1234", "经济人用户");
+        var centre = await Members.SignIn(site.Browser(), agent, "ag1234", "经济人用户");
         Assert.EndsWith("Member/Member_AgentPepole/Default.aspx", centre.Url.AbsolutePath);
 
         var after = await b.PostBack(list, eventTarget: "GridView1", eventArgument: "Delete$0");

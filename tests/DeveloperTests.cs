@@ -1,5 +1,3 @@
-using System.Security.Cryptography;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -16,21 +14,14 @@ public class DeveloperTests
     (string name, int id) NewDeveloper(string pwd)
     {
         string name = TestData.Name("lp", 10);
-        string hash = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(pwd)));
-        Db.Exec(site, $"insert into YX_Building (BU_Name, BU_Username, BU_Pwd) values (N'楼盘{name}', N'{name}', N'{hash}')");
+        Db.Exec(site, $"insert into YX_Building (BU_Name, BU_Username, BU_Pwd) values (N'楼盘{name}', N'{name}', N'{TestData.Hash(pwd)}')");
         return (name, Convert.ToInt32(Db.Scalar(site, $"select BU_ID from YX_Building where BU_Username = N'{name}'")));
-    }
-
-    static async Task<Page> SignIn(Browser b, string name, string pwd)
-    {
-        var form = await b.Get("logion.aspx");
-        return await b.PostBack(form, new() { ["TextBox1"] = name, ["TextBox2"] = pwd, ["RadioButtonList1"] = "楼盘" }, "Button1");
     }
 
     async Task<Browser> SignedIn(string name, string pwd)
     {
         var b = site.Browser();
-        var left = await SignIn(b, name, pwd);
+        var left = await Members.SignIn(b, name, pwd, "楼盘");
         Assert.EndsWith("Member/Member_SellFlats/left.aspx", left.Url.AbsolutePath);
         return b;
     }
@@ -248,7 +239,7 @@ public class DeveloperTests
         var signedOut = await b.Get("Member/Member_SellFlats/tiaozhuan.aspx");
         Assert.EndsWith("/logion.aspx", signedOut.Url.AbsolutePath);
         Assert.EndsWith("/logion.aspx", (await b.Get("Member/Member_SellFlats/left.aspx")).Url.AbsolutePath);
-        Assert.Contains("用户名或密码错误", (await SignIn(site.Browser(), name, "old123")).Html);
+        Assert.Contains("用户名或密码错误", (await Members.SignIn(site.Browser(), name, "old123", "楼盘")).Html);
         await SignedIn(name, "new456");
     }
 }

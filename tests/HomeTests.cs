@@ -1,6 +1,4 @@
 using System.Net;
-using System.Security.Cryptography;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -27,7 +25,7 @@ public class HomeTests
         Db.Exec(site, "insert into YX_ChuZu (HR_BianHao, HR_Type, U_Name, Area_ID, HR_XiaoQuDZ, HR_DetailAddress, HR_Household, HR_HouseOffice, HR_HouseSize, HR_HouseHirePrice, HR_HouseHirePriceUnit, HR_Housefloor, HR_HousefloorTotol, HR_RepairDegree, HR_HouseShortHireTime, HR_PublishPeriod, HR_IsCheck) " +
             $"values ('CZ{t}', '个人出租', 'u{t}', {d.Area}, '租房小区{t}', '租房地址{t}', 2, 1, 60, 1500, '元/月', 3, 6, '精装', '三个月', 30, 1)");
         Db.Exec(site, "insert into YX_Building (BU_Name, BU_Username, BU_Pwd, BU_Region, BU_Developer, BU_Propertytype, BU_Avgprice, BU_Salescondition, BU_Projectaddress, BU_Projectsynopsis, BU_isRecommendation, BU_Picture) " +
-            $"values ('楼盘{t}', 'lp{t}', '{Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("pw1234")))}', '区{t}', '开发商{t}', '住宅', 6000, '在售', '楼盘地址{t}', '楼盘简介{t}', '1', 'Upload/lp{t}.jpg')");
+            $"values ('楼盘{t}', 'lp{t}', '{TestData.Hash("pw1234")}', '区{t}', '开发商{t}', '住宅', 6000, '在售', '楼盘地址{t}', '楼盘简介{t}', '1', 'Upload/lp{t}.jpg')");
         d.Building = Convert.ToInt32(Db.Scalar(site, $"select BU_ID from YX_Building where BU_Name = '楼盘{t}'"));
         Db.Exec(site, $"insert into YX_Building_Commentar (BU_ID, BU_Name, Com_Content) values ({d.Building}, '楼盘{t}', '点评{t}')");
         Db.Exec(site, $"insert into YX_Building_CityZx (CityZxType, CityZxTitle, CityZxCount) values (1, '资讯{t}', '资讯内容{t}')");

@@ -1,5 +1,3 @@
-using System.Security.Cryptography;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -22,10 +20,9 @@ public class MemberSaleTests
         string name = TestData.Name("s", 10);
         if (agent)
         {
-            string hash = Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes("secret1")));
             Db.Exec(site, $"insert into YX_AgencyCompanyRegInfo (AC_UserName, AC_ShopName, AC_Type) values ('c{name}', '公司{name}', '中介免费会员')");
             Db.Exec(site, $"insert into YX_AgencyCompanyShop (ACS_SHOPNAME, ACS_Agencyid) select '店{name}', AC_ACID from YX_AgencyCompanyRegInfo where AC_UserName = 'c{name}'");
-            Db.Exec(site, $"insert into YX_JingJiRen (U_Name, U_Pwd, U_TureName, U_CompanyName, ShopId) select '{name}', '{hash}', '李四', '公司{name}', ACS_ID from YX_AgencyCompanyShop where ACS_SHOPNAME = '店{name}'");
+            Db.Exec(site, $"insert into YX_JingJiRen (U_Name, U_Pwd, U_TureName, U_CompanyName, ShopId) select '{name}', '{TestData.Hash("secret1")}', '李四', '公司{name}', ACS_ID from YX_AgencyCompanyShop where ACS_SHOPNAME = '店{name}'");
         }
         else
         {

@@ -6,11 +6,12 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // Fresh values for the rows and files a test makes: a name with `length` hex digits after the
-// prefix, and a 1x1 GIF.
+// prefix, a 1x1 GIF, and a password as the site stores it (MD5, upper-case hex).
 public static class TestData
 {
     public static string Name(string prefix = "", int length = 6) => prefix + Guid.NewGuid().ToString("N")[..length];
     public static byte[] Gif() => Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
+    public static string Hash(string pwd) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(pwd)));
 }
 
 // Starts the site as start.sh does, on a copy of the web root with a fresh database:

@@ -1094,6 +1094,17 @@ INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CM
 <table width="960" align="center" border="0" cellpadding="4" cellspacing="0">
 <tr><td>
 <form action="/housesearch.aspx" method="get">
+<input type="hidden" name="which" value="yx1" />
+<table border="0" cellpadding="2" cellspacing="0">
+<tr><td>找楼盘 区域：</td><td><select name="DropDownList1"><option value="">不限</option>
+{#SeachArea*#}
+</select></td>
+<td>物业类型：</td><td><select name="DropDownList2"><option value="">不限</option><option value="普通住宅">普通住宅</option><option value="公寓">公寓</option><option value="写字楼">写字楼</option><option value="商铺">商铺</option><option value="经济适用房">经济适用房</option><option value="别墅">别墅</option><option value="其他">其他</option></select></td>
+<td>均价：</td><td><input type="text" name="DropDownList4" size="8" /></td></tr>
+<tr><td><select name="DropDownList5"><option value="项目名称">项目名称</option><option value="地址">地址</option><option value="学校">学校</option><option value="开发商名称">开发商名称</option><option value="交通">交通</option></select></td><td colspan="5"><input type="text" name="TextBox1" /> <input type="submit" value="找楼盘" /></td></tr>
+</table>
+</form>
+<form action="/housesearch.aspx" method="get">
 <input type="hidden" name="which" value="yx2" />
 <table border="0" cellpadding="2" cellspacing="0">
 <tr><td>信息类别：</td><td><select name="chushouxinxi"><option value="出售">出售</option><option value="求购">求购</option></select></td>
@@ -1105,6 +1116,42 @@ INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CM
 <tr><td>面积：</td><td><select name="mianji"><option value="">不限</option><option value="400">40平米以下</option><option value="40-60">40-60平米</option><option value="60-80">60-80平米</option><option value="80-120">80-120平米</option><option value="120-180">120-180平米</option><option value="180">180平米以上</option></select></td>
 <td><select name="xiaoleixin"><option value="小区地址">小区地址</option><option value="地址">地址</option></select></td><td><input type="text" name="TextBox1" /> <input type="submit" value="搜索" /></td></tr>
 </table>
+</form>
+<form action="/housesearch.aspx" method="get">
+<input type="hidden" name="which" value="yx3" />
+<table border="0" cellpadding="2" cellspacing="0">
+<tr><td>找住房：</td><td><select name="zhufang"><option value="出租信息">出租信息</option><option value="求租信息">求租信息</option></select></td>
+<td>用途：</td><td><select name="zhufangleixin"><option value="">不限</option><option value="住宅">住宅</option><option value="商住两用">商住两用</option><option value="商业">商业</option><option value="办公">办公</option></select></td>
+<td>区域：</td><td><select name="zhufangquyu"><option value="">不限</option>
+{#SeachArea*#}
+</select></td></tr>
+<tr><td>租金：</td><td><input type="text" name="zhufangzijiage" size="8" /></td>
+<td>室：</td><td><select name="zhufangzihuxin"><option value="">不限</option><option value="1">1室</option><option value="2">2室</option><option value="3">3室</option><option value="4">4室</option><option value="5">5室</option></select></td>
+<td>地址：</td><td><input type="text" name="zhufangziwenben" /> <input type="submit" value="找住房" /></td></tr>
+</table>
+</form>
+<form action="/housesearch.aspx" method="get">
+<input type="hidden" name="which" value="yx5" />
+<table border="0" cellpadding="2" cellspacing="0">
+<tr><td>合租：</td><td><select name="hezhuleixin1"><option value="短租有房">短租有房</option><option value="短租没房">短租没房</option></select></td>
+<td>房屋类型：</td><td><select name="hezhuleixin"><option value="">不限</option><option value="普通住宅">普通住宅</option><option value="公寓">公寓</option><option value="别墅">别墅</option><option value="写字间">写字间</option><option value="商住两用">商住两用</option></select></td>
+<td>区域：</td><td><select name="hezhuquyu"><option value="">不限</option>
+{#SeachArea*#}
+</select></td></tr>
+<tr><td>租金：</td><td><select name="hezhujiage"><option value="">不限</option><option value="3000元以内">3000元以内</option><option value="3000-5000元">3000-5000元</option><option value="5000-8000元">5000-8000元</option><option value="8000-12000元">8000-12000元</option><option value="12000-20000元">12000-20000元</option><option value="20000元以上">20000元以上</option></select></td>
+<td>户型：</td><td><select name="hezhuhuxin"><option value="">不限</option><option value="一室">一室</option><option value="二室">二室</option><option value="三室">三室</option><option value="四室">四室</option><option value="五室">五室</option></select></td>
+<td>小区：</td><td><input type="text" name="hezhuwenben" /> <input type="submit" value="找合租" /></td></tr>
+</table>
+</form>
+<form action="/housesearch.aspx" method="get">
+<input type="hidden" name="which" value="yx6" />
+房产中介 区域：<select name="zhongjiequyue"><option value="">不限</option>
+{#SeachArea*#}
+</select> 店名或地址：<input type="text" name="dzdp" /> <input type="submit" value="找中介" />
+</form>
+<form action="/housesearch.aspx" method="get">
+<input type="hidden" name="which" value="yx7" />
+地产咨询：<select name="dichanzhixun"><option value="咨询">咨询</option><option value="专题">专题</option></select> 关键字：<input type="text" name="guanjianizi" /> <input type="submit" value="搜索" />
 </form>
 </td></tr>
 <tr><td><b>搜索结果</b>

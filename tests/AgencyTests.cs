@@ -50,14 +50,14 @@ public class AgencyTests
         return (b, user, company);
     }
 
-    async Task<Page> OpenShop(Browser b, string shop)
+    async Task<Page> OpenShop(Browser b, string shop, string address = "春熙路8号")
     {
         var form = await b.Get("Member/AgencyCompany/YX_AgencyShopSet1.aspx");
         var files = new Dictionary<string, (string, byte[])> { ["file"] = ("logo.gif", Gif), ["fileUpload1"] = ("pos.gif", Gif), ["fileUpload2"] = ("show.gif", Gif), ["shopkeeperPhoto"] = ("boss.gif", Gif) };
         return await b.PostBack(form, new()
         {
             ["TextBox1"] = shop, ["DropDownList1"] = Area(form), ["txtName"] = "02811111111", ["Text1"] = "02822222222",
-            ["Text2"] = "春熙路8号", ["Text3"] = "610000", ["Text4"] = "shop@example.com", ["content"] = "本店专营二手房",
+            ["Text2"] = address, ["Text3"] = "610000", ["Text4"] = "shop@example.com", ["content"] = "本店专营二手房",
             ["employment"] = "招聘置业顾问", ["shopStyle"] = "1"
         }, "Button1", files: files);
     }
@@ -331,5 +331,26 @@ public class AgencyTests
             Assert.Contains("租房小区" + t, district.Html);
         }
         finally { Clean(t); }
+    }
+
+    // 房源搜索's 房产中介 form (housesearch.aspx, which=yx6) finds a shop whose name and address both
+    // hold the term, in its district.
+    [Fact]
+    public async Task VisitorFindsAShopThroughTheHouseSearchForm()
+    {
+        var (b, user, _) = await NewAgency();
+        string t = user.Substring(1, 6);
+        await OpenShop(b, $"店{t}甲", $"路{t}号");
+        await OpenShop(b, $"店{t}乙");
+        string area = Db.Scalar(site, $"select AC_AreaId from YX_AgencyCompanyShop where ACS_SHOPNAME = N'店{t}甲'").ToString();
+        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values (N'区{t}', N'成都', 1)");
+        string other = Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = N'区{t}'").ToString();
+        var v = site.Browser();
+        var page = await v.Get("housesearch.aspx");
+        var found = (await v.Submit(page, new() { ["dzdp"] = t }, "yx6")).Html;
+        Assert.Contains($"店{t}甲", found);
+        Assert.DoesNotContain($"店{t}乙", found);
+        Assert.Contains($"店{t}甲", (await v.Submit(page, new() { ["zhongjiequyue"] = area, ["dzdp"] = t }, "yx6")).Html);
+        Assert.DoesNotContain($"店{t}甲", (await v.Submit(page, new() { ["zhongjiequyue"] = other, ["dzdp"] = t }, "yx6")).Html);
     }
 }

@@ -69,4 +69,21 @@ public class ArticleTests
         string url = Db.Scalar(site, "select YX_URL from YX_CmsArticle where YX_newstitle='" + title + "'").ToString();
         Assert.Contains(text, (await b.Get("Html/" + url)).Html);
     }
+
+    // 房源搜索's 地产咨询 form (housesearch.aspx, which=yx7) lists a 专题 category's article only for a
+    // keyword that its content matches.
+    [Fact]
+    public async Task AVisitorSearchesTopicArticlesByKeyword()
+    {
+        var admin = await AdminSignIn.SignInAsAdmin(site);
+        string cls = TestData.Name("专题");
+        var added = await admin.PostBack(await admin.Get("Admin/channel/YX_AddArticleClass.aspx?ChannelID=0"), new() { ["classroot"] = "0", ["ClassName"] = cls, ["Keys_Words"] = "k" }, "Button1");
+        Assert.Contains("操作成功", added.Html);
+        string clsId = Db.Scalar(site, "select YX_ID from YX_Article_CMSClass where YX_ClassName='" + cls + "'").ToString();
+        string content = TestData.Name("正文"), title = await AddArticle(admin, "0", clsId, TestData.Name("文章"), content);
+        var b = site.Browser();
+        var page = await b.Get("housesearch.aspx");
+        Assert.Contains(title, (await b.Submit(page, new() { ["dichanzhixun"] = "专题", ["guanjianizi"] = content }, "yx7")).Html);
+        Assert.DoesNotContain(title, (await b.Submit(page, new() { ["dichanzhixun"] = "专题", ["guanjianizi"] = TestData.Name("别的") }, "yx7")).Html);
+    }
 }

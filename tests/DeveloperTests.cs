@@ -106,6 +106,27 @@ public class DeveloperTests
         Assert.DoesNotContain(second, news + found);
     }
 
+    // 房源搜索's 找楼盘 form (housesearch.aspx, which=yx1) finds a development with a default rendering
+    // by address and by 交通, and its result opens the development's page.
+    [Fact]
+    public async Task VisitorFindsADevelopmentThroughTheHouseSearchForm()
+    {
+        var (name, id) = NewDeveloper("pw1234");
+        string t = name.Substring(2);
+        Db.Exec(site, $"update YX_Building set BU_Projectaddress = N'江路{t}号', BU_Transportation = N'地铁{t}线' where BU_ID = {id}");
+        Db.Exec(site, $"insert into YX_Building_Household (BU_ID, Hou_Pic, Hou_Type, Hou_Isdefault) values ({id}, 'lp{t}.jpg', 1, 1)");
+        var v = site.Browser();
+        var page = await v.Get("housesearch.aspx");
+        var found = await v.Submit(page, new() { ["DropDownList5"] = "地址", ["TextBox1"] = "江路" + t }, "yx1");
+        Assert.Contains($"UpLoad/lp{t}.jpg", found.Html);
+        string link = Regex.Match(found.Html, @"window\.open\('([^']*BU_ID=" + id + ")'").Groups[1].Value;
+        var show = await v.Get(new Uri(found.Url, link).ToString());
+        Assert.True(show.Status == System.Net.HttpStatusCode.OK, show.ToString());
+        Assert.Contains("楼盘" + name, show.Html);
+        Assert.Contains($"UpLoad/lp{t}.jpg", (await v.Submit(page, new() { ["DropDownList5"] = "交通", ["TextBox1"] = "地铁" + t }, "yx1")).Html);
+        Assert.DoesNotContain($"UpLoad/lp{t}.jpg", (await v.Submit(page, new() { ["DropDownList5"] = "交通", ["TextBox1"] = "轻轨" + t }, "yx1")).Html);
+    }
+
     [Fact]
     public async Task FloorPlanWithoutALayoutIsRefused()
     {

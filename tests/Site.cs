@@ -141,10 +141,11 @@ public sealed class Browser
     }
 
     // Sends the page's plain get form (a template's search box or comment form) as the browser does:
-    // its own fields, some of them chosen.
-    public async Task<Page> Submit(Page page, Dictionary<string, string> chosen)
+    // its own fields, some of them chosen; `which` picks the form whose hidden "which" has that value.
+    public async Task<Page> Submit(Page page, Dictionary<string, string> chosen, string which = null)
     {
-        var form = Regex.Match(page.Html, @"<form action=""([^""]+)"" method=""get"">(.*?)</form>", RegexOptions.Singleline);
+        var form = Regex.Matches(page.Html, @"<form action=""([^""]+)"" method=""get"">(.*?)</form>", RegexOptions.Singleline)
+            .First(f => which == null || f.Value.Contains(@"name=""which"" value=""" + which + @""""));
         var fields = FormFields(form.Groups[2].Value);
         foreach (var kv in chosen) fields[kv.Key] = kv.Value;
         return await Get(new Uri(page.Url, form.Groups[1].Value) + "?" + string.Join("&", fields.Select(kv => kv.Key + "=" + Uri.EscapeDataString(kv.Value))));

@@ -162,4 +162,24 @@ public class VisitorRentTests
 
         Assert.Contains("该类别下暂时没有房源信息", (await b.Get("YX_SearchCZF.aspx?JGMin=0&JGMax=1")).Html);
     }
+
+    // 房源搜索's 找住房 form (housesearch.aspx, which=yx3) lists the posters of rentals in a district
+    // and of rentals with that many rooms.
+    [Fact]
+    public async Task VisitorFindsRentalsThroughTheHouseSearchForm()
+    {
+        var three = Owner();
+        var two = Owner();
+        Rental(three, TestData.Name("小区"), rooms: 3);
+        Rental(two, TestData.Name("小区"), rooms: 2);
+        var b = site.Browser();
+        var page = await b.Get("housesearch.aspx");
+        Assert.Contains($"value='{three.area}'", page.Html);
+        var district = (await b.Submit(page, new() { ["zhufangquyu"] = three.area }, "yx3")).Html;
+        Assert.Contains(three.uname, district);
+        Assert.DoesNotContain(two.uname, district);
+        var rooms = (await b.Submit(page, new() { ["zhufangzihuxin"] = "3" }, "yx3")).Html;
+        Assert.Contains(three.uname, rooms);
+        Assert.DoesNotContain(two.uname, rooms);
+    }
 }

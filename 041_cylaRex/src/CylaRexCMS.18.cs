@@ -90,7 +90,7 @@ public partial class CylaRexCMS : IHtmlTag
                             if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["TextBox1"]))
                             {
                                 where += " and BU_Transportation like @BU_Transportation ";
-                                buildingCmd.Parameters.AddWithValue("@BU_Transportation", "%" + CleanString.InputText(System.Web.HttpContext.Current.Request["txtName"], 100) + "%");
+                                buildingCmd.Parameters.AddWithValue("@BU_Transportation", "%" + CleanString.InputText(System.Web.HttpContext.Current.Request["TextBox1"], 100) + "%");
                             }
                             break;
 
@@ -111,7 +111,7 @@ public partial class CylaRexCMS : IHtmlTag
                     strb.Append("<td>");
                     strb.Append("<table width='" + width + "' border='0' cellpadding='0' cellspacing='0' style='font-family:宋体; font-size:12px;' height='" + height + "'>");
                     strb.Append("<tr>");
-                    strb.Append("<td width='19%' rowspan='6' valign='top'><div style='width:130px;height:120px;border:#999999 1px solid'><a href='#' onclick=window.open('ShowLpInfo.aspx?BU_ID=" + dr4["BU_ID"] + "') style='text-decoration:none'><img src='UpLoad/" + dr4["hou_pic"] + "' width='" + imgWidth + "px' height='" + imgHeight + "px' border='0'></a></div></td>");
+                    strb.Append("<td width='19%' rowspan='6' valign='top'><div style='width:130px;height:120px;border:#999999 1px solid'><a href='#' onclick=window.open('Member/SellFlats/ShowLpInfo.aspx?BU_ID=" + dr4["BU_ID"] + "') style='text-decoration:none'><img src='UpLoad/" + dr4["hou_pic"] + "' width='" + imgWidth + "px' height='" + imgHeight + "px' border='0'></a></div></td>");
                     strb.Append("<td width='2%' height='25' align='left' valign='top'>&nbsp;</td>");
                     strb.Append("<td width='31%' height='25' align='left' class='dashed'>区域范围:" + dr4["BU_Region"] + "</td>");
                     strb.Append("<td width='23%' align='left' class='dashed'>楼盘类型:" + dr4["BU_Propertytype"] + "</td>");
@@ -133,7 +133,7 @@ public partial class CylaRexCMS : IHtmlTag
                     strb.Append(" </tr>");
                     strb.Append("<tr>");
                     strb.Append(" <td height='22' align='left' valign='top'>&nbsp;</td>");
-                    strb.Append("<td height='25' align='left'><a href='#' onclick=window.open('ShowLpInfo.aspx?BU_ID=" + dr4["BU_ID"] + "') style='text-decoration:none'><img src='images/xx.jpg' width='80' height='22' border='0' /></a></td>");
+                    strb.Append("<td height='25' align='left'><a href='#' onclick=window.open('Member/SellFlats/ShowLpInfo.aspx?BU_ID=" + dr4["BU_ID"] + "') style='text-decoration:none'><img src='images/xx.jpg' width='80' height='22' border='0' /></a></td>");
                     strb.Append(" <td align='left'>&nbsp;</td>");
                     strb.Append(" <td align='left'>&nbsp;</td>");
                     strb.Append("</tr>");
@@ -944,7 +944,7 @@ public partial class CylaRexCMS : IHtmlTag
                                 }
                                 break;
                             case "专题":
-                                if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["guanjianzi"]))
+                                if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["guanjianizi"]))
                                 {
                                     wherestr = "select * from YX_CmsArticle where yx_newsclass in (select yx_id from YX_Article_CMSClass where yx_classname like '%专题%') and yx_content like @guanjianizi ";
                                 }

@@ -14,11 +14,7 @@ public class AdminModerationTests
     const string House = "Admin/Admin_House/";
     int Count(string sql) => Convert.ToInt32(Db.Scalar(site, sql));
 
-    int Area(string t)
-    {
-        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{t}', '成都', 1)");
-        return Count($"select Area_ID from YX_QuYu where Area_Name = '区{t}'");
-    }
+    int Area(string t) => Convert.ToInt32(Db.District(site, "区" + t));
 
     // The posted fields for a grid's rows: the row showing each text gets `value` in its control `id`.
     static Dictionary<string, string> Rows(Page p, string id, string value, params string[] texts)

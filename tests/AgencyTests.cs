@@ -323,8 +323,7 @@ public class AgencyTests
             Assert.Contains("对不起，暂时没有相关信息！", none.Html);
 
             // A rental search by district (the search bar sends the district's name).
-            Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values (N'区{t}', N'成都', 1)");
-            string area = Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = N'区{t}'").ToString();
+            string area = Db.District(site, "区" + t);
             Db.Exec(site, $"update YX_ChuZu set Area_ID = {area} where HR_BianHao = 'CZ{t}'");
             var district = await v.PostBack(page, new() { ["selectArea1"] = area, ["selectWay"] = "zf_hm", ["zf_hm"] = "2" }, eventTarget: "Submit2");
             Assert.True(district.Status == HttpStatusCode.OK, district.ToString());
@@ -343,8 +342,7 @@ public class AgencyTests
         await OpenShop(b, $"店{t}甲", $"路{t}号");
         await OpenShop(b, $"店{t}乙");
         string area = Db.Scalar(site, $"select AC_AreaId from YX_AgencyCompanyShop where ACS_SHOPNAME = N'店{t}甲'").ToString();
-        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values (N'区{t}', N'成都', 1)");
-        string other = Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = N'区{t}'").ToString();
+        string other = Db.District(site, "区" + t);
         var v = site.Browser();
         var page = await v.Get("housesearch.aspx");
         var found = (await v.Submit(page, new() { ["dzdp"] = t }, "yx6")).Html;

@@ -17,6 +17,13 @@ public static class Db
         return cmd.ExecuteNonQuery();
     }
 
+    // A district of the site's city (成都), as the administrator adds one; returns its Area_ID.
+    public static string District(Site site, string name)
+    {
+        Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values (N'{name}', N'成都', 1)");
+        return Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = N'{name}'").ToString();
+    }
+
     public static object Scalar(Site site, string sql)
     {
         using var c = Open(site);

@@ -19,8 +19,7 @@ public class HomeTests
     {
         var d = new Data { T = TestData.Name() };
         string t = d.T;
-        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{t}', '成都', 1)");
-        d.Area = Convert.ToInt32(Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = '区{t}'"));
+        d.Area = Convert.ToInt32(Db.District(site, "区" + t));
         Sale(d, "A", 50);
         Db.Exec(site, "insert into YX_ChuZu (HR_BianHao, HR_Type, U_Name, Area_ID, HR_XiaoQuDZ, HR_DetailAddress, HR_Household, HR_HouseOffice, HR_HouseSize, HR_HouseHirePrice, HR_HouseHirePriceUnit, HR_Housefloor, HR_HousefloorTotol, HR_RepairDegree, HR_HouseShortHireTime, HR_PublishPeriod, HR_IsCheck) " +
             $"values ('CZ{t}', '个人出租', 'u{t}', {d.Area}, '租房小区{t}', '租房地址{t}', 2, 1, 60, 1500, '元/月', 3, 6, '精装', '三个月', 30, 1)");

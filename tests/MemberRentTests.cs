@@ -26,8 +26,7 @@ public class MemberRentTests
     string District()
     {
         string t = TestData.Name();
-        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{t}', '成都', 1)");
-        return Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = '区{t}'").ToString();
+        return Db.District(site, "区" + t);
     }
 
     static Dictionary<string, string> Rental(string area, string estate) => new()

@@ -32,8 +32,7 @@ public class MemberSaleTests
         var menu = (await b.Get("Member/Member_AgentPepole/ManageLeft.aspx")).Html;
         Assert.Contains("../Member_User/YX_AddHouse.aspx", menu);
         Assert.Contains("../Member_User/YX_AddCustomerSouce.aspx", menu);
-        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{name}', '成都', 1)");
-        return (b, name, Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = '区{name}'").ToString());
+        return (b, name, Db.District(site, "区" + name));
     }
 
     static Dictionary<string, string> Sale(string area, string estate) => new()

@@ -14,9 +14,9 @@ public class VisitorRentTests
     (string area, string uid, string uname) Owner()
     {
         string t = TestData.Name("", 8);
-        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{t}', '成都', 1)");
+        string area = Db.District(site, "区" + t);
         Db.Exec(site, $"insert into YX_GeRenYH (U_Name, U_Pwd, U_TureName, U_MobilePhone, U_Email, U_Type) values ('u{t}', 'x', '李四{t}', '13900000000', 'u{t}@example.com', '个人免费会员')");
-        return (Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = '区{t}'").ToString(),
+        return (area,
                 Db.Scalar(site, $"select U_ID from YX_GeRenYH where U_Name = 'u{t}'").ToString(), "u" + t);
     }
 

@@ -24,8 +24,7 @@ public class VisitorSaleTests
     // A district of the current city (the admin's pages add them).
     string Area(string t)
     {
-        Db.Exec(site, $"insert into YX_QuYu (Area_Name, YX_BigName, YX_Key) values ('区{t}', '成都', 1)");
-        return Db.Scalar(site, $"select Area_ID from YX_QuYu where Area_Name = '区{t}'").ToString();
+        return Db.District(site, "区" + t);
     }
 
     // An approved sale as members publish it, for the lists and the search.

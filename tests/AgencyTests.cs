@@ -244,6 +244,12 @@ public class AgencyTests
         var (b, user, _) = await NewAgency();
         string shop = "店" + user.Substring(1, 6), t = user.Substring(1, 6);
         await OpenShop(b, shop);
+        AddListings(shop, t);
+        return (shop, t);
+    }
+
+    void AddListings(string shop, string t)
+    {
         Db.Exec(site, $"insert into YX_JingJiRen (U_Name, U_TureName, ShopId) select 'ag{t}', '赵六', ACS_ID from YX_AgencyCompanyShop where ACS_SHOPNAME = N'{shop}'");
         string uid = Db.Scalar(site, $"select U_ID from YX_JingJiRen where U_Name = 'ag{t}'").ToString();
         Db.Exec(site, "insert into YX_ChuShou (House_BianHao, House_Type, U_ID, U_Name, Area_ID, House_Addrinfo, House_HouseType, House_Size1, House_InputPrice, House_RoomNum, House_OfficeNum, House_ReleaseDay, House_IsCheck) " +
@@ -252,7 +258,6 @@ public class AgencyTests
             $"values ('CZ{t}', N'中介出租', {uid}, 'ag{t}', 1, N'租房小区{t}', N'住宅', 2, 1, 1, 60, 1800, 3, 6, 30, 1)");
         foreach (string bh in new[] { "CS" + t, "CZ" + t })
             Db.Exec(site, $"insert into YX_TuPian (TP_Name, TP_BianHao, TP_IsDefault) values ('default.gif', '{bh}', 1)");
-        return (shop, t);
     }
 
     void Clean(string t)
@@ -341,14 +346,23 @@ public class AgencyTests
         string t = user.Substring(1, 6);
         await OpenShop(b, $"店{t}甲", $"路{t}号");
         await OpenShop(b, $"店{t}乙");
-        string area = Db.Scalar(site, $"select AC_AreaId from YX_AgencyCompanyShop where ACS_SHOPNAME = N'店{t}甲'").ToString();
-        string other = Db.District(site, "区" + t);
-        var v = site.Browser();
-        var page = await v.Get("housesearch.aspx");
-        var found = (await v.Submit(page, new() { ["dzdp"] = t }, "yx6")).Html;
-        Assert.Contains($"店{t}甲", found);
-        Assert.DoesNotContain($"店{t}乙", found);
-        Assert.Contains($"店{t}甲", (await v.Submit(page, new() { ["zhongjiequyue"] = area, ["dzdp"] = t }, "yx6")).Html);
-        Assert.DoesNotContain($"店{t}甲", (await v.Submit(page, new() { ["zhongjiequyue"] = other, ["dzdp"] = t }, "yx6")).Html);
+        AddListings($"店{t}甲", t);
+        try
+        {
+            string area = Db.Scalar(site, $"select AC_AreaId from YX_AgencyCompanyShop where ACS_SHOPNAME = N'店{t}甲'").ToString();
+            string other = Db.District(site, "区" + t);
+            var v = site.Browser();
+            var page = await v.Get("housesearch.aspx");
+            var found = await v.Submit(page, new() { ["dzdp"] = t }, "yx6");
+            Assert.Contains($"店{t}甲", found.Html);
+            Assert.DoesNotContain($"店{t}乙", found.Html);
+            var shop = await v.Open(found, @"ShowShop\.aspx\?shopName=" + Uri.EscapeDataString($"店{t}甲"));
+            Assert.Contains($"路{t}号", shop.Html);
+            Assert.Contains("售房小区" + t, shop.Html);
+            Assert.Contains("租房小区" + t, shop.Html);
+            Assert.Contains($"店{t}甲", (await v.Submit(page, new() { ["zhongjiequyue"] = area, ["dzdp"] = t }, "yx6")).Html);
+            Assert.DoesNotContain($"店{t}甲", (await v.Submit(page, new() { ["zhongjiequyue"] = other, ["dzdp"] = t }, "yx6")).Html);
+        }
+        finally { Clean(t); }
     }
 }

@@ -83,7 +83,12 @@ public class ArticleTests
         string content = TestData.Name("正文"), title = await AddArticle(admin, "0", clsId, TestData.Name("文章"), content);
         var b = site.Browser();
         var page = await b.Get("housesearch.aspx");
-        Assert.Contains(title, (await b.Submit(page, new() { ["dichanzhixun"] = "专题", ["guanjianizi"] = content }, "yx7")).Html);
+        var found = await b.Submit(page, new() { ["dichanzhixun"] = "专题", ["guanjianizi"] = content }, "yx7");
+        Assert.Contains(title, found.Html);
+        string id = Db.Scalar(site, "select YX_ID from YX_CmsArticle where YX_newstitle='" + title + "'").ToString();
+        var article = await b.Open(found, @"PingDao/YX_DetailNew\.aspx\?YX_ID=" + id + @"(?!\d)");
+        Assert.Contains(title, article.Html);
+        Assert.Contains(content, article.Html);
         Assert.DoesNotContain(title, (await b.Submit(page, new() { ["dichanzhixun"] = "专题", ["guanjianizi"] = TestData.Name("别的") }, "yx7")).Html);
     }
 }

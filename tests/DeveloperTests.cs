@@ -119,10 +119,7 @@ public class DeveloperTests
         var page = await v.Get("housesearch.aspx");
         var found = await v.Submit(page, new() { ["DropDownList5"] = "地址", ["TextBox1"] = "江路" + t }, "yx1");
         Assert.Contains($"UpLoad/lp{t}.jpg", found.Html);
-        string link = Regex.Match(found.Html, @"window\.open\('([^']*BU_ID=" + id + ")'").Groups[1].Value;
-        var show = await v.Get(new Uri(found.Url, link).ToString());
-        Assert.True(show.Status == System.Net.HttpStatusCode.OK, show.ToString());
-        Assert.Contains("楼盘" + name, show.Html);
+        Assert.Contains("楼盘" + name, (await v.Open(found, "ShowLpInfo\\.aspx\\?BU_ID=" + id + "(?!\\d)")).Html);
         Assert.Contains($"UpLoad/lp{t}.jpg", (await v.Submit(page, new() { ["DropDownList5"] = "交通", ["TextBox1"] = "地铁" + t }, "yx1")).Html);
         Assert.DoesNotContain($"UpLoad/lp{t}.jpg", (await v.Submit(page, new() { ["DropDownList5"] = "交通", ["TextBox1"] = "轻轨" + t }, "yx1")).Html);
     }

@@ -129,11 +129,11 @@ public sealed class Browser
 
     public async Task<Page> Get(string path) => await Read(await http.GetAsync(path));
 
-    // Opens the first link or picture on the page whose address matches `pattern`, as the browser
+    // Opens the first link, picture or window.open address on the page whose address matches `pattern`, as the browser
     // resolves it against the page's address, and checks that it is there.
     public async Task<Page> Open(Page page, string pattern)
     {
-        var m = Regex.Match(page.Html, @"\b(?:href|src)\s*=\s*[""']?([^""'\s>]*" + pattern + @"[^""'\s>]*)", RegexOptions.IgnoreCase);
+        var m = Regex.Match(page.Html, @"(?:\b(?:href|src)\s*=\s*[""']?|window\.open\(')([^""'\s>]*" + pattern + @"[^""'\s>]*)", RegexOptions.IgnoreCase);
         Assert.True(m.Success, "no address matching " + pattern + " on " + page.Url);
         var opened = await Read(await http.GetAsync(new Uri(page.Url, WebUtility.HtmlDecode(m.Groups[1].Value))));
         Assert.True(opened.Status == HttpStatusCode.OK, opened.ToString());

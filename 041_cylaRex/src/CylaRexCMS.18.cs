@@ -911,7 +911,7 @@ public partial class CylaRexCMS : IHtmlTag
                     strb.Append("<td align='center'>");
                     strb.Append("<table width='100%' border='0' cellspacing='0' cellpadding='0' style='font-family:宋体; font-size:12px;'>");
                     strb.Append("<tr>");
-                    strb.Append("<td align='left'><a href='#' onclick=window.open('Member/AgencyCompany/ShowShop/yx_detail.aspx?id=" + propertyAgencydr["acs_Id"] + "&Type=sell') style='text-decoration:none'>" + propertyAgencydr["acs_shopname"] + "</a></td>");
+                    strb.Append("<td align='left'><a href='#' onclick=window.open('Member/AgencyCompany/ShowShop/ShowShop.aspx?shopName=" + System.Web.HttpContext.Current.Server.UrlEncode(propertyAgencydr["acs_shopname"].ToString()) + "') style='text-decoration:none'>" + propertyAgencydr["acs_shopname"] + "</a></td>");
                     strb.Append("</tr>");
                     strb.Append("</table>");
                     strb.Append("</td>");
@@ -972,7 +972,7 @@ public partial class CylaRexCMS : IHtmlTag
                     strb.Append("<td>");
                     strb.Append("<table width='100%' border='0' cellspacing='0' cellpadding='0' style='font-family:宋体; font-size:12px;'>");
                     strb.Append("<tr>");
-                    strb.Append("<td align='left'><a href='#' onclick=window.open('YX_DiChanZX.aspx?CityZxID=" + dr35["YX_ID"] + "') style='text-decoration:none'>" + dr35["YX_NewsTitle"] + "</a></td>");
+                    strb.Append("<td align='left'><a href='#' onclick=window.open('PingDao/YX_DetailNew.aspx?YX_ID=" + dr35["YX_ID"] + "') style='text-decoration:none'>" + dr35["YX_NewsTitle"] + "</a></td>");
                     strb.Append("</tr>");
                     strb.Append("</table>");
                     strb.Append("</td>");

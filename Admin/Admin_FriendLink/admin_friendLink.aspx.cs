@@ -32,7 +32,7 @@ public partial class admin_frindLink : System.Web.UI.Page
         string filenameBack = imgname.Substring(imgname.LastIndexOf(".") + 1);//获取扩展名
 
         //获取图片名称
-        string logoname1 = link_url.Substring(link_url.LastIndexOf("//") + 1);
+        string logoname1 = link_url.Substring(link_url.LastIndexOf("//") < 0 ? 0 : link_url.LastIndexOf("//") + 2).Replace("/", "_");
         string logoname = logoname1 + "." + filenameBack;//图片名
 
 

@@ -226,7 +226,10 @@ public partial class Member_SellFlats_Updateinfo : System.Web.UI.Page
         Model.BU_Buildingannouncement = BU_Buildingannouncement;
         Model.BU_ID = BU_ID;
         cylaRex.BLL.BuildingSell Bll =new cylaRex.BLL.BuildingSell();
-        Bll.Update(Model);
+        if (Request.HttpMethod == "POST")
+        {
+            Bll.Update(Model);
+        }
 	    
 	    
     }

@@ -15,9 +15,10 @@ public partial class Admin_Admin_Intermediary_HandleRoule : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
     
-        if (!IsPostBack && !DenyFunction.IsCheckedLogin("YX_Admin"))
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
             Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            return;
         }
 
         if (Request["IsSubmit"] == "Insert")

@@ -10,13 +10,11 @@ public partial class Member_Member_User_MasterPage : System.Web.UI.MasterPage
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (Session["GeRenLogin"] != "yes")
         {
-            if (Session["GeRenLogin"] != "yes")
-            {
-                Response.Write("<script>alert('对不起，请登录！');window.location='../../logion.aspx';</script>");
-                return;
-            }
+            Response.Write("<script>alert('对不起，请登录！');window.location='../../logion.aspx';</script>");
+            Response.End();
+            return;
         }
     }
 }

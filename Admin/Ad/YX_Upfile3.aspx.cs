@@ -11,12 +11,10 @@ public partial class Admin_Ad_YX_Upfile3 : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
     }
     protected void Button1_Click(object sender, EventArgs e)

@@ -21,6 +21,11 @@ public partial class Admin_Ad_YX_Upfile5 : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (FileUpload1.PostedFile != null)
         {
             //获取文件目录

@@ -12,12 +12,10 @@ public partial class ad_admin : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
         ((Label)Master.FindControl("Label1")).Text = "广告信息管理";
         

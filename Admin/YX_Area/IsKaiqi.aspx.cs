@@ -39,6 +39,7 @@ public partial class Admin_YX_Area_IsKaiqi : System.Web.UI.Page
         Response.Write(sql);
         System.Data.SqlClient.SqlCommand thisCommand = new System.Data.SqlClient.SqlCommand(sql, thisConnection);
         thisCommand.ExecuteNonQuery();
+        thisConnection.Close();
         Response.Redirect("ZhiJiYeMian.aspx?Bid="+Bid+"");
 
     }

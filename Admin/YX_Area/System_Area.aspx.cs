@@ -22,6 +22,7 @@ public partial class Admin_YX_Area_System_Area : System.Web.UI.Page
             {
                 DropDownList1.Items.Add(new ListItem(sdr.GetString(1), sdr.GetString(1)));
             }
+            sdr.Close();
             if (DropDownList1.Items.FindByValue(cylaRex.Web.XmlOpt.ReadXml() + "") != null) DropDownList1.SelectedValue = cylaRex.Web.XmlOpt.ReadXml();
         }
         if (IsPostBack) cylaRex.Web.XmlOpt.WriteXml(DropDownList1.SelectedValue.ToString());
@@ -57,6 +58,7 @@ public partial class Admin_YX_Area_System_Area : System.Web.UI.Page
         System.Data.SqlClient.SqlDataAdapter thisAdapter = new System.Data.SqlClient.SqlDataAdapter("select * from YX_AreaBig", thisConnection);
         System.Data.DataTable thisTable = new System.Data.DataTable();
         thisAdapter.Fill(thisTable);
+        thisConnection.Close();
         GridView1.DataSource = thisTable;
         GridView1.DataKeyNames = new string[] { "YX_ID" };
         GridView1.DataBind();

@@ -11,12 +11,13 @@ using System.Data.SqlClient;
 
 public partial class Admin_YX_Area_ZhiJiYeMian : System.Web.UI.Page
 {
-    public static int YX_ID = 0;
-    public static string BigName = "";
+    public int YX_ID = 0;
+    public string BigName = "";
     protected void Page_Load(object sender, EventArgs e)
     {
 
         YX_ID = Convert.ToInt32(Request.QueryString["Bid"]);
+        BigName = Convert.ToString(ViewState["BigName"]);
         if (!IsPostBack)
         {
 
@@ -31,6 +32,7 @@ public partial class Admin_YX_Area_ZhiJiYeMian : System.Web.UI.Page
             {
 
                 BigName = objReader["YX_AreaBig"].ToString();
+                ViewState["BigName"] = BigName;
 
             }
             objReader.Close();
@@ -73,6 +75,7 @@ public partial class Admin_YX_Area_ZhiJiYeMian : System.Web.UI.Page
         GridView1.DataSource = thisTable;
         GridView1.DataKeyNames = new string[] { "Area_ID" };
         GridView1.DataBind();
+        thisConnection.Close();
     }
 
 

@@ -87,11 +87,11 @@ public partial class Admin_YX_SitModel_YX_Tempalte : System.Web.UI.Page
                 }
                 else if (DropDownList1.SelectedValue == "2")
                 {
-                    string sqlf = "select YX_Template_SelectedFlag from YX_Template where YX_ID in (" + Check + ")";
-                    // YX_Execint returns a single value, so only one row's flag is tested even
-                    // when several ids are checked.
+                    string sqlf = "select count(*) from YX_Template where YX_Template_SelectedFlag=1 and YX_ID in (" + Check + ")";
+                    // YX_Execint returns a single value, so the query counts the selected rows
+                    // among all the checked ids.
                     int S = Convert.ToInt16(Exsql.YX_Execint(sqlf));
-                    if(S==1)
+                    if(S>0)
                     {
                         ShowMsg.Show_Msg("选中状态的模板不能删除！");
                         // Response.End throws a thread abort; the empty catch swallows it, but the

@@ -18,6 +18,7 @@ public partial class Member_Member_User_AddCustomerSouce :System.Web.UI.Page
             {
                 ddlArea.Items.Add(new ListItem(dr.GetString(1), dr.GetInt32(0).ToString()));
             }
+            dr.Close();
         }
 
         ((Label)Master.FindControl("Label1")).Text = "发布房屋求购信息";

@@ -35,39 +35,39 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
                     txtAddress.Text = dr["House_Addressinfo"].ToString();
                     txtAreaSize.Text = dr["House_Size1"].ToString();
                     txtGiveAreaSize.Text = dr["House_Size2"].ToString();
-                    ddlHouseType.Text = dr["House_HouseType"].ToString();
+                    SetListValue(ddlHouseType, dr["House_HouseType"].ToString());
                     txtHousePrice.Text = dr["House_InputPrice"].ToString();
-                    ddlHousePriceUnit.Text = dr["House_CountexPress"].ToString();
-                    ddlRepairDegree.Text = dr["House_RepaiDegree"].ToString();
+                    SetListValue(ddlHousePriceUnit, dr["House_CountexPress"].ToString());
+                    SetListValue(ddlRepairDegree, dr["House_RepaiDegree"].ToString());
                     txtRoomNum.Text = dr["House_RoomNum"].ToString();
                     txtOfficeNum.Text = dr["House_OfficeNum"].ToString();
                     txtWashNum.Text = dr["House_WashNum"].ToString();
                     txtYangTai.Text = dr["House_YangTaiNum"].ToString();
-                    ddlHouseUse.Text = dr["House_Use"].ToString();
+                    SetListValue(ddlHouseUse, dr["House_Use"].ToString());
                     txtHouseFloorA.Text = dr["House_Floor"].ToString();
                     txtFloorTotol.Text = dr["House_TotalFloor"].ToString();
-                    ddlBelong.Text = dr["House_Right"].ToString();
-                    ddlBuildingYear.Text = dr["House_BuildYear"].ToString();
-                    ddlHouseForward.Text = dr["House_Forward"].ToString();
+                    SetListValue(ddlBelong, dr["House_Right"].ToString());
+                    SetListValue(ddlBuildingYear, dr["House_BuildYear"].ToString());
+                    SetListValue(ddlHouseForward, dr["House_Forward"].ToString());
                     txtHouseFeature.Text = dr["House_Feature"].ToString();
-                    cblInfrastructure.Text = dr["House_RoomSetting"].ToString();
-                    chblFixingRoom.Text = dr["House_RoomFixing"].ToString();
+                    SetListValue(cblInfrastructure, dr["House_RoomSetting"].ToString());
+                    SetListValue(chblFixingRoom, dr["House_RoomFixing"].ToString());
                     txtRemarks.Text = dr["House_PouseOwnerMemo"].ToString();
-                    ddlHouseStruct.Text = dr["House_Structure"].ToString();
-                    ddlHouseWall.Text = dr["House_ExternalWall"].ToString();
-                    ddlParkingNum.Text = dr["House_StopCar"].ToString();
-                    ddlTiHu.Text = dr["House_CellCount"].ToString();
+                    SetListValue(ddlHouseStruct, dr["House_Structure"].ToString());
+                    SetListValue(ddlHouseWall, dr["House_ExternalWall"].ToString());
+                    SetListValue(ddlParkingNum, dr["House_StopCar"].ToString());
+                    SetListValue(ddlTiHu, dr["House_CellCount"].ToString());
                     txtFee.Text = dr["House_ServicePrice"].ToString();
-                    ddlFeeUnit.Text = dr["House_ServiceexPress"].ToString();
-                    ddlSmoallArea.Text = dr["House_CloseArea"].ToString();
-                    ddlClub.Text = dr["House_Chamber"].ToString();
+                    SetListValue(ddlFeeUnit, dr["House_ServiceexPress"].ToString());
+                    SetListValue(ddlSmoallArea, dr["House_CloseArea"].ToString());
+                    SetListValue(ddlClub, dr["House_Chamber"].ToString());
                     txtNearSchool.Text = dr["House_School"].ToString();
                     txtNearPark.Text = dr["House_Garden"].ToString();
                     txtNearGround.Text = dr["House_Piazza"].ToString();
                     txtShangYe.Text = dr["House_Buslineinfo"].ToString();
                     txtYiLiao.Text = dr["House_YiLiao"].ToString();
                     txtHouseCardID.Text = dr["House_CertID"].ToString();
-                    rbtnDate.Text = dr["House_ReleaseDay"].ToString();
+                    SetListValue(rbtnDate, dr["House_ReleaseDay"].ToString());
                 }
             }
             catch (Exception ex)
@@ -78,6 +78,26 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
             {
                 conn.Close();
             }
+        }
+    }
+
+    //按存储值选中列表项，未匹配时保持原选择
+    private static void SetListValue(ListControl list, string value)
+    {
+        ListItem item = list.Items.FindByValue(value);
+        if (item != null || !(list is CheckBoxList))
+        {
+            if (item != null)
+            {
+                list.ClearSelection();
+                item.Selected = true;
+            }
+            return;
+        }
+        string[] parts = value.Split(new char[] { ',', '，', ';', '；', '|', '、', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        foreach (ListItem li in list.Items)
+        {
+            li.Selected = Array.IndexOf(parts, li.Value) >= 0;
         }
     }
 

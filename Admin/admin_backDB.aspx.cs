@@ -28,7 +28,7 @@ public partial class Admin_admin_backDB : System.Web.UI.Page
             string DBbacktxt = this.TextBox1.Text.Trim() + ".dat";
             string BackFilePath = Server.MapPath("../AdminDBBack");
             string BackPath = Server.MapPath("../AdminDBBack") + "\\" + DBbacktxt;
-            File.Create(BackFilePath+"//"+DBbacktxt);
+            File.Create(BackFilePath+"//"+DBbacktxt).Close();
             SqlConnection MyConn = new SqlConnection(YXSQL.SQLConnString);
             MyConn.Open();
 

@@ -10,16 +10,17 @@ public partial class Admin_Admin_House_ManagerHouseComments : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
+
         TuPianChuLi.BindGridView BGV = new TuPianChuLi.BindGridView();
         BGV.tishi(GridView1, Label1);
 
         if (!this.IsPostBack)
         {
-            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-
-            }
         }
 
     }

@@ -10,13 +10,13 @@ public partial class Admin_Admin_House_loupanyishenhe : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (!this.IsPostBack)
         {
-            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-
-            }
         }
     }
 }

@@ -18,7 +18,8 @@ public partial class Member_SellFlats_NewLouPan : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         string DBLink = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-        SqlConnection conn = new SqlConnection(DBLink);
+        using (SqlConnection conn = new SqlConnection(DBLink))
+        {
         conn.Open();
         String WebContent = "";
         StringBuilder Sql = new StringBuilder(); ;
@@ -35,5 +36,6 @@ public partial class Member_SellFlats_NewLouPan : System.Web.UI.Page
         // This second call changes the text only if the first one left article tags in it.
         WebContent = MyArticle.ReplaceHtmlTag(WebContent);
         Response.Write(WebContent.ToString());
+        }
     }
 }

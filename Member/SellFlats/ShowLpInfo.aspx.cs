@@ -20,6 +20,7 @@ public partial class Member_SellFlats_ShowLpInfo : System.Web.UI.Page
         string DBLink = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
         SqlConnection conn = new SqlConnection(DBLink);
         conn.Open();
+        conn.Close();
         String WebContent = "";
         StringBuilder Sql = new StringBuilder(); ;
         CylaRexCMS MyCms = new CylaRexCMS();

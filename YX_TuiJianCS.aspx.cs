@@ -84,7 +84,7 @@ public partial class YX_TuiJianCS : System.Web.UI.Page
                 LinkButton1.Enabled = true;
                 LinkButton2.Enabled = true;
             }
-            if (GridView1.PageIndex == GridView1.PageCount - 1)//处理最后一页的情况
+            if (GridView1.PageIndex >= GridView1.PageCount - 1)//处理最后一页的情况
             {
                 LinkButton3.Enabled = false;
                 LinkButton4.Enabled = false;

@@ -19,6 +19,7 @@ public partial class Admin_Admin_Announcement_announcement : System.Web.UI.Page
             {
                 Response.End();
             }
+            Response.End();
             return;
         }
     }

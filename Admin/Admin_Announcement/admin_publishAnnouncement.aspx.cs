@@ -21,6 +21,7 @@ public partial class admin_publishAnnouncement : System.Web.UI.Page
             {
                 Response.End();
             }
+            Response.End();
             return;
         }
     }

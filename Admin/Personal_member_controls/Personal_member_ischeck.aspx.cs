@@ -10,13 +10,10 @@ public partial class Admin_Personal_member_controls_Personal_member_ischeck : Sy
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
         {
-            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                return;
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            return;
         }
 
         YXSQL se = new YXSQL();

@@ -48,6 +48,7 @@ public partial class Admin_Admin_House_ErShouFangIsTuiJian : System.Web.UI.Page
         SqlCommand SqlCommand1 = new SqlCommand(SqlString, conn);
         SqlCommand1.Parameters.AddWithValue("@id", id);
         SqlCommand1.ExecuteNonQuery();
+        conn.Close();
         Response.Redirect("ErHouFangTuiJian.aspx");
        
     }

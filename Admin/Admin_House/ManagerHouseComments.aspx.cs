@@ -17,13 +17,14 @@ public partial class Admin_Admin_House_ManagerHouseComments : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+            return;
+        }
         TuPianChuLi.BindGridView sy = new TuPianChuLi.BindGridView();
         sy.tishi(GridView1, Label1);
-        if (!IsPostBack)
-        {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-            { Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>"); }
-        }
     }
     protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)
     {

@@ -17,7 +17,14 @@ using System.Web.UI.HtmlControls;
                 System.Data.SqlClient.SqlDataReader dr = sys.Re_dr("select * from yx_building");
 
                 YX_Dlist.DataSource = dr;
-                this.DataBind();
+                try
+                {
+                    this.DataBind();
+                }
+                finally
+                {
+                    dr.Close();
+                }
 
             }
         }

@@ -24,6 +24,7 @@ using System.Data.SqlClient;
 
                 GridView1.DataSource = dr;
                 GridView1.DataBind();
+                dr.Close();
 
                 
             }

@@ -165,7 +165,7 @@ public partial class UC_UC_SuoYouQG : System.Web.UI.UserControl
                 break;
 
             case "LAST":              //单击为最后页时
-                GridView1.PageIndex = GridView1.PageIndex = (GridView1.PageCount - 1);
+                GridView1.PageIndex = GridView1.PageIndex = Math.Max(0, GridView1.PageCount - 1);
                 break;
         }
         // Rebinding is what displays the newly selected page.

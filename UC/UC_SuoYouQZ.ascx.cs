@@ -179,7 +179,7 @@ public partial class UC_UC_SuoYouQZ : System.Web.UI.UserControl
                 break;
 
             case "LAST":              //单击为最后页时
-                GridView1.PageIndex = GridView1.PageIndex = (GridView1.PageCount - 1);
+                GridView1.PageIndex = GridView1.PageIndex = Math.Max(0, GridView1.PageCount - 1);
                 break;
         }
         // The page change is applied only when the grid is bound again.

@@ -11,12 +11,13 @@ public partial class Member_Member_AgentPepole_Default : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         
+        if (Session["GeRenLogin"] != "yes")
+        {
+            Response.Write("<script>alert('对不起，请登录！');window.location='../../logion.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
-            if (Session["GeRenLogin"] != "yes")
-            {
-                Response.Write("<script>alert('对不起，请登录！');window.location='../../logion.aspx';</script>");
-            }
         }
     }
 }

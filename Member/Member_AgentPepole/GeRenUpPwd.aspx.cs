@@ -17,7 +17,7 @@ public partial class Member_Member_AgentPepole_GeRenUpPwd : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         string admin = Session["Gerenadmin"].ToString();
-        string sql = "select * from YX_GeRenYH where U_Name='" + admin + "'";
+        string sql = "select * from YX_GeRenYH where U_Name='" + admin.Replace("'", "''") + "'";
         YX_Building bll = new YX_Building();
         SqlDataReader dr = bll.Dr(sql);
         if (dr.Read())
@@ -40,10 +40,12 @@ public partial class Member_Member_AgentPepole_GeRenUpPwd : System.Web.UI.Page
         }
         string pwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox2.Text.ToString(), "md5");
         string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-        SqlConnection conn = new SqlConnection(connectionString);
-        conn.Open();
-        SqlCommand cmd = new SqlCommand("update YX_GeRenYH set U_Pwd='" + pwd + "' where U_ID=" + U_id + "", conn);
-        cmd.ExecuteNonQuery();
+        using (SqlConnection conn = new SqlConnection(connectionString))
+        {
+            conn.Open();
+            SqlCommand cmd = new SqlCommand("update YX_GeRenYH set U_Pwd='" + pwd + "' where U_ID=" + U_id + "", conn);
+            cmd.ExecuteNonQuery();
+        }
         Response.Write("<script>alert('修改成功');window.parent.location.href='Default.aspx';</script>");
     }
     protected void Button2_Click(object sender, EventArgs e)

@@ -19,6 +19,7 @@ public partial class Member_Member_AgentPepole_ManageLeft : System.Web.UI.Page
             if ((string)Session["GeRenLogin"] != "yes")
             {
                 Response.Write("<script>alert('对不起，请登录！');window.location='../../logion.aspx';</script>");
+                Response.End();
             }
         }
     }

@@ -22,7 +22,7 @@ public partial class Member_Member_AgentPepole_XiuGaiInfo : System.Web.UI.Page
         if (!IsPostBack)
         {
             string admin = Session["Gerenadmin"].ToString();
-            string sql = "select * from YX_GeRenYH where U_Name='" + admin + "'";
+            string sql = "select * from YX_GeRenYH where U_Name='" + admin.Replace("'", "''") + "'";
             YX_Building bll = new YX_Building();
             SqlDataReader dr = bll.Dr(sql);
             if (dr.Read())
@@ -41,13 +41,15 @@ public partial class Member_Member_AgentPepole_XiuGaiInfo : System.Web.UI.Page
     {
         System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(TextBox2.Text.ToString(), "md5");
         string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-        SqlConnection conn = new SqlConnection(connectionString);
+        using (SqlConnection conn = new SqlConnection(connectionString))
+        {
         conn.Open();
         SqlCommand cmd = new SqlCommand("update YX_GeRenYH set U_MobilePhone=@U_MobilePhone,U_Email=@U_Email,U_TureName=@U_TureName where U_ID=" + U_id + "", conn);
         cmd.Parameters.AddWithValue("@U_MobilePhone", TextBox2.Text.ToString());
         cmd.Parameters.AddWithValue("@U_Email", TextBox3.Text.ToString());
         cmd.Parameters.AddWithValue("@U_TureName", TextBox4.Text.ToString());
         cmd.ExecuteNonQuery();
+        }
         Response.Write("<script>alert('修改成功');window.parent.location.href='Default.aspx';</script>");
     }
     protected void Button2_Click(object sender, EventArgs e)

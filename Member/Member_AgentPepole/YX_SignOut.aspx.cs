@@ -11,6 +11,8 @@ public partial class Member_Member_AgentPepole_YX_SignOut : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Session["GeRenLogin"] = null;
+        Session["Gerenadmin"] = null;
+        Session["admin"] = null;
         Response.Redirect("../../Index.aspx");
     }
 }

@@ -12,13 +12,13 @@ public partial class Admin_channel_YX_AddArticleClass : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
-            if (!IsPostBack && !DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                Response.End();
-            }      
       
       HiddenField1.Value=Request["ChannelID"];
          int a=Convert.ToInt16(Request.QueryString["YX_MID"]);    
@@ -85,6 +85,7 @@ public partial class Admin_channel_YX_AddArticleClass : System.Web.UI.Page
         SqlDataAdapter sda = new SqlDataAdapter(str, c.con);     //操作数据集
         DataSet ds = new DataSet();
         sda.Fill(ds, "NewClass");
+        c.Close();
         DataTable dt = ds.Tables["NewClass"];
         DataRow dr = dt.Rows[0];
         string m_str = "";

@@ -18,13 +18,13 @@ public partial class Admin_channel_YX_News : System.Web.UI.Page
     private int fla;
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
-            if (!IsPostBack && !DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                Response.End();
-            }
             
             HiddenField1.Value = Request["ChannelID"];
             Exc_sql.Open();
@@ -335,7 +335,7 @@ public partial class Admin_channel_YX_News : System.Web.UI.Page
         string str = DropDownList1.SelectedValue;
         string yx_CH = CleanIdList(Request.Form["YX_CH"]);
         string Tsql = "";
-            if (yx_CH != "")
+            if (!string.IsNullOrEmpty(yx_CH))
             {
                 if (str == "0")//批量审核
                 {
@@ -414,6 +414,9 @@ public partial class Admin_channel_YX_News : System.Web.UI.Page
         if (classRootid == 0)
         {
           sql = "select * from YX_CmsArticle where YX_ChannelID=" + Convert.ToInt16(Request["ChannelID"]) + " order by YX_ID desc";
+          DataSet dsAll = YXSQL.ExecuteFill(System.Data.CommandType.Text, sql, null);
+          dg1.DataSource = datalistbind(dsAll);
+          dg1.DataBind();
           return;
         }
 

@@ -267,7 +267,8 @@ public partial class Admin_YX_AdminLeft : System.Web.UI.Page
         string cmdSql = "select gradename from PerGradeManage";
         StringBuilder sb = new StringBuilder();
         bool flag = false;
-        SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, cmdSql, null);
+        using (SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, cmdSql, null))
+        {
 
         //会员等级管理
         sb.Append("<div class=\"mainDiv\">");
@@ -346,6 +347,7 @@ public partial class Admin_YX_AdminLeft : System.Web.UI.Page
             {
                 sb.Append("<DIV><span style='color:#084B84;'><b>...暂不提供菜单变更...</b></sapn></DIV>");
             }
+        }
         }
 
 

@@ -47,6 +47,7 @@ public partial class Admin_index : System.Web.UI.Page
             {
                 okflag = 1;
             }
+            Session["CheckCode"] = null;
         }
         else
         {

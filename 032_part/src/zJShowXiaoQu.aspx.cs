@@ -21,6 +21,7 @@ public partial class Member_AgencyCompany_ShowShop_YX_Detail : System.Web.UI.Pag
                 if (!DenyFunction.IsCheckedLogin("YX_Admin"))
                 {
                     Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                    return;
                 }
             }
             if (Request.QueryString["Type"].Equals("sell"))
@@ -55,6 +56,7 @@ public partial class Member_AgencyCompany_ShowShop_YX_Detail : System.Web.UI.Pag
                     lblIntrduce.Text = dr["House_Feature"].ToString();
 
                 }
+                dr.Close();
             }
         }
 

@@ -24,6 +24,7 @@ public partial class Admin_zjValidate : System.Web.UI.Page
             }
         }
 
+        dr.Close();
         sqlHelper.ExecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, strsql, new SqlParameter[] { new SqlParameter("@id", Request.QueryString["id"]) });
         Server.Transfer("zJuserlist.aspx?Flag=Indiv");
 

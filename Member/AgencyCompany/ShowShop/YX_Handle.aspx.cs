@@ -21,12 +21,14 @@ public partial class Member_AgencyCompany_ShowShop_YX_Handle : System.Web.UI.Pag
         string defaultID =Request.QueryString["id"];
         string s2012 ="select YX_TUPIAN.Tp_Name from YX_TUPIAN inner join yx_chushou on yx_chushou.House_BianHao=YX_TUPIAN.TP_BianHao where yx_chushou.House_id=@id";
 
-        SqlDataReader read = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, s2012, new SqlParameter("@id", (object)defaultID ?? DBNull.Value));
         string builder ="";
+        using (SqlDataReader read = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, s2012, new SqlParameter("@id", (object)defaultID ?? DBNull.Value)))
+        {
         while (read.Read())
         {
             builder+= read["Tp_Name"].ToString()+",";
 
+        }
         }
         Response.Write(builder);
        

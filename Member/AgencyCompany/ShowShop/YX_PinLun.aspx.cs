@@ -25,6 +25,7 @@ public partial class Member_AgencyCompany_ShowShop_YX_PinLun : System.Web.UI.Pag
             bian = reads.GetString(0);
 
         }
+        reads.Close();
         string Insertype = @"insert into YX_PingLun(PL_JiaoTong,PL_WuYe,PL_DiDuan,PL_PeiTao,PL_ShouJia,PL_Content,PL_HuanJing,PL_BianHao)values(@JiaoTong,@WuYe,@DiDuan,@PeiTao,@ShouJia,@Content,@HuanJing,@BianHao)   ";
         SqlParameter[] insertParams = new SqlParameter[]
         {
@@ -58,6 +59,7 @@ public partial class Member_AgencyCompany_ShowShop_YX_PinLun : System.Web.UI.Pag
             sb.Append(@"</tr></table>");
             sb.Append(@"<div style='width:100%;'></div>");
         }
+        myread.Close();
         sb.Append("</div>");
         Response.Write(sb.ToString());
     }

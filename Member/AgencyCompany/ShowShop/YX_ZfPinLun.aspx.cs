@@ -32,6 +32,7 @@ public partial class Member_AgencyCompany_ShowShop_YX_ZfPinLun : System.Web.UI.P
         {
             HouseBianHao = read.GetString(0);
         }
+        read.Close();
         #endregion 
 
         #region
@@ -69,6 +70,7 @@ public partial class Member_AgencyCompany_ShowShop_YX_ZfPinLun : System.Web.UI.P
             jysj.Append("</tr></table>");
             jysj.Append("<div style='width:100%;'></div>");
         }
+        read2.Close();
         jysj.Append("</div>");
         Response.Write(jysj.ToString());
         #endregion 

@@ -15,11 +15,13 @@ public partial class Member_AgencyCompany_ShowShop_YX_ZufangHandle : System.Web.
         int defaultID = int.Parse(Request.QueryString["id"]);
         string s2012 = "select YX_TUPIAN.Tp_Name from YX_TUPIAN inner join yx_chuzu on yx_chuzu.HR_BianHao=YX_TUPIAN.TP_BianHao where yx_chuzu.HR_ID={0}";
 
-        SqlDataReader read = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, String.Format(s2012, defaultID), null);
         string builder = "";
-        while (read.Read())
+        using (SqlDataReader read = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, String.Format(s2012, defaultID), null))
         {
-            builder += read["Tp_Name"].ToString() + ",";
+            while (read.Read())
+            {
+                builder += read["Tp_Name"].ToString() + ",";
+            }
         }
         Response.Write(builder);
     }

@@ -16,6 +16,8 @@ public partial class PingDao_WenZhangPingDao : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Exsql.Open();
+        try
+        {
         string pd = "";
         System.Text.StringBuilder SQL = new System.Text.StringBuilder();
         CylaRexCMS PD = new CylaRexCMS();
@@ -40,5 +42,10 @@ public partial class PingDao_WenZhangPingDao : System.Web.UI.Page
 
 
         Response.Write(pd.ToString());
+        }
+        finally
+        {
+            Exsql.Close();
+        }
     }
 }

@@ -12,12 +12,10 @@ public partial class Admin_Link_Inves : System.Web.UI.Page {
     YXSQL Exc_sql = new YXSQL();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
         {
-            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
         string YX_Fs = Request.QueryString["YX_FS"];
         string strAdmin_ID = Request.QueryString["YX_MID"];

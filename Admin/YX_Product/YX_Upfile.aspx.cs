@@ -15,11 +15,17 @@ public partial class Admin_YX_Product_YX_Upfile : System.Web.UI.Page
             if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
             {
                 Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+                Response.End();
             }
         }
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (FileUpload1.PostedFile != null)
         {
             string strURL = "YX_UpFile/LinkPic/";

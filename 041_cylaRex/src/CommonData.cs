@@ -17,7 +17,8 @@ public class CommonData
     { 
         // Options follow HT_OrderBy, so the display order is controlled in the table, not here.
         string sql = "SELECT [HT_Content] FROM [YX_LeiBie] ORDER BY [HT_OrderBy]";
-        SqlDataReader sdr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, null);
+        using (SqlDataReader sdr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, null))
+        {
         StringBuilder reStr = new StringBuilder();
         reStr.Append("<Select name='houseType' id='houseType'>");
         // This first option has an empty value, so a form submitted without a choice carries no
@@ -29,12 +30,14 @@ public class CommonData
         }
         reStr.Append("</Select>");
         return reStr.ToString();
+        }
     }
     //区域信息
     public static string AreaInfo(int id)
     {
         string sql = "SELECT Area_Name FROM [YX_QuYu] where Area_ID=" + id + "";
-        SqlDataReader sdr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, null);
+        using (SqlDataReader sdr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, null))
+        {
         // Only the first matching row is used; if no district has this number, the method returns
         // an empty string.
         while (sdr.Read())
@@ -42,5 +45,6 @@ public class CommonData
             return sdr.GetString(0);
         }
         return string.Empty;
+        }
     }
 }

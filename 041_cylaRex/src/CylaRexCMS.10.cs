@@ -46,9 +46,12 @@ public partial class CylaRexCMS:IHtmlTag
         String strShi;
         String strPrice;
         SqlCommand myCommand = new SqlCommand(sql, conn);
-        // The reader and connection are closed only at the end of the method. An exception while
-        // reading rows leaves both open.
-        SqlDataReader dr= myCommand.ExecuteReader();
+        // The reader and connection are closed in the finally block at the end of the method,
+        // including when reading rows throws.
+        SqlDataReader dr = null;
+        try
+        {
+        dr= myCommand.ExecuteReader();
         /*******拼接表格头********/
         s.Append("<table  border="+border+" cellspacing=\"0\" style=\"border-bottom:#b7c9d2 1px  dashed; border-collapse:collapse\" class=\"hei1\">");
         s.Append("<tr><td width="+quyuWidrh+" height=\"24\" align=\"left\" valign=\"middle\"><strong> 区域</strong></td>");
@@ -127,9 +130,13 @@ public partial class CylaRexCMS:IHtmlTag
             }
             s.Append("</tr>");
         }
-        dr.Close();
+        }
+        finally
+        {
+            if (dr != null) dr.Close();
+            conn.Close();
+        }
         // An empty result still returns the header table followed by an empty body table.
-        conn.Close();
         /**拼接表格尾******/
         s.Append("</table>");
         return s.ToString();
@@ -179,7 +186,10 @@ public partial class CylaRexCMS:IHtmlTag
         String strShi;
         String strPrice;
         SqlCommand myCommand = new SqlCommand(sql, conn);
-        SqlDataReader dr = myCommand.ExecuteReader();
+        SqlDataReader dr = null;
+        try
+        {
+        dr = myCommand.ExecuteReader();
         /*******拼接表格头********/
         s.Append("<table  border=" + border + " cellspacing=\"0\" style=\"border-bottom:#b7c9d2 1px  dashed; border-collapse:collapse\" class=\"hei1\">");
         s.Append("<tr><td width=" + quyuWidrh + " height=\"24\" align=\"left\" valign=\"middle\"><strong> 区域</strong></td>");
@@ -222,8 +232,12 @@ public partial class CylaRexCMS:IHtmlTag
             }
             s.Append("</tr>");
         }
-        dr.Close();
-        conn.Close();
+        }
+        finally
+        {
+            if (dr != null) dr.Close();
+            conn.Close();
+        }
         /**拼接表格尾******/
         s.Append("</table>");
         return s.ToString();

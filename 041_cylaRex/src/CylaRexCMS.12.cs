@@ -170,6 +170,8 @@ public partial class CylaRexCMS: CylaRex.InterfaseHtml.IHtmlTag
 
         }
         TableNR.Append("</table>");
+        objSDR.Close();
+        sqlconn1.Close();
 
         return TableNR.ToString();
         #endregion
@@ -285,6 +287,8 @@ public partial class CylaRexCMS: CylaRex.InterfaseHtml.IHtmlTag
         }
         TableNR.Append("</table>");
 
+        objSDR.Close();
+        sqlconn1.Close();
         return TableNR.ToString();
         #endregion
     }

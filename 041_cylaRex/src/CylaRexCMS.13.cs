@@ -49,6 +49,7 @@ public partial class CylaRexCMS : IHtmlTag
 
 
 
+        sbHtml.Append(@"</tr></table>");
         // The data rows go into their own table, placed after the header table, and this is the
         // only table that takes borderColor.
         sbHtml.Append(@"<table border=" + border + @" cellspacing=""0"" style=""border-collapse:collapse"" bordercolor=" + borderColor + @">");

@@ -33,6 +33,8 @@ public partial class CylaRexCMS : IHtmlTag
          else
              sql += "ORDER BY House_YuYueNum DESC";
          SqlConnection conn = new SqlConnection(YXSQL.SQLConnString);
+         try
+         {
          // If Open fails, a message is shown and execution continues. The command below then runs
          // on a connection that did not open.
          try
@@ -114,8 +116,14 @@ public partial class CylaRexCMS : IHtmlTag
          }
                   
              str.Append("</tr></table>");
+             dr.Close();
 
              return str.ToString();
+         }
+         finally
+         {
+             conn.Close();
+         }
      }
 
 
@@ -134,6 +142,8 @@ public partial class CylaRexCMS : IHtmlTag
         else
             sql += "ORDER BY HR_YueYueNum DESC";
         SqlConnection conn = new SqlConnection(YXSQL.SQLConnString);
+        try
+        {
         try
         {
             conn.Open();
@@ -207,8 +217,14 @@ public partial class CylaRexCMS : IHtmlTag
         }
 
         str.Append("</tr></table>");
+        dr.Close();
 
         return str.ToString();
+        }
+        finally
+        {
+            conn.Close();
+        }
     }
     //二手房查询
     public static string Hope_ErShouFangCX(int height, int border, int firstWidth, int secondWidth,int hxBR,int lxBR,int jgBR, string borderColor, string firstBGColor, string secongBGColor)

@@ -109,6 +109,10 @@ public partial class CylaRexCMS:IHtmlTag
             sql = "select  a.hou_pic,b.bu_name,b.bu_region,b.BU_Avgprice,b.BU_Salescondition,b.BU_Hotline,b.BU_Developer,b.BU_Propertytype,b.BU_Xq,b.BU_Openingdate,b.bu_id from YX_Building_Household  a inner join YX_Building b  on a.bu_id=b.bu_id where BU_Avgprice>=20000 order by b.bu_id desc";
         }
 
+        if (sql == "")
+        {
+            return "<table width='100%' border='0' cellspacing='0' cellpadding='0'><tr></tr></table>";
+        }
         YX_Building bll = new YX_Building();
         SqlDataReader dr = bll.Dr(sql);
         // i is never incremented, so it stays 1 for the whole loop.
@@ -158,6 +162,7 @@ public partial class CylaRexCMS:IHtmlTag
                 sb.Append("</tr><tr>");
             }
         }
+        dr.Close();
         sb.Append("</tr>");
         sb.Append("</table>");
         return sb.ToString();
@@ -207,6 +212,7 @@ public partial class CylaRexCMS:IHtmlTag
 
             i++;
         }
+        dr.Close();
         sb.Append("</td>");
 
         sb.Append("</tr>");
@@ -284,6 +290,7 @@ public partial class CylaRexCMS:IHtmlTag
             }
             i++;
         }
+        dr.Close();
         sb.Append("</tr>");
         sb.Append("</table>");
         return sb.ToString();
@@ -377,6 +384,7 @@ public partial class CylaRexCMS:IHtmlTag
                 i++;
             }
         }
+        dr.Close();
         sb.Append("</tr>");
         sb.Append("</table>");
         return sb.ToString();
@@ -429,9 +437,9 @@ public partial class CylaRexCMS:IHtmlTag
             sb.Append("<td class='rqph'> 楼盘名称: <a href='ShowLpInfo.aspx?BU_ID=" + rder1["BU_ID"] + "'  style='text-decoration:none'>" + EncodeHtml(rder1["bu_name"]) + "</a></td>");
             sb.Append("</tr>");
             sb.Append("<tr>");
-            // The average price is labelled in 万元 here, whereas TuiJianLouPan labels the same
-            // column 元.
-            sb.Append("<td class='rqph'>楼盘均价: " + EncodeHtml(rder1["BU_Avgprice"]) + "&nbsp;万元</td>");
+            // The average price is labelled in 元 here, as TuiJianLouPan labels the same
+            // column.
+            sb.Append("<td class='rqph'>楼盘均价: " + EncodeHtml(rder1["BU_Avgprice"]) + "&nbsp;元</td>");
             sb.Append("</tr>");
             sb.Append("<tr>");
             sb.Append("<td class='rqph'>楼盘状态: " + EncodeHtml(rder1["BU_Salescondition"]) + "</td>");

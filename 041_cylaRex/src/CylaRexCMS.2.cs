@@ -20,10 +20,10 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
     /// </summary>
     public string ReplaceHtmlTag(string temp)
     {
-        // The pattern is greedy and "." does not cross a newline. One match therefore runs from
-        // the first "{#" to the last "#}" on the same line. Two tags on one line come back as a
-        // single match, so each tag should sit on its own line.
-        string pattern = "{#(.*)#}";
+        // The pattern is lazy and "." does not cross a newline. Each match runs from a "{#" to
+        // the nearest "#}" after it on the same line, so two tags on one line come back as two
+        // separate matches.
+        string pattern = "{#(.*?)#}";
         System.Text.StringBuilder mTemp = new System.Text.StringBuilder();
         mTemp.Append(temp);
         // The matches come from a string copy made now. Later calls to Replace on mTemp do not
@@ -39,8 +39,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
             // For "{#ShopList*5,10#}", strStart is 2 and strEnd is 15, which gives the inner text
             // "ShopList*5,10".
             int strStart = OldTag.ToString().IndexOf("{#") + 2;
-            // IndexOf finds the first "#}". If a greedy match holds two tags, only the first tag's
-            // name and parameters are read here.
+            // IndexOf finds the first "#}", which with the lazy pattern is the end of this tag.
             int strEnd = OldTag.ToString().IndexOf("#}");
             if (OldTag.ToString().Substring(strStart, strEnd - strStart).ToString() != null)
             {

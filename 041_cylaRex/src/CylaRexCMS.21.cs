@@ -217,7 +217,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
             sb.Append("<td align='left' valign='top'>&nbsp;</td>");
             
             string shopName = rdr["ACS_SHOPNAME"].ToString();
-            sb.Append("<td align='left' valign='top' align='left'>店铺名称:" + (shopName.Length > 4 ? shopName.Substring(0, 4) : shopName) + "</td>");
+            sb.Append("<td align='left' valign='top' align='left'>店铺名称:" + HttpUtility.HtmlEncode(shopName.Length > 4 ? shopName.Substring(0, 4) : shopName) + "</td>");
             sb.Append(" </tr>");
             sb.Append("<tr>");
             sb.Append("<td align='left' valign='top'>&nbsp;</td>");
@@ -228,7 +228,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
             sb.Append("<td align='left' valign='top'>信息条数:" + RecordCount(new AgencyShop().GetAllInfoByName(rdr["ACS_SHOPNAME"].ToString()).SHOPID) + "</td>");
             sb.Append("</tr>");
             sb.Append(" <tr>");
-            sb.Append(" <td height='22' align='center' background='#cylaRex_SitUrl#cylaRex/skin/skin1/Images/sy_jj_btn.gif'><a href='#cylaRex_SitUrl#Member/AgencyCompany/ShowShop/ShowShop.aspx?shopName=" + rdr["ACS_SHOPNAME"].ToString() + "'> 进入该店铺</a></td>");
+            sb.Append(" <td height='22' align='center' background='#cylaRex_SitUrl#cylaRex/skin/skin1/Images/sy_jj_btn.gif'><a href='#cylaRex_SitUrl#Member/AgencyCompany/ShowShop/ShowShop.aspx?shopName=" + HttpContext.Current.Server.UrlEncode(rdr["ACS_SHOPNAME"].ToString()) + "'> 进入该店铺</a></td>");
             sb.Append(" <td align='left' valign='top'>&nbsp;</td>");
             sb.Append(" <td align='left' valign='top'>人气:" + rdr["ACS_ShopIntegral"].ToString() + "</td>");
             sb.Append("</tr>");
@@ -239,6 +239,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
                 sb.Append("<td width='10' align='left' valign='top'>&nbsp;</td>");
             }
         }
+        rdr.Close();
 
         sb.Append("</tr></table>");
         return sb.ToString();
@@ -302,6 +303,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
             sb.Append("<td >" + rdr["AC_ShopName"].ToString() + "</td>");
             count++;
         }
+        rdr.Close();
         sb.Append("</tr></table></marquee>");
         return sb.ToString();
     }
@@ -331,6 +333,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
             sb.Append("<table width=\"96%\" height=\"22\" border=\"0\" cellspacing=\"0\"><tr><td width=\"12%\" height=\"22\" align=\"left\" valign=\"top\" bgcolor=\"#FFFFFF\" class=\"ab\" > <font color='red'>" + num + "</font> <br /></td><td width=\"65%\" align=\"left\" valign=\"top\" bgcolor=\"#FFFFFF\" ><a href='#cylaRex_SitUrl#Member/AgencyCompany/ShowShop/YX_Detail.aspx?id=" + rdr["House_ID"].ToString() + "&Type=sell'/>" + rdr["House_Addrinfo"].ToString() + "</a></td><td width=\"23%\" align=\"left\" valign=\"top\" bgcolor=\"#FFFFFF\" >" + rdr["House_Hit"].ToString() + "</td></table>");
             count++;
         }
+        rdr.Close();
         return sb.ToString();
     }
     /// <summary>
@@ -360,6 +363,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
             sb.Append("<td  style='margin-left:10px'> " + rdr["house_addressinfo"].ToString() + "</td>");
             count++;
         }
+        rdr.Close();
         sb.Append("</tr></table>");
         return sb.ToString();
     }
@@ -403,10 +407,10 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
         if (sdr.HasRows)
         {
             sb.Append(" <table border='0' cellpadding='0' cellspacing='0' style='width: " + TableWidth + "px;'>");
-            sb.Append("<tr");
+            sb.Append("<tr>");
             while (sdr.Read())
             {
-                sb.Append("<td style='width: 295px; text-align: justify"
+                sb.Append("<td style='width: 295px; text-align: justify'>"
                              + " 物业：" + sdr["PL_WuYe"] + ""
                              + "&nbsp;&nbsp; 地段： " + sdr["PL_DiDuan"] + ""
                              + "&nbsp;&nbsp; 配套： " + sdr["PL_PeiTao"] + ""
@@ -418,7 +422,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
                 sb.Append("<tr>");
                 sb.Append("<td style='border-right: #b7c9d2 1px solid;border-top: #b7c9d2 1px solid; border-left: #b7c9d2 1px solid; border-bottom: #b7c9d2 1px solid;"
                              + "background-color: #f9fcfd; text-align: left; width: 700px; height: 24px;'> "
-                             + "" + sdr["PL_Content"] + " </td>");
+                             + "" + HttpUtility.HtmlEncode(Convert.ToString(sdr["PL_Content"])) + " </td>");
                 if (i % 1 == 0)
                 {
                     sb.Append("</tr><tr>");
@@ -434,6 +438,9 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
         else
         {
             sb.Append("没有记录!");
+            sdr.Close();
+            MyCon.Close();
+            MyCon.Dispose();
         }
         return sb.ToString();
     }
@@ -482,6 +489,9 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
         else
         {
             sb.Append("没有记录");
+            sdr.Close();
+            MyCon.Close();
+            MyCon.Dispose();
         }
         return sb.ToString();
     }

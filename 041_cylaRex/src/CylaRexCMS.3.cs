@@ -142,6 +142,7 @@ public partial class CylaRexCMS : IHtmlTag
         {
             dr.Close();
             Exsql.Close();
+            connSQLServer.Close();
            
         }
         return sb.ToString();
@@ -177,6 +178,7 @@ public partial class CylaRexCMS : IHtmlTag
             {
                 dr.Close();
                 Exsql.Close();
+                connSQLServer.Close();
 
             }
             return sb.ToString();
@@ -327,10 +329,9 @@ public partial class CylaRexCMS : IHtmlTag
                 else
                 {
                     // When paiMing is not 1 the rank is written as plain text, and the name is
-                    // still cut with Substring(0, zishu), so a name shorter than zishu throws here
-                    // and the exception is rethrown with only its message.
+                    // cut to zishu characters or left-padded with spaces to zishu.
                     sb.Append("<tr><td width=\"33\" height=\"18\" align=\"left\">" + sss.ToString() + " width=\"18\" height=\"14\" /></td>");
-                    sb.Append("<td width=\"93\" height=\"18\"><span class=\"STYLE13\"><a href='../showLP.aspx?BU_ID=" + HtmlText(dr["BU_ID"]) + "' target=_blank>" + HtmlText(dr["BU_Name"].ToString().Substring(0, zishu)) + "</span></td>");
+                    sb.Append("<td width=\"93\" height=\"18\"><span class=\"STYLE13\"><a href='../showLP.aspx?BU_ID=" + HtmlText(dr["BU_ID"]) + "' target=_blank>" + HtmlText(dr["BU_Name"].ToString().PadLeft(zishu, ' ').Substring(0, zishu)) + "</span></td>");
                     sb.Append("<td width=\"44\" height=\"18\">" + dr["BU_Hit"].ToString() + "</td></tr>");
                 }
                 sss = sss + 1;
@@ -339,7 +340,7 @@ public partial class CylaRexCMS : IHtmlTag
         }
         catch (Exception errMsg) { throw new Exception(errMsg.Message); }
         finally
-        { Exsql.Close(); }
+        { Exsql.Close(); conn.Close(); }
 
 
 
@@ -455,6 +456,10 @@ public partial class CylaRexCMS : IHtmlTag
             sb.Append("</tr></table>");
         }
         catch (Exception ) { throw new MyException("1002", "读取出租房源时出错!"); }
+        finally
+        {
+            conn.Close();
+        }
         return sb.ToString();
 
     }

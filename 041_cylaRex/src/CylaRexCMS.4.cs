@@ -482,11 +482,11 @@ public partial class CylaRexCMS : IHtmlTag
         }
         else if (orderBy == 1)
         {
-            sql += " ORDER BY a.BU_Name DESC b.BU_PublishDate BU_Name";
+            sql += " ORDER BY a.BU_Name DESC, a.BU_PublishDate";
         }
         else
         {
-            sql += " ORDER BY a.Area_id DESC b.BU_PublishDate BU_Name";
+            sql += " ORDER BY a.Area_id DESC, a.BU_PublishDate, a.BU_Name";
         }
 
         SqlConnection conn = new SqlConnection(YXSQL.SQLConnString);

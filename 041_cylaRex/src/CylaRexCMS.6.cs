@@ -403,9 +403,9 @@ public partial class CylaRexCMS : IHtmlTag
             }
             while (sqlDataReader_hope_ZuiHuoLP.Read())
             {
-                // picPath is placed directly after "IMAGES/" in an unquoted src, and logo is
-                // inserted as raw markup. Only the BU_ID and BU_Name values are encoded.
-                hope_ZuiHuoLPStr.Append("<img src=IMAGES/" + picPath + "/>" + logo + "<a href=\"showLP.aspx?BU_ID=" + HttpUtility.HtmlEncode(sqlDataReader_hope_ZuiHuoLP["BU_ID"].ToString()) + "\">" + HttpUtility.HtmlEncode(sqlDataReader_hope_ZuiHuoLP["BU_Name"].ToString()) + "</a>");
+                // picPath and logo form the quoted image path after "IMAGES/". Only the BU_ID and
+                // BU_Name values are encoded.
+                hope_ZuiHuoLPStr.Append("<img src=\"IMAGES/" + picPath + "/" + logo + "\"/>" + "<a href=\"showLP.aspx?BU_ID=" + HttpUtility.HtmlEncode(sqlDataReader_hope_ZuiHuoLP["BU_ID"].ToString()) + "\">" + HttpUtility.HtmlEncode(sqlDataReader_hope_ZuiHuoLP["BU_Name"].ToString()) + "</a>");
                 hope_ZuiHuoLPStr.Append("&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;");
             }
             // The closing tag must mirror the opening condition exactly, or the marquee is left

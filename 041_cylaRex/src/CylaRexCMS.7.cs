@@ -134,19 +134,19 @@ public partial class CylaRexCMS:IHtmlTag
                     danWei = HttpUtility.HtmlEncode(dr["TE_HireUnit"].ToString());
                     if (dr["TE_HouseHoldA"].ToString() == "")
                     {
-                        shiMin = "不限厅";
+                        shiMin = "不限室";
                     }
                     else
                     {
-                        shiMin = HttpUtility.HtmlEncode(dr["TE_HouseHoldA"].ToString()) + "厅";
+                        shiMin = HttpUtility.HtmlEncode(dr["TE_HouseHoldA"].ToString()) + "室";
                     }
                     if (dr["TE_HouseHoldB"].ToString() == "")
                     {
-                        shiMax = "不限厅";
+                        shiMax = "不限室";
                     }
                     else
                     {
-                        shiMax = HttpUtility.HtmlEncode(dr["TE_HouseHoldB"].ToString()) + "厅";
+                        shiMax = HttpUtility.HtmlEncode(dr["TE_HouseHoldB"].ToString()) + "室";
                     }
                     if (dr["TE_HouseOfficeA"].ToString() == "")
                     {
@@ -361,7 +361,7 @@ public partial class CylaRexCMS:IHtmlTag
                 }
                 else
                 {
-                    strReturn.Append("<tr><td/></td>");
+                    strReturn.Append("<td width='" + width1 + "'>" + HttpUtility.HtmlEncode(dr["Area_Name"].ToString()) + "</td>");
                     strReturn.Append("<td width='" + width1 + "' align=\"left\" height=\"21\"><a href=showchushou.aspx?house_id=" + dr["house_id"].ToString() + " target=_blank>" + HttpUtility.HtmlEncode(dr["addrinfo"].ToString()) + "</td>");
                     strReturn.Append("<td align=\"center\" width='" + width2 + "'>" + s + "室" + t + "厅" + w + "卫</td>");
                     strReturn.Append("<td align=\"center\" width='" + width3 + "'>" + HttpUtility.HtmlEncode(dr["housesize1"].ToString()) + "平米</td>");
@@ -483,6 +483,11 @@ public partial class CylaRexCMS:IHtmlTag
         {
             throw new MyException("1002", "读取房源求购信息时出错!");
         }
+        finally
+        {
+            conn.Close();
+            conn.Dispose();
+        }
         return strReturn.ToString();
     }
     /// <summary>
@@ -537,6 +542,8 @@ public partial class CylaRexCMS:IHtmlTag
                 strReturn.Append("</tr></tr>");
             }
         }
+        dr.Close();
+        conn.Close();
         strReturn.Append("</tr></table>");
         return strReturn.ToString();
     }
@@ -561,6 +568,8 @@ public partial class CylaRexCMS:IHtmlTag
                 strReturn.Append("<a href=YX_ZXindex2.aspx?YX_ID=" + dr["YX_ID"].ToString() + "><img src=\"IMAGES/WELCOME.GIF\" WIDTH=\"10\"height=\"10\"/>" + HttpUtility.HtmlEncode(dr["YX_ClassName"].ToString()) + "&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;</a>");
             }
         }
+        dr.Close();
+        conn.Close();
         return strReturn.ToString();
     }
     

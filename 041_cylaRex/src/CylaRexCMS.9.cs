@@ -110,6 +110,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
                 {
                     
                     sb.Append("</tr><tr>");
+                    currentPage = 0;
                 }
 
                 currentPage++;

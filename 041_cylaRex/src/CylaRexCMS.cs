@@ -149,9 +149,9 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
 	public string GetUserTag(string Content1)
 	{
 		Exsql.Open();
-		// The greedy (.*) runs to the last # on the line, so two user tags on one line come back
-		// as a single match and will not equal any YX_CMS_Name.
-		string ss = "#cylaRex_User_+(.*)#";
+		// The lazy (.*?) stops at the next #, so each user tag on a line comes back
+		// as its own match.
+		string ss = "#cylaRex_User_+(.*?)#";
 		string ss1 = "";
 		int TemplateType = TemplateID();
 		Exsql.Open();

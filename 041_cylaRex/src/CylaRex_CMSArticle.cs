@@ -212,9 +212,9 @@ public class CylaRex_CMSArticle
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@YXPicUrl", System.Data.SqlDbType.VarChar, 50));
             cmd.Parameters[7].Value = _YXPicUrl;
 
-            // Text parameter with size 15000; content longer than the declared size is truncated
-            // on the way in.
-            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@YXContent1", System.Data.SqlDbType.Text, 15000 ));//内容较长，使用Text类型
+            // Text parameter with no declared size; its size follows the content, so the whole
+            // text goes in.
+            cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@YXContent1", System.Data.SqlDbType.Text));//内容较长，使用Text类型
             cmd.Parameters[8].Value = _YXContent1;
 
             cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@YXAddtime", System.Data.SqlDbType.DateTime)); //增加时间

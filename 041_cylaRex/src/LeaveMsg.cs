@@ -2,12 +2,16 @@ using System.Web;
 using System.Xml;
 public class LeaveMsg
 {
+    private static readonly object fileLock = new object();
+
     public LeaveMsg()
     {
     }
 
     public void addContent(string customerName,string Telephone,string Email, string Contnet)
     {
+        lock (fileLock)
+        {
         XmlDocument doc = new XmlDocument();
         doc.XmlResolver = null;
         doc.Load(HttpContext.Current.Server.MapPath("LeaveConent\\leaveConent.xml"));
@@ -35,6 +39,7 @@ public class LeaveMsg
 
 
         doc.Save(HttpContext.Current.Server.MapPath("LeaveConent\\leaveConent.xml"));
+        }
 
         
 

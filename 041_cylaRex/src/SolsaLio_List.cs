@@ -141,7 +141,7 @@ public class SolsaLio_List
                 if (ChildNum > 0)
                 {
                     //获取创建项路径下的O最大排序是增加创建项的排序号加1为添加项排序号
-                    string SqlStr5 = "select max(YX_OrderID) from YX_ProductClass where YX_ParentPath  like '" + NewPath + "%' and YX_RootID=" + SmallClass_ID;
+                    string SqlStr5 = "select max(YX_OrderID) from YX_ProductClass where (YX_ParentPath = '" + NewPath + "' or YX_ParentPath like '" + NewPath + ",%') and YX_RootID=" + SmallClass_ID;
                     SqlCommand Comm5 = new SqlCommand(SqlStr5, yx.con);
                     // If the prefix matches no row, max returns NULL and Convert gives 0, so the
                     // new order would be 1.
@@ -328,7 +328,7 @@ public class SolsaLio_List
                 if (ChildNum > 0)
                 {
                     //获取创建项路径下的O最大排序是增加创建项的排序号加1为添加项排序号
-                    string SqlStr5 = "select max(YX_OrderID) from YX_Article_CMSClass where YX_ParentPath  like '" + NewPath + "%' and YX_RootID=" + SmallClass_ID;
+                    string SqlStr5 = "select max(YX_OrderID) from YX_Article_CMSClass where (YX_ParentPath = '" + NewPath + "' or YX_ParentPath like '" + NewPath + ",%') and YX_RootID=" + SmallClass_ID;
                     SqlCommand Comm5 = new SqlCommand(SqlStr5, yx.con);
                     int MaxOrderNum = Convert.ToInt16(Comm5.ExecuteScalar());
                     int NewOrderId1 = MaxOrderNum + 1;

@@ -18,8 +18,8 @@ public class SysInfo
 
     /// <summary>
     /// Each static field runs the stored procedure again, so loading this type makes one database
-    /// round trip per field, nineteen in all. The values are then fixed until the application
-    /// restarts, so Update_SysInfo does not change them. If the table is empty or the query fails,
+    /// round trip per field, nineteen in all. The values are then kept until Update_SysInfo
+    /// reloads them after a successful update. If the table is empty or the query fails,
     /// the type initializer throws TypeInitializationException and every member of SysInfo becomes
     /// unusable.
     /// </summary>
@@ -250,6 +250,30 @@ public class SysInfo
         {
             conn.Close();
         }
+        Reload_SysInfo();
+    }
+    //重新读取站点配置信息到静态字段
+    private static void Reload_SysInfo()
+    {
+        DataRow row = Select_SysInfo().Tables["sysinfo"].Rows[0];
+        webname = row[1].ToString();
+        weburl = row[2].ToString();
+        webkeywords = row[3].ToString();
+        webkeydes = row[4].ToString();
+        webemail = row[5].ToString();
+        webaddr = row[6].ToString();
+        webtel = row[7].ToString();
+        webfax = row[8].ToString();
+        webmobile = row[9].ToString();
+        webpost = row[10].ToString();
+        webcopyright = row[11].ToString();
+        webisemail = row[12].ToString();
+        webisclose = row[13].ToString();
+        webclosedes = row[14].ToString();
+        webispersonreg = row[15].ToString();
+        webiscentercomreg = row[16].ToString();
+        webishousesalereg = row[17].ToString();
+        gonggao = row[18].ToString();
     }
     //网站Http地址
     public static string System_Http()

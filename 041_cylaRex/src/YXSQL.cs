@@ -120,9 +120,9 @@ public class YXSQL //类
     /// <returns>int型(0:成功,-1失败)</returns>
     public int YX_PROCEDURE_NonQuery(string strProName, YX_ProceducreParameter[] stProParameters)
     {
-        // There is no Open call here, so this method only works if the connection has already been
-        // opened by the caller; otherwise ExecuteNonQuery throws InvalidOperationException, which
-        // the SqlException catch does not handle.
+        // The connection is opened here if it is not already open, so a failure to open is thrown
+        // to the caller rather than recorded in iState.
+        this.Open();
         try
         {
             L_Comm = new SqlCommand(strProName, con);
@@ -621,9 +621,9 @@ public class YXSQL //类
     /// <returns></returns>
     public static DataSet bindDS(string cmdText)
     {
-        // This connection is opened but never closed or disposed, so it stays out of the pool
-        // until it is garbage collected.
-        SqlConnection conn = new SqlConnection(SQLConnString);
+        // The using block disposes the connection, returning it to the pool.
+        using (SqlConnection conn = new SqlConnection(SQLConnString))
+        {
         conn.Open();
         SqlDataAdapter adapter = new SqlDataAdapter();
         adapter.SelectCommand = new SqlCommand(cmdText, conn);
@@ -631,10 +631,12 @@ public class YXSQL //类
         DataSet ds = new DataSet();
         adapter.Fill(ds);
         return ds;
+        }
     }
     public static string bindddlandText(string smallarea_name)
     {
-        SqlConnection conn = new SqlConnection(SQLConnString);
+        using (SqlConnection conn = new SqlConnection(SQLConnString))
+        {
         conn.Open();
         SqlCommand cmd = new SqlCommand("YX_SelectAreaID", conn);
         cmd.CommandType = CommandType.StoredProcedure;
@@ -648,9 +650,10 @@ public class YXSQL //类
         // the name lookup then runs with 0.
         spar2.Value = Convert.ToInt32(cmd.ExecuteScalar());
         cmd2.Parameters.Add(spar2);
-        // Both commands share one open connection that is never closed, and a null result comes
-        // back as an empty string.
+        // Both commands share one open connection that the using block disposes, and a null
+        // result comes back as an empty string.
         return Convert.ToString(cmd2.ExecuteScalar());
+        }
     }
     #endregion
  

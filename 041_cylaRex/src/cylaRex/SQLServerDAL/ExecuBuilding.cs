@@ -23,15 +23,17 @@ namespace cylaRex.SQLServerDAL
         public DataSet Bind(string BandSql)
         {
             string values = ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-            SqlConnection conn = new SqlConnection(values);
-            conn.Open();
-            SqlCommand cmd = new SqlCommand(BandSql, conn);
-            SqlDataAdapter da = new SqlDataAdapter();
-            DataSet ds = new DataSet();
-            //填充数据集中  
-            da.SelectCommand = cmd;
-            da.Fill(ds, "Table");
-            return ds;
+            using (SqlConnection conn = new SqlConnection(values))
+            {
+                conn.Open();
+                SqlCommand cmd = new SqlCommand(BandSql, conn);
+                SqlDataAdapter da = new SqlDataAdapter();
+                DataSet ds = new DataSet();
+                //填充数据集中  
+                da.SelectCommand = cmd;
+                da.Fill(ds, "Table");
+                return ds;
+            }
         }
 
         /// <summary>
@@ -42,14 +44,16 @@ namespace cylaRex.SQLServerDAL
         public DataSet DsBind(string BandSql)
         {
             string values = ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-            SqlConnection conn = new SqlConnection(values);
-            conn.Open();
-            SqlCommand cmd = new SqlCommand(BandSql, conn);
-            SqlDataAdapter da = new SqlDataAdapter();
-            da.SelectCommand = cmd;
-            DataSet ds = new DataSet();
-            da.Fill(ds);
-            return ds;
+            using (SqlConnection conn = new SqlConnection(values))
+            {
+                conn.Open();
+                SqlCommand cmd = new SqlCommand(BandSql, conn);
+                SqlDataAdapter da = new SqlDataAdapter();
+                da.SelectCommand = cmd;
+                DataSet ds = new DataSet();
+                da.Fill(ds);
+                return ds;
+            }
         }
 
         /// <summary>
@@ -63,7 +67,7 @@ namespace cylaRex.SQLServerDAL
             SqlConnection conn = new SqlConnection(values);
             conn.Open();
             SqlCommand cmd = new SqlCommand(DrSql, conn);
-            SqlDataReader dr = cmd.ExecuteReader();
+            SqlDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
             return dr;
         }
 
@@ -80,11 +84,12 @@ namespace cylaRex.SQLServerDAL
             SqlParameter[] parm = { new SqlParameter("@BUID", SqlDbType.Int, 4) };
             parm[0].Value = BUID;
 
-            SqlDataReader reader = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, SelectBuilding, parm);
-
-            if (reader.Read())
+            using (SqlDataReader reader = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, SelectBuilding, parm))
             {
-                buinfo = new BuildingInfo(reader["BU_Name"].ToString(), reader["BU_Abbreviation"].ToString(), reader["BU_Region"].ToString(), reader["BU_Username"].ToString(), reader["BU_Pwd"].ToString(), reader["BU_Projectaddress"].ToString(), reader["BU_Corporatename"].ToString(), reader["BU_Contactperson"].ToString(), reader["BU_Telephone"].ToString(), reader["BU_Handset"].ToString(), reader["BU_Email"].ToString(), reader["BU_Regdate"].ToString());
+                if (reader.Read())
+                {
+                    buinfo = new BuildingInfo(reader["BU_Name"].ToString(), reader["BU_Abbreviation"].ToString(), reader["BU_Region"].ToString(), reader["BU_Username"].ToString(), reader["BU_Pwd"].ToString(), reader["BU_Projectaddress"].ToString(), reader["BU_Corporatename"].ToString(), reader["BU_Contactperson"].ToString(), reader["BU_Telephone"].ToString(), reader["BU_Handset"].ToString(), reader["BU_Email"].ToString(), reader["BU_Regdate"].ToString());
+                }
             }
             return buinfo;
         }
@@ -206,7 +211,7 @@ namespace cylaRex.SQLServerDAL
             string sq = "select * from YX_Building_Diary where Diary_ID=@Diary_ID";
             SqlParameter[] parm = { new SqlParameter("@Diary_ID", Diary_ID) };
 
-            SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sq, parm);
+            using (SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sq, parm))
             {
                 if (dr.Read())
                 {                    
@@ -227,7 +232,7 @@ namespace cylaRex.SQLServerDAL
             string sq = "select * from YX_Building_Diary where Diary_Startdate=@rq";
             SqlParameter[] parm = { new SqlParameter("@rq", rq ?? String.Empty) };
 
-            SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sq, parm);
+            using (SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sq, parm))
             {
                 if (dr.Read())
                 {

@@ -12,8 +12,8 @@ using System.Data.SqlClient;
 public partial class Admin_channel_YX_EditChannel : System.Web.UI.Page
 {
 	/// <summary>
-	/// Runs only on the first GET; postbacks skip the login check and go straight to the button
-	/// handlers.
+	/// Runs only on the first GET; postbacks skip the login check here and go straight to the button
+	/// handlers, which check the login themselves.
 	/// </summary>
 	protected void Page_Load(object sender, EventArgs e)
 	{
@@ -147,6 +147,11 @@ public partial class Admin_channel_YX_EditChannel : System.Web.UI.Page
     /// </summary>
     protected void Button1_Click(object sender, EventArgs e)
 	{
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         CylaRexCMS Rs_Cms = new CylaRexCMS();
         int CmsType=0;
         int CmsStat = 0;

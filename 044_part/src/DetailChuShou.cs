@@ -76,21 +76,21 @@ public partial class DetailChuShou : System.Web.UI.Page
         #endregion
         #region 点评代码代码
         // A review is handled only when both the house ID and the review text are non-blank; the
-        // six rating fields are read without that check.
+        // six rating fields are read without that check, and a missing one is taken as empty.
         if (Request.Form["ID"] != null && !Request.Form["ID"].Trim().Equals("") && Request.Form["content"] != null && !Request.Form["content"].Trim().Equals(""))
         {
             //交通评论
-            string jiaotong = Request.Form["jiaotong"].Trim();
+            string jiaotong = (Request.Form["jiaotong"] ?? "").Trim();
             //物业评论
-            string wuye = Request.Form["wuye"].Trim();
+            string wuye = (Request.Form["wuye"] ?? "").Trim();
             //售价评论
-            string shoujia = Request.Form["shoujia"].Trim();
+            string shoujia = (Request.Form["shoujia"] ?? "").Trim();
             //地段评论
-            string diduan = Request.Form["diduan"].Trim();
+            string diduan = (Request.Form["diduan"] ?? "").Trim();
             //环境评论
-            string huanjing = Request.Form["huanjing"].Trim();
+            string huanjing = (Request.Form["huanjing"] ?? "").Trim();
             //配套评论
-            string peitao = Request.Form["peitao"].Trim();
+            string peitao = (Request.Form["peitao"] ?? "").Trim();
             //内容
             string content = Request.Form["content"].Trim();
             //楼盘ＩＤ

@@ -19,6 +19,8 @@ public partial class KeFuZhongXin : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Exsql.Open();
+        try
+        {
         string reStr = "";
         StringBuilder column = new StringBuilder();
         CylaRexCMS Exweb = new CylaRexCMS();
@@ -38,5 +40,10 @@ public partial class KeFuZhongXin : System.Web.UI.Page
         reStr = Artiweb.ReplaceHtmlTag(reStr);
         #endregion
         Response.Write(reStr.ToString());
+        }
+        finally
+        {
+            Exsql.Close();
+        }
     }
 }

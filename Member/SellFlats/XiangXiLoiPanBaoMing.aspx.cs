@@ -69,11 +69,11 @@ public partial class Member_SellFlats_XiangXiLoiPanBaoMing : System.Web.UI.Page
                 // Every text field is passed through CleanString.InputText with 50 as its limit.
                 youxiang.Reg_Name = CleanString.InputText(TextBox1.Text.ToString(), 50);
                 youxiang.Reg_Sex = DropDownList1.SelectedValue.ToString();
-                // Age is set only when the box is not empty. Non-numeric text makes
-                // Convert.ToInt32 throw FormatException.
-                if (!string.IsNullOrEmpty(TextBox2.Text))
+                // Age is set only when the box holds a whole number; other text leaves it unset.
+                int age;
+                if (int.TryParse(CleanString.InputText(TextBox2.Text.ToString(), 50), out age))
                 {
-                    youxiang.Reg_Age = Convert.ToInt32(CleanString.InputText(TextBox2.Text.ToString(), 50));
+                    youxiang.Reg_Age = age;
                 }
                 youxiang.Reg_Handset = CleanString.InputText(TextBox3.Text.ToString(), 50);
                 youxiang.Reg_Officetele = CleanString.InputText(TextBox4.Text.ToString(), 50);
@@ -91,9 +91,10 @@ public partial class Member_SellFlats_XiangXiLoiPanBaoMing : System.Web.UI.Page
                 yanfang.Reg_Type1 = "1";
                 yanfang.Reg_Name = CleanString.InputText(TextBox1.Text.ToString(), 50);
                 yanfang.Reg_Sex = DropDownList1.SelectedValue.ToString();
-                if (!string.IsNullOrEmpty(TextBox2.Text))
+                int age;
+                if (int.TryParse(CleanString.InputText(TextBox2.Text.ToString(), 50), out age))
                 {
-                    yanfang.Reg_Age = Convert.ToInt32(CleanString.InputText(TextBox2.Text.ToString(), 50));
+                    yanfang.Reg_Age = age;
                 }
                 yanfang.Reg_Handset = CleanString.InputText(TextBox3.Text.ToString(), 50);
                 yanfang.Reg_Officetele = CleanString.InputText(TextBox4.Text.ToString(), 50);
@@ -111,9 +112,10 @@ public partial class Member_SellFlats_XiangXiLoiPanBaoMing : System.Web.UI.Page
                 xinlang.Reg_Type1 = "1";
                 xinlang.Reg_Name = CleanString.InputText(TextBox1.Text.ToString(), 50);
                 xinlang.Reg_Sex = DropDownList1.SelectedValue.ToString();
-                if (!string.IsNullOrEmpty(TextBox2.Text))
+                int age;
+                if (int.TryParse(CleanString.InputText(TextBox2.Text.ToString(), 50), out age))
                 {
-                    xinlang.Reg_Age = Convert.ToInt32(CleanString.InputText(TextBox2.Text.ToString(), 50));
+                    xinlang.Reg_Age = age;
                 }
                 xinlang.Reg_Handset = CleanString.InputText(TextBox3.Text.ToString(), 50);
                 xinlang.Reg_Officetele = CleanString.InputText(TextBox4.Text.ToString(), 50);

@@ -22,6 +22,7 @@ public partial class YX_RegGeRen : System.Web.UI.Page
             {
                 RadioButtonList2.Items.Add(new ListItem(reader.GetString(1), reader["id"].ToString()));
             }
+            reader.Close();
         }
     }
     protected void CustomValidator1_ServerValidate(object source, ServerValidateEventArgs args)
@@ -68,6 +69,7 @@ public partial class YX_RegGeRen : System.Web.UI.Page
                 {
                     isreg = reader.GetBoolean(0);
                 }
+                reader.Close();
                 if (isreg)
                 {
                     //如果开关打开，允许注册

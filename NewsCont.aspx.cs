@@ -13,8 +13,8 @@ public partial class NewsCont : System.Web.UI.Page
         string connectionString = ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
         SqlConnection conn = new SqlConnection(connectionString);
         conn.Open();
-        // Every request inserts a comment before listing, even when name and cont are absent.
-        // Those are stored as empty strings.
+        // A comment is inserted before listing only when name or cont is supplied.
+        // An absent one of the two is stored as an empty string.
         string sql = "insert into NewsPingLun(Pname,NeiRong,SiJian,GuanLian) values(@name,@cont,@time,@id)";
         SqlCommand cmd = new SqlCommand(sql, conn);
         cmd.Parameters.AddWithValue("@name", Request["name"] ?? string.Empty);
@@ -23,7 +23,8 @@ public partial class NewsCont : System.Web.UI.Page
         cmd.Parameters.AddWithValue("@time", DateTime.Now.ToString());
         // A missing id converts to 0.
         cmd.Parameters.AddWithValue("@id", Convert.ToInt32(Request["id"]));
-        cmd.ExecuteNonQuery();
+        if (Request["name"] != null || Request["cont"] != null)
+            cmd.ExecuteNonQuery();
         conn.Close();
         conn.Dispose();
 

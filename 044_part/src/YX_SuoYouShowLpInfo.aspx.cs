@@ -33,6 +33,6 @@ public partial class Member_SellFlats_ShowLpInfo : System.Web.UI.Page
         Webcontent = houseAT.ReplaceHtmlTag(Webcontent); //处理版本
         Webcontent = houseAT.ReplaceHtmlTag(Webcontent);
         Response.Write(Webcontent.ToString());
-
+        conn.Close();
     }
 }

@@ -14,7 +14,8 @@ public partial class housesearch : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         string connectionString = ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-        SqlConnection conn = new SqlConnection(connectionString);
+        using (SqlConnection conn = new SqlConnection(connectionString))
+        {
         conn.Open();
 
         string Webcontent = "";
@@ -39,5 +40,6 @@ public partial class housesearch : System.Web.UI.Page
         Webcontent = houseAT.ReplaceHtmlTag(Webcontent);
 
         Response.Write(Webcontent.ToString());
+        }
     }
 }

@@ -15,6 +15,7 @@ public partial class jishijiting : System.Web.UI.Page
         string DBConnStr = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
         System.Data.SqlClient.SqlConnection salemyConn = new System.Data.SqlClient.SqlConnection(DBConnStr);
         salemyConn.Open();
+        salemyConn.Close();
         string strhtml = "";
         StringBuilder ExStr = new StringBuilder();
         CylaRexCMS jx1 = new CylaRexCMS();

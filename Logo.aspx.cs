@@ -15,7 +15,9 @@ public partial class Logo : System.Web.UI.Page
     protected void SitIn_Click(object sender, ImageClickEventArgs e)
     {
         Response.Write(HttpUtility.HtmlEncode(Request["radiobutton"]));
-        if (object.Equals(Request["textfield3"], Session["ValidateCode"]))
+        object validateCode = Session["ValidateCode"];
+        Session.Remove("ValidateCode");
+        if (validateCode != null && object.Equals(Request["textfield3"], validateCode))
         {
             Response.Write("OK");
         }

@@ -68,11 +68,13 @@ public partial class region : System.Web.UI.Page
     {
         StringBuilder ExStr = new StringBuilder();
         string DBConnStr = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-        System.Data.SqlClient.SqlConnection salemyConn = new System.Data.SqlClient.SqlConnection(DBConnStr);
+        using (System.Data.SqlClient.SqlConnection salemyConn = new System.Data.SqlClient.SqlConnection(DBConnStr))
+        {
         salemyConn.Open();
         string strsql0 = "select * from YX_SysInfo";
         SqlCommand command0 = new SqlCommand(strsql0, salemyConn);
-        SqlDataReader dr0 = command0.ExecuteReader();
+        using (SqlDataReader dr0 = command0.ExecuteReader())
+        {
         if (dr0.HasRows && (dr0.Read()))
         {
             if (Convert.ToInt32(dr0["sys_isclose"]) == 0)
@@ -88,6 +90,8 @@ public partial class region : System.Web.UI.Page
             {
                 ExStr.Append(dr0["sys_isclosedes"]);
             }
+        }
+        }
         }
         return ExStr.ToString();
     }

@@ -14,6 +14,6 @@ public partial class Member_AgencyCompany_CheckAgencyCompanyName : System.Web.UI
     protected void Page_Load(object sender, EventArgs e)
     {
         string CompanyName = Request.QueryString["name"];
-        Response.Write("<div style='font-size: 12px;line-height: 20px;color: #999999;text-align: left;'>" + CompanyName + "</div>");
+        Response.Write("<div style='font-size: 12px;line-height: 20px;color: #999999;text-align: left;'>" + HttpUtility.HtmlEncode(CompanyName) + "</div>");
     }
 }

@@ -26,12 +26,14 @@ public partial class Member_AgencyCompany_Register_agencycompany : System.Web.UI
             {
                 ddlArea.Items.Add(new ListItem(dd.GetString(1), dd.GetInt32(0).ToString()));
             }
+            dd.Close();
             string sql = "select id, gradename from PerGradeManage where gradeType=2";
             SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, null);
             while (dr.Read())
             {
                 list.Items.Add(new ListItem(dr.GetString(1), dr["id"].ToString()));
             }
+            dr.Close();
             list.Items[0].Selected = true;
 
         }
@@ -124,12 +126,14 @@ public partial class Member_AgencyCompany_Register_agencycompany : System.Web.UI
         StringBuilder str = new StringBuilder();
 
         string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
-        SqlConnection myconn = new SqlConnection(connectionString);
+        using (SqlConnection myconn = new SqlConnection(connectionString))
+        {
         myconn.Open();
         string sql = "select * from YX_SysInfo";
 
-        SqlCommand mycom = new SqlCommand(sql, myconn);
-        SqlDataReader dr = mycom.ExecuteReader();
+        using (SqlCommand mycom = new SqlCommand(sql, myconn))
+        using (SqlDataReader dr = mycom.ExecuteReader())
+        {
         if (dr.HasRows)
         {
             if (dr.Read())
@@ -149,6 +153,8 @@ public partial class Member_AgencyCompany_Register_agencycompany : System.Web.UI
                     str.Append(dr["sys_isclosedes"]);
                 }
             }
+        }
+        }
         }
         
         return str.Append("").ToString();

@@ -12,12 +12,10 @@ public partial class Member_AgencyCompany_YX_ManagerAgentPeople : System.Web.UI.
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!DenyFunction.IsCheckedLogin("admin"))
         {
-            if (!DenyFunction.IsCheckedLogin("admin"))
-            {
-                Response.Write("<script language='javascript'>parent.location.href='../../../Login.aspx';</script>");
-            }
+            Response.Write("<script language='javascript'>parent.location.href='../../../Login.aspx';</script>");
+            Response.End();
         }
         GridView1.DataSource = sqlHelper.ExecuteDataSet(sqlHelper.ConnectionStringLocalTransaction, string.Format("select * from YX_JingJiRen inner join YX_AgencyCompanyShop on YX_AgencyCompanyShop.ACS_ID=YX_JingJiRen.ShopId inner join YX_AgencyCompanyRegInfo on YX_AgencyCompanyShop.ACS_Agencyid=YX_AgencyCompanyRegInfo.AC_ACID inner join yx_quyu on YX_JingJiRen.area_id=yx_quyu.area_id where YX_AgencyCompanyRegInfo.AC_ShopName='{0}'", (Profile.CompanyName ?? string.Empty).Replace("'", "''"))); GridView1.DataBind();
     }

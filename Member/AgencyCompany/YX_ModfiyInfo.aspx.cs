@@ -18,7 +18,8 @@ public partial class Member_AgencyCompany_YX_ModfiyInfo : System.Web.UI.Page
             if (Profile.U_Name != "")
             {
                 string sql = "Select AC_AreaID,AC_ShopAddress,AC_ShopName,AC_CompanyDesc,AC_LinkMan,AC_Mobile,AC_Phone,AC_Email,AC_CheckFlag,AC_ShopCount,AC_BuiltTime,AC_Type,AC_ZongJi,AC_UserName From YX_AgencyCompanyRegInfo where AC_UserName=@UserName";
-                SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, new SqlParameter[] { new SqlParameter("@UserName", Profile.U_Name ?? string.Empty) });
+                using (SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, new SqlParameter[] { new SqlParameter("@UserName", Profile.U_Name ?? string.Empty) }))
+                {
                 if (dr.Read())
                 {
                     this.tbUserName.Text = dr["AC_UserName"].ToString();
@@ -34,6 +35,7 @@ public partial class Member_AgencyCompany_YX_ModfiyInfo : System.Web.UI.Page
                     this.tbEmail.Text = dr["AC_Email"].ToString();
                     this.lbTy.Text = dr["AC_Type"].ToString();
 
+                }
                 }
             }
         }

@@ -21,7 +21,8 @@ public partial class Member_AgencyCompany_YX_ModfiyPass : System.Web.UI.Page
         if (Profile.U_Name != "")
         {
             string sql = "Select AC_UserName,AC_Password from YX_AgencyCompanyRegInfo where AC_UserName=@UserName";
-            SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, new SqlParameter[] { new SqlParameter("@UserName", Profile.U_Name ?? string.Empty) });
+            using (SqlDataReader dr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, new SqlParameter[] { new SqlParameter("@UserName", Profile.U_Name ?? string.Empty) }))
+            {
             if (dr.HasRows)
             {
                 if (dr.Read())
@@ -44,6 +45,7 @@ public partial class Member_AgencyCompany_YX_ModfiyPass : System.Web.UI.Page
 
                     }
                 }
+            }
             }
         }
     }

@@ -13,12 +13,12 @@ public partial class Member_AgencyCompany_ShowShop_YX_ShopMange : System.Web.UI.
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
         {
 
             if (DenyFunction.IsCheckedLogin("admin") == false)
             {
                 Response.Write("<script language='javascript'>parent.location.href='../../../logion.aspx';</script>");
+                Response.End();
             }
         }
         bind();

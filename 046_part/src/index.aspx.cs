@@ -38,7 +38,6 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
         if (this.Profile.U_Type == "个人用户")
         {
             {
-                Response.Write("runging");
                 creatTimeU = null;
                 sqlStrU = "select U_stopServiceTime from YX_GeRenYH  where U_Name=@U_Name";
                 rd = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sqlStrU, new SqlParameter[] { new SqlParameter("@U_Name", this.Profile.U_Name ?? string.Empty) });
@@ -46,6 +45,7 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
                 {
                      creatTimeU = DateTime.Parse(rd["U_stopServiceTime"].ToString()).ToShortDateString(); 
                 }
+                rd.Close();
                 if (!string.IsNullOrEmpty(creatTimeU))
                 {
                     strYearU = creatTimeU.Substring(0, creatTimeU.IndexOf('-'));
@@ -64,10 +64,10 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
         {
             sqlStr = "select AC_StopSerTime from YX_AgencyCompanyRegInfo inner join YX_AgencyCompanyShop on YX_AgencyCompanyRegInfo.AC_ACID=YX_AgencyCompanyShop.ACS_Agencyid inner join YX_JingJiRen on YX_AgencyCompanyShop.ACS_ID=YX_JingJiRen.ShopId where YX_JingJiRen.U_Name=@U_Name";
             creatTime = Convert.ToString(sqlHelper.ExecuteScalar(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sqlStr, new SqlParameter[] { new SqlParameter("@U_Name", this.Profile.U_Name ?? string.Empty) }));
-            DateTime dte =DateTime.Parse(creatTime);
-            creatTime = dte.ToShortDateString();
             if (!string.IsNullOrEmpty(creatTime))
             {
+                DateTime dte =DateTime.Parse(creatTime);
+                creatTime = dte.ToShortDateString();
 
                 strYear = creatTime.Substring(0, creatTime.IndexOf('-'));
                 creatTime = creatTime.Substring(creatTime.IndexOf('-'));
@@ -96,6 +96,7 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
             this.Label3.Text = "【" + dr["U_QiuZhuItems"].ToString() + "】";
             this.usrType =  dr["U_Type"].ToString();
         }
+        dr.Close();
         if (usrType.Equals("个人免费会员"))
         {
             Free.Visible = true;
@@ -123,6 +124,7 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
             this.usrType = dr["AC_Type"].ToString();
             
         }
+        dr.Close();
         if (usrType.Equals("中介免费会员"))
         {
             Free.Visible = false;

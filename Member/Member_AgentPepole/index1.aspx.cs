@@ -60,6 +60,7 @@ public partial class Member_Member_AgentPepole_index1 : System.Web.UI.Page
                     {
                         endTime = DateTime.Parse(dr["AC_StopSerTime"].ToString()).ToShortDateString();
                     }
+                    dr.Close();
                     if (!(string.IsNullOrEmpty(endTime)))
                     {
                         string day = endTime.Substring(0, endTime.IndexOf('-'));
@@ -78,7 +79,7 @@ public partial class Member_Member_AgentPepole_index1 : System.Web.UI.Page
                 {
                     string sql = "select AC_StopSerTime from YX_AgencyCompanyRegInfo  where AC_UserName=@UserName";
                     string endTime = Convert.ToString(sqlHelper.ExecuteScalar(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, new SqlParameter[] { new SqlParameter("@UserName", Profile.U_Name ?? string.Empty) }));
-                    endTime = DateTime.Parse(endTime).ToShortDateString();
+                    if (!string.IsNullOrEmpty(endTime)) endTime = DateTime.Parse(endTime).ToShortDateString();
                     if (!(string.IsNullOrEmpty(endTime)))
                     {
                         string day = endTime.Substring(0, endTime.IndexOf('-'));
@@ -111,6 +112,7 @@ public partial class Member_Member_AgentPepole_index1 : System.Web.UI.Page
             usrType = dr["AC_Type"].ToString();
             Label4.Text = dr["AC_Type"].ToString();
         }
+        dr.Close();
         if (usrType.Equals("中介免费会员"))
         {
             Free.Visible = true;
@@ -137,6 +139,7 @@ public partial class Member_Member_AgentPepole_index1 : System.Web.UI.Page
             usrType = dr["AC_Type"].ToString();
             Label4.Text = dr["AC_Type"].ToString();
         }
+        dr.Close();
         if (usrType.Equals("中介收费会员"))
         {
             Free.Visible = false;

@@ -17,6 +17,7 @@ public partial class Admin_Rents_a_room_the_verification : System.Web.UI.Page
             if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
             {
                 Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                Response.End();
             }
         }
         if (!IsPostBack)

@@ -18,6 +18,7 @@ public partial class Admin_Two_verifications : System.Web.UI.Page
             if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
             {
                 Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                Response.End();
             }
         }
         if (!IsPostBack)

@@ -33,11 +33,11 @@ public partial class Admin_YX_AdminInfo : System.Web.UI.Page
             ScriptTimeout.Text = Server.ScriptTimeout.ToString();
             APPL_PHYSICAL_PATH.Text = Request.ServerVariables["APPL_PHYSICAL_PATH"];
             char[] chrArray = new char[] { ';' };
-            string sclient = Request.ServerVariables["HTTP_USER_AGENT"].ToString();
+            string sclient = Request.ServerVariables["HTTP_USER_AGENT"] ?? string.Empty;
             string[] sBrowser = sclient.Split(chrArray);
             runtime.Text = sBrowser[sBrowser.Length - 1].Replace(")", " ");
-            OS.Text = sBrowser[2];
-            ServerView.Text = sBrowser[1];
+            OS.Text = sBrowser.Length > 2 ? sBrowser[2] : string.Empty;
+            ServerView.Text = sBrowser.Length > 1 ? sBrowser[1] : string.Empty;
             netV.Text = Environment.Version.ToString();
             CleanString.checkResult(access, "ADODB.RecordSet");
             CleanString.checkResult(fso, "Scripting.FileSystemObject");

@@ -16,12 +16,10 @@ public partial class Admin_ManageImage : System.Web.UI.Page
     protected Admin_YX_CheckLogin chk1;
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!this.IsPostBack)
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                this.Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
-            }
+            this.Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+            return;
         }
         if (Request.Params["delname"] != null)
         {
@@ -64,12 +62,19 @@ public partial class Admin_ManageImage : System.Web.UI.Page
     {
         try
         {
-            System.IO.File.Delete(path);
+            if (IsInImageDir(path))
+                System.IO.File.Delete(path);
         }
         catch (Exception r)
         {
-            this.Response.Write("<font color=red><b>删除文件失败！</b>删除" + path + "文件时出错!</font>" + r.Message + "<br>解决方法：请你检查文件名的书写是否合法！　");
+            this.Response.Write("<font color=red><b>删除文件失败！</b>删除" + HttpUtility.HtmlEncode(path) + "文件时出错!</font>" + HttpUtility.HtmlEncode(r.Message) + "<br>解决方法：请你检查文件名的书写是否合法！　");
         }
+    }
+    private bool IsInImageDir(string path)
+    {
+        string root = System.IO.Path.GetFullPath(Server.MapPath(dirpath)).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+        string full = System.IO.Path.GetFullPath(path);
+        return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
     }
     private void DeleteFileIds(string path)
     {
@@ -79,11 +84,12 @@ public partial class Admin_ManageImage : System.Web.UI.Page
         {
             try
             {
-                System.IO.File.Delete(arrUrl[i].ToString());
+                if (IsInImageDir(arrUrl[i].ToString()))
+                    System.IO.File.Delete(arrUrl[i].ToString());
             }
             catch (Exception r)
             {
-                this.Response.Write("<font color=red><b>删除文件失败！</b>删除" + arrUrl[i].ToString() + "文件时出错!</font>" + r.Message + "<br>解决方法：请你检查文件名的书写是否合法！　");
+                this.Response.Write("<font color=red><b>删除文件失败！</b>删除" + HttpUtility.HtmlEncode(arrUrl[i].ToString()) + "文件时出错!</font>" + HttpUtility.HtmlEncode(r.Message) + "<br>解决方法：请你检查文件名的书写是否合法！　");
 
 
             }

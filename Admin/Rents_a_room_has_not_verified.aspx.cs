@@ -32,6 +32,7 @@ public partial class Admin_Rents_a_room_has_not_verified : System.Web.UI.Page
             if (!DenyFunction.IsCheckedLogin("YX_Admin"))
             {
                 this.Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+                return;
             }
             bind();
         }

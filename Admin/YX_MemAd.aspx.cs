@@ -19,7 +19,7 @@ public partial class Admin_YX_MemAd : System.Web.UI.Page
        {
            if (!string.IsNullOrEmpty(Request.QueryString["id"]))
            {
-               SqlDataReader reader = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select * from PerGradeManage where id=@id", new SqlParameter("@id", Request.QueryString["id"]));
+               using (SqlDataReader reader = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select * from PerGradeManage where id=@id", new SqlParameter("@id", Request.QueryString["id"])))
                while (reader.Read())
                {
                    gradename.Text = reader["gradename"].ToString();

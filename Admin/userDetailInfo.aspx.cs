@@ -59,6 +59,7 @@ public partial class Admin_userDetailInfo : System.Web.UI.Page
             this.TextBox10.Text = reader["Validity"].ToString();
            
         }
+        reader.Close();
         }
 
     }
@@ -112,6 +113,7 @@ protected void Button1_Click(object sender, EventArgs e)
                 str = str + reader.GetString(0) + ",";
             }
         }
+        reader.Close();
         return str;
 
     }

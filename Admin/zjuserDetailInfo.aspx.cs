@@ -25,7 +25,7 @@ public partial class Admin_zjuserDetailInfo : System.Web.UI.Page
             //绑定经纪人信息
             string sql = "select * from YX_AgencyCompanyRegInfo inner join PerGradeManage on PerGradeManage.gradename=YX_AgencyCompanyRegInfo.AC_Type  where AC_ACID=@id";
 
-            SqlDataReader sdr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, new SqlParameter[] { new SqlParameter("@id", (object)this.Request.QueryString["id"] ?? DBNull.Value) });
+            using (SqlDataReader sdr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, new SqlParameter[] { new SqlParameter("@id", (object)this.Request.QueryString["id"] ?? DBNull.Value) }))
 
             while (sdr.Read())
             {
@@ -130,7 +130,7 @@ public partial class Admin_zjuserDetailInfo : System.Web.UI.Page
     {
         string roles = string.Empty;
 
-        SqlDataReader sdr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select gradename from PerGradeManage", null);
+        using (SqlDataReader sdr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select gradename from PerGradeManage", null))
 
         while (sdr.Read())
         {

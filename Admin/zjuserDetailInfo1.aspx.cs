@@ -17,7 +17,7 @@ protected void Page_Load(object sender, EventArgs e)
     AjaxPro.Utility.RegisterTypeForAjax(typeof(Admin_zjuserDetailInfo1));
     if (!IsPostBack)
     {
-        SqlDataReader reader = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select * from YX_AgencyCompanyRegInfo inner join PerGradeManage on PerGradeManage.gradename=YX_AgencyCompanyRegInfo.AC_Type  where AC_ACID=@id", new SqlParameter("@id", Request.QueryString["id"]));
+        using (SqlDataReader reader = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select * from YX_AgencyCompanyRegInfo inner join PerGradeManage on PerGradeManage.gradename=YX_AgencyCompanyRegInfo.AC_Type  where AC_ACID=@id", new SqlParameter("@id", Request.QueryString["id"])))
         while (reader.Read())
         {
             TextBox1.Text = reader["AC_UserName"].ToString();
@@ -80,7 +80,7 @@ protected void Page_Load(object sender, EventArgs e)
     public string getString()
     {
         string str = string.Empty;
-        SqlDataReader reader = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select gradename from PerGradeManage");
+        using (SqlDataReader reader = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select gradename from PerGradeManage"))
         while (reader.Read())
         {
             if (reader.GetString(0).StartsWith("中介"))

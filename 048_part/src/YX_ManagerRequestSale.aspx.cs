@@ -33,6 +33,7 @@ public partial class Member_Member_User_YX_ManagerRequestSale : System.Web.UI.Pa
 
         DataSet ds = new DataSet();
         da.Fill(ds, "Table");
+        con.Close();
         this.GridView1.DataSource = ds.Tables["Table"];
         this.GridView1.DataBind();
     }

@@ -491,17 +491,14 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                 try
                 {
                     sqlComm.ExecuteNonQuery();
-                    bindDataList();
                 }
                 catch (Exception ex)
                 {
                     Response.Write("<script>alert('对数据库的操作失败，详细信息:" + ex.Message.ToString() + "');</script>");
                 }
-                finally 
-                {
-                    sqlCon.Close();
-                }
             }
         }
+        sqlCon.Close();
+        bindDataList();
     }
 }

@@ -26,6 +26,7 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
             {
                 ddlArea.Items.Add(new ListItem(dr.GetString(1), dr.GetInt32(0).ToString()));
             }
+            dr.Close();
         }
         Panel3.Visible = false;
         //设置页面标题
@@ -463,8 +464,8 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                     string FileName = image_type + Session.SessionID + s;
                     string FileUrl = Server.MapPath("../../Upload/");
 
-                    FUImage.SaveAs(FileUrl + s);
-                    uF.ThumbnailImage(FileUrl + s);
+                    FUImage.SaveAs(FileUrl + "src_" + FileName);
+                    uF.ThumbnailImage(FileUrl + "src_" + FileName);
                     uF.ReducedImage(0.9, FileUrl + FileName);
                     cylaRex.Web.DrawImg at = new cylaRex.Web.DrawImg();
                     at.PublicWorkingDirectory = Server.MapPath("../../Upload/");
@@ -616,18 +617,15 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
                 try
                 {
                     objCmd.ExecuteNonQuery();
-                    bindDataList();
                 }
                 catch (Exception ex)
                 {
                     Response.Write("<script>alert('对数据库的操作失败，详细信息:" + ex.Message.ToString() + "');</script>");
                 }
-                finally
-                {
-                    conn.Close();
-                }
             }
         }
+        conn.Close();
+        bindDataList();
     }
     #endregion
 }

@@ -14,12 +14,10 @@ public partial class Admin_YX_Link : System.Web.UI.Page
     YXSQL Exc_sql = new YXSQL();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
         {
-            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
         string YX_Fs = Request.QueryString["YX_FS"];
         YX_ID = Request.QueryString["YX_MID"];
@@ -53,6 +51,8 @@ public partial class Admin_YX_Link : System.Web.UI.Page
                         YX_fcurl.Text = dr[3].ToString();
                         HiddenField1.Value = dr[0].ToString();
                     }
+                    dr.Close();
+                    Exc_sql.Close();
                 }
                 if (YX_Fs == "Update")
                 {
@@ -271,8 +271,11 @@ public partial class Admin_YX_Link : System.Web.UI.Page
             }
         }
           string Sql="";
+          if (ids != "")
+          {
           Sql = "delete from YX_Link where YX_ID in (" + ids + ")";
           Exc_sql.YX_ExecSql(Sql);
+          }
           Response.Redirect("YX_Link.aspx");
          Exc_sql.Close();
     }
@@ -350,7 +353,7 @@ public partial class Admin_YX_Link : System.Web.UI.Page
         }
         return "图片";
     }
-    private static string YX_ID = "";
+    private string YX_ID = "";
     public string dismc(int id)
     {
         string sds = "";

@@ -26,6 +26,7 @@ public partial class Admin_zjFreeHandle : System.Web.UI.Page
                 }
             }
 
+            dr.Close();
             sqlHelper.ExecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, strsql, new SqlParameter[] { new SqlParameter("@id", Request.QueryString["id"]) });
             Server.Transfer("zJuserlist.aspx?Flag=Indiv");
         }

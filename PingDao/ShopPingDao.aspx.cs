@@ -17,6 +17,8 @@ public partial class PingDao_ShopPingDao : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Exsql.Open();
+        try
+        {
         string pd = "";
         System.Text.StringBuilder SQL = new System.Text.StringBuilder();
         CylaRexCMS PD = new CylaRexCMS();
@@ -41,5 +43,10 @@ public partial class PingDao_ShopPingDao : System.Web.UI.Page
         
 
         Response.Write(pd.ToString());
+        }
+        finally
+        {
+            Exsql.Close();
+        }
     }
 }

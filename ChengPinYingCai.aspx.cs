@@ -20,6 +20,8 @@ public partial class ChengPinYingCai : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Exsql.Open();
+        try
+        {
         //初始化页面读取到的字符串
         String WebContent = "";
         StringBuilder Sql = new StringBuilder(); ;
@@ -47,5 +49,10 @@ public partial class ChengPinYingCai : System.Web.UI.Page
 
 
         Response.Write(WebContent.ToString());
+        }
+        finally
+        {
+            Exsql.Close();
+        }
     }
 }

@@ -14,6 +14,8 @@ public partial class HeZuoDaiLi : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Exsql.Open();
+        try
+        {
         string _sHTML = "";
         StringBuilder sstr = new StringBuilder();
         CylaRexCMS hcms = new CylaRexCMS();
@@ -30,5 +32,10 @@ public partial class HeZuoDaiLi : System.Web.UI.Page
         _sHTML = hcms.ReplaceHtmlTag(_sHTML);
         _sHTML = haelist.ReplaceHtmlTag(_sHTML);
         Response.Write(_sHTML.ToString());
+        }
+        finally
+        {
+            Exsql.Close();
+        }
     }
 }

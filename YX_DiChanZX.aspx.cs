@@ -15,6 +15,8 @@ public partial class YX_DiChanZX : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Exsql.Open();
+        try
+        {
         string Webcontent = "";
         //模板内容
         StringBuilder content = new StringBuilder();
@@ -33,5 +35,10 @@ public partial class YX_DiChanZX : System.Web.UI.Page
         Webcontent = houseCMS.ReplaceHtmlTag(Webcontent); //处理HTML
 
         Response.Write(Webcontent.ToString());
+        }
+        finally
+        {
+            Exsql.Close();
+        }
     }
 }

@@ -17,6 +17,8 @@ public partial class YX_ZuFang : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Exsql.Open();
+        try
+        {
         string strhtml = "";
         StringBuilder ExStr = new StringBuilder();
         CylaRexCMS jx1 = new CylaRexCMS();
@@ -31,5 +33,10 @@ public partial class YX_ZuFang : System.Web.UI.Page
         strhtml = jx1.ReplaceHtmlTag(strhtml);
         strhtml = yxarticle1.ReplaceHtmlTag(strhtml);
         Response.Write(strhtml.ToString());
+        }
+        finally
+        {
+            Exsql.Close();
+        }
     }
 }

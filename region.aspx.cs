@@ -26,6 +26,8 @@ public partial class region : System.Web.UI.Page
             return;
         }
         Exsql.Open();
+        try
+        {
         string strhtml = "";
         StringBuilder ExStr = new StringBuilder();
         CylaRexCMS jx1 = new CylaRexCMS();
@@ -59,6 +61,11 @@ public partial class region : System.Web.UI.Page
             strhtml = strhtml.Replace("{$FloorDisablce$}", "disabled=disabled");
         }
         Response.Write(strhtml.ToString());
+        }
+        finally
+        {
+            Exsql.Close();
+        }
     }
     /// <summary>
     /// Reads YX_SysInfo. A sys_isclose of 0 redirects to Close.aspx and 2 returns sys_isclosedes.

@@ -103,6 +103,7 @@ public partial class YX_RegGeRen : System.Web.UI.Page
                 }
                 else
                 {
+                    sqlconn.Close();
                     ShowMsg.Show_Msg("很抱歉," + RadioButtonList2.SelectedItem.Text + ">>暂停注册", "YX_RegGeRen.aspx");
                     return;
                 }
@@ -110,6 +111,7 @@ public partial class YX_RegGeRen : System.Web.UI.Page
             }
             else
             {
+                sqlconn.Close();
                 ShowMsg.Show_Msg("对不起，测试版本限制个人用户的注册数量最多为50名，如果您要想投入商业使用，请联系购买正版！联系电话：000-00000000。官方网站：http://house.example");
             }
         }

@@ -128,6 +128,7 @@ public partial class Admin_channel_YX_AddArticleClass : System.Web.UI.Page
         if (ischild != 0)
         {
             Response.Write("<script>alert(\"不能删除该栏目,要删除改栏目请删除该栏目下的自栏目！\");history.back();</script>");
+            c.Close();
             Response.End();
         }
         else

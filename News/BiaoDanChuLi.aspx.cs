@@ -35,7 +35,8 @@ public partial class News_BiaoDanChuLi : System.Web.UI.Page
 
             SqlCommand cmd = new SqlCommand();
             conn.Open();
-            sqlHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(), parms);
+            if (Request.QueryString["Text3"] != null || Request.QueryString["Text4"] != null)
+                sqlHelper.ExecuteNonQuery(conn, CommandType.Text, strSql.ToString(), parms);
             //提示信息
 
             Response.Write("<script>alert('评论成功!');history.go(-1);</script>");

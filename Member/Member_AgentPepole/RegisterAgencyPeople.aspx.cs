@@ -15,6 +15,7 @@ public partial class Member_Member_AgentPepole_RegisterAgencyPeople : System.Web
             if ((string)Session["GeRenLogin"] != "yes")
             {
                 Response.Write("<script>alert('对不起，请登录！');window.location='../../logion.aspx';</script>");
+                Response.End();
             }
         }
     }

@@ -11,12 +11,9 @@ public partial class Member_AgencyCompany_YX_Agentpeople : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!DenyFunction.IsCheckedLogin("admin"))
         {
-            if (!DenyFunction.IsCheckedLogin("admin"))
-            {
-                Response.Redirect("~/logion.aspx");
-            }
+            Response.Redirect("~/logion.aspx");
         }
     }
 }

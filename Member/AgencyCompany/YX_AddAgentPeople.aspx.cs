@@ -18,14 +18,11 @@ public partial class Member_AgencyCompany_YX_AddAgentPeople : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        if (!IsPostBack)
+        if (DenyFunction.IsCheckedLogin("admin") == false)
         {
-            if (DenyFunction.IsCheckedLogin("admin") == false)
-            {
-               Response.Write("<script language='javascript'>parent.location.href='../../../Login.aspx';</script>");
-                Response.Redirect("~/logion.aspx");
-             
-            }
+            Response.Write("<script language='javascript'>parent.location.href='../../../Login.aspx';</script>");
+            Response.Redirect("~/logion.aspx");
+         
         }
 
         SqlDataReader sdr = sqlHelper.ExecuteReader(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select Area_ID,Area_Name from YX_QuYu where YX_BigName=@BigName", new SqlParameter[] { new SqlParameter("@BigName", XmlOpt.ReadXml() ?? string.Empty) });

@@ -18,6 +18,10 @@ public partial class Member_AgencyCompany_YX_AgencyShopSet1 : System.Web.UI.Page
     AgencyShop information = new AgencyShop();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!DenyFunction.IsCheckedLogin("admin"))
+        {
+            Response.Redirect("~/logion.aspx");
+        }
         if (!IsPostBack)
         {
 
@@ -27,7 +31,6 @@ public partial class Member_AgencyCompany_YX_AgencyShopSet1 : System.Web.UI.Page
             {
                 DropDownList1.Items.Add(new ListItem(sdr.GetString(1).ToString(), sdr.GetInt32(0).ToString()));
             }
-            DenyFunction.IsCheckedLogin("admin");
         }
         if (!IsPostBack && !string.IsNullOrEmpty(Request.QueryString["id"]))
         {

@@ -11,6 +11,8 @@ public partial class Member_AgencyCompany_Logout : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         Session["admin"] = null;
+        Session["GeRenLogin"] = null;
+        Session["Gerenadmin"] = null;
        
         Response.Write("<script language='javascript'>parent.location.href='../../../Index.aspx';</script>");
     }

@@ -33,7 +33,6 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
     {
         if (Profile.U_Type == "个人用户")
         {
-            Response.Write("runging");
             string stopTime = null;
             
            string resultdate = null;
@@ -43,6 +42,7 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
             {
                 stopTime = Convert.ToDateTime(dr["U_stopServiceTime"].ToString()).ToString("yyyy-M-d");
             }
+            dr.Close();
             //返回:yyyy-mm-dd -> dd-mm-yyyy
             if (!(string.IsNullOrEmpty(stopTime)))
             {
@@ -68,10 +68,10 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
             string stopTime = Convert.ToString(sqlHelper.ExecuteScalar(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql2, new SqlParameter[] { new SqlParameter("@U_Name", (object)Profile.U_Name ?? string.Empty) }));
             string resultdate = null;
             DateTime dt;
-            dt = DateTime.Parse(stopTime);
-            stopTime = dt.ToString("yyyy-M-d");
             if (!string.IsNullOrEmpty(stopTime))
             {
+                dt = DateTime.Parse(stopTime);
+                stopTime = dt.ToString("yyyy-M-d");
                 String day = stopTime.Substring(0, stopTime.IndexOf('-'));//2009
                 stopTime = stopTime.Substring(stopTime.IndexOf('-'));
                 String month = stopTime.Substring(stopTime.IndexOf('-') + 1, stopTime.LastIndexOf('-') - 1);
@@ -112,6 +112,7 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
 
             usrType = dr["U_Type"].ToString();
         }
+        dr.Close();
         if (usrType.Equals("个人免费会员"))
         {
             Free.Visible = true;
@@ -139,6 +140,7 @@ public partial class Member_Member_AgentPepole_index : System.Web.UI.Page
 
             usrType = dr["AC_Type"].ToString();
         }
+        dr.Close();
         if (this.usrType.Equals("中介免费会员"))
         {
             

@@ -41,7 +41,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
 
             if (Child > 0)
             {
-                strSql = "select count(*) from YX_Article_CMSClass where YX_ParentPath like '" + ThisPath + "%'";
+                strSql = "select count(*) from YX_Article_CMSClass where (YX_ParentPath = '" + ThisPath + "' or YX_ParentPath like '" + ThisPath + ",%')";
                 DataSet ThisChildD = YXSQL.ExecuteFill1(CommandType.Text, strSql, "temp4", null);
                 ThisChildID = Convert.ToInt16(ThisChildD.Tables["temp4"].Rows[0][0]);
             }
@@ -71,7 +71,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     if (PreviousChild > 0)
                     {
                         //查询上一条的子类总数
-                        strSql = "select count(*) from YX_Article_CMSClass where YX_ParentPath like '" + PreviousPath + "%'";
+                        strSql = "select count(*) from YX_Article_CMSClass where (YX_ParentPath = '" + PreviousPath + "' or YX_ParentPath like '" + PreviousPath + ",%')";
                         DataSet PreviousChildD = sqlHelper.ExecuteDataSet(strSql, "temp3", sqlHelper.ConnectionStringLocalTransaction);
                         PreviousChildID = Convert.ToInt16(PreviousChildD.Tables["temp3"].Rows[0][0]);
                     }
@@ -94,7 +94,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                         //修改当前ID下所有子类
                         //排序
 
-                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID-1-" + PreviousChildID + " where YX_ParentPath like '" + ThisPath + "%'";
+                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID-1-" + PreviousChildID + " where (YX_ParentPath = '" + ThisPath + "' or YX_ParentPath like '" + ThisPath + ",%')";
                         strSql1.CommandText = strSql;
                         strSql1.Connection = Exsql.con;
                         strSql1.ExecuteNonQuery();
@@ -113,7 +113,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     if (PreviousChild > 0)
                     {
                         //修改当前ID上一条所有子类
-                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID+ 1+" + ThisChildID + " where YX_ParentPath like '" + PreviousPath + "%'";
+                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID+ 1+" + ThisChildID + " where (YX_ParentPath = '" + PreviousPath + "' or YX_ParentPath like '" + PreviousPath + ",%')";
                         strSql1.CommandText = strSql;
                         strSql1.Connection = Exsql.con;
                         strSql1.ExecuteNonQuery();
@@ -144,7 +144,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
 
                     if (PreviousChild > 0)
                     {
-                        strSql = "select count(*) from YX_Article_CMSClass where YX_ParentPath like '" + PreviousPath + "%'";
+                        strSql = "select count(*) from YX_Article_CMSClass where (YX_ParentPath = '" + PreviousPath + "' or YX_ParentPath like '" + PreviousPath + ",%')";
                         DataSet PreviousChildD = YXSQL.ExecuteFill1(CommandType.Text, strSql, "temp3", null);
                         PreviousChildID = Convert.ToInt16(PreviousChildD.Tables["temp3"].Rows[0][0]);
 
@@ -169,7 +169,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                         //修改当前ID所有子类
                         //排序
 
-                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID-1-" + PreviousChildID + " where YX_ParentPath like '" + ThisPath + "%'";
+                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID-1-" + PreviousChildID + " where (YX_ParentPath = '" + ThisPath + "' or YX_ParentPath like '" + ThisPath + ",%')";
                         strSql1.CommandText = strSql;
                         strSql1.Connection = Exsql.con;
                         strSql1.ExecuteNonQuery();
@@ -188,7 +188,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     if (PreviousChild > 0)
                     {
                         //修改当前ID上一条所有子类
-                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID+ 1+" + ThisChildID + " where YX_ParentPath like '" + PreviousPath + "%'";
+                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID+ 1+" + ThisChildID + " where (YX_ParentPath = '" + PreviousPath + "' or YX_ParentPath like '" + PreviousPath + ",%')";
                         strSql1.CommandText = strSql;
                         strSql1.Connection = Exsql.con;
                         strSql1.ExecuteNonQuery();
@@ -237,7 +237,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     if (NextChild > 0)
                     {
                         //查询下一条的子类总数
-                        strSql = "select count(*) from YX_Article_CMSClass where YX_ParentPath like '" + NextPath + "%'";
+                        strSql = "select count(*) from YX_Article_CMSClass where (YX_ParentPath = '" + NextPath + "' or YX_ParentPath like '" + NextPath + ",%')";
                         DataSet NextChildD = YXSQL.ExecuteFill1(CommandType.Text, strSql, "temp3", null);
                         NextChildID = Convert.ToInt16(NextChildD.Tables["temp3"].Rows[0][0]);
                     }
@@ -259,7 +259,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     {
                         //修改当前ID下所有子类
                         //排序
-                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID+1+" + NextChildID + " where YX_ParentPath like '" + ThisPath + "%'";
+                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID+1+" + NextChildID + " where (YX_ParentPath = '" + ThisPath + "' or YX_ParentPath like '" + ThisPath + ",%')";
                         strSql1.CommandText = strSql;
                         strSql1.Connection = Exsql.con;
                         strSql1.ExecuteNonQuery();
@@ -278,7 +278,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     if (NextChild > 0)
                     {
                         //修改下一条的所有子类
-                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID- 1-" + ThisChildID + " where YX_ParentPath like '" + NextPath + "%'";
+                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID- 1-" + ThisChildID + " where (YX_ParentPath = '" + NextPath + "' or YX_ParentPath like '" + NextPath + ",%')";
                         strSql1.CommandText = strSql;
                         strSql1.Connection = Exsql.con;
                         strSql1.ExecuteNonQuery();
@@ -310,7 +310,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     if (NextChild > 0)
                     {
                         //查询下一条的子类总数
-                        strSql = "select count(*) from YX_Article_CMSClass where YX_ParentPath like '" + NextPath + "%'";
+                        strSql = "select count(*) from YX_Article_CMSClass where (YX_ParentPath = '" + NextPath + "' or YX_ParentPath like '" + NextPath + ",%')";
                         DataSet NextChildD = YXSQL.ExecuteFill1(CommandType.Text, strSql, "temp3", null);
                         NextChildID = Convert.ToInt16(NextChildD.Tables["temp3"].Rows[0][0]);
 
@@ -334,7 +334,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     {
                         //修改当前ID所有子类
                         //排序
-                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID+1+" + NextChildID + " where YX_ParentPath like '" + ThisPath + "%'";
+                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID+1+" + NextChildID + " where (YX_ParentPath = '" + ThisPath + "' or YX_ParentPath like '" + ThisPath + ",%')";
                         strSql1.CommandText = strSql;
                         strSql1.Connection = Exsql.con;
                         strSql1.ExecuteNonQuery();
@@ -352,7 +352,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     if (NextChild > 0)
                     {
                         //修改下一条的所有子类
-                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID- 1-" + ThisChildID + " where YX_ParentPath like '" + NextPath + "%'";
+                        strSql = "update YX_Article_CMSClass set YX_OrderID=YX_OrderID- 1-" + ThisChildID + " where (YX_ParentPath = '" + NextPath + "' or YX_ParentPath like '" + NextPath + ",%')";
                         strSql1.CommandText = strSql;
                         strSql1.Connection = Exsql.con;
                         strSql1.ExecuteNonQuery();

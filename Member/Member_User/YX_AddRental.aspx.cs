@@ -24,6 +24,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
             {
                 ddlArea.Items.Add(new ListItem(drArea.GetString(1), drArea.GetInt32(0).ToString()));
             }
+            drArea.Close();
         }
         Panel1.Visible = false;
         ((Label)this.Master.FindControl("Label1")).Text = "发布房屋出租信息";
@@ -333,8 +334,8 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
 
                     string newFileName = filePath + Session.SessionID + sFileName;
                     string direc = Server.MapPath("../../Upload/");
-                    FUImage.SaveAs(direc + sFileName);
-                    uF.ThumbnailImage(direc + sFileName);
+                    FUImage.SaveAs(direc + "src_" + newFileName);
+                    uF.ThumbnailImage(direc + "src_" + newFileName);
                     uF.ReducedImage(0.9, direc + newFileName);
 
                     //工作目录，生成文件名，生成字符串，水印图片

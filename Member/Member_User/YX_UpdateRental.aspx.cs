@@ -272,8 +272,8 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     ImgName = System.IO.Path.GetFileName(FUImage.PostedFile.FileName);
                     AduiName = Tname + Session.SessionID + ImgName;
                     string ImgPath = Server.MapPath("../../Upload/");
-                    FUImage.SaveAs(ImgPath + ImgName);
-                    uF.ThumbnailImage(ImgPath + ImgName);//压缩上传的图片
+                    FUImage.SaveAs(ImgPath + "src_" + AduiName);
+                    uF.ThumbnailImage(ImgPath + "src_" + AduiName);//压缩上传的图片
                     uF.ReducedImage(0.9, ImgPath + AduiName);
                     DrawImg DrawWorker = new DrawImg();
                     DrawWorker.PublicWorkingDirectory = Server.MapPath("../../Upload/");

@@ -28,6 +28,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
             {
                 ddlArea.Items.Add(new ListItem(reader.GetString(1), reader.GetInt32(0).ToString()));
             }
+            reader.Close();
         }
 
         Panel1.Visible = false;
@@ -368,9 +369,9 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
                     string fileSource = System.IO.Path.GetFileName(FUImage.PostedFile.FileName);
                     string NewFileName = strTime + Session.SessionID + fileSource;
                     string path = Server.MapPath("../../Upload/");//获取上传的目的路径
-                    FUImage.SaveAs(path + fileSource);
+                    FUImage.SaveAs(path + "src_" + NewFileName);
                     //显示基本图片
-                    uF.ThumbnailImage(path + fileSource);
+                    uF.ThumbnailImage(path + "src_" + NewFileName);
                     uF.ReducedImage(0.9, path + NewFileName);
                     //加水印
                     cylaRex.Web.DrawImg di = new cylaRex.Web.DrawImg();//水印方法

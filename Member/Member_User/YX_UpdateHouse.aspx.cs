@@ -249,8 +249,8 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
                     string strFileName1 = System.IO.Path.GetFileName(this.FUImage.PostedFile.FileName.Substring(this.FUImage.PostedFile.FileName.LastIndexOf("\\") + 1));
                     string strFileName = ID + this.Session.SessionID + strFileName1;//真实的文件名
                     String path = this.Server.MapPath("../../Upload/");//得到当前文件夹根路径
-                    FUImage.SaveAs(path + strFileName1);
-                    uF.ThumbnailImage(path + strFileName1);
+                    FUImage.SaveAs(path + "src_" + strFileName);
+                    uF.ThumbnailImage(path + "src_" + strFileName);
                     uF.ReducedImage(0.9, path + strFileName);
                     //添加水印
                     cylaRex.Web.DrawImg DI = new cylaRex.Web.DrawImg();

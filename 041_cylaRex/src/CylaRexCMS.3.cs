@@ -636,12 +636,13 @@ public partial class CylaRexCMS : IHtmlTag
                     sb.Append("<tr><td align=\"center\" colspan=\"3\">" + Fprice + "</td></tr>");
                     sb.Append("</table></td>");
                 }
-                // A row break is added only once, after the brNum-th cell, because j keeps
-                // counting and never resets. With brNum 3 and 7 items the rows hold 3 and 4 cells.
+                // A row break is added after every brNum-th cell, because j is reset after each
+                // break. With brNum 3 and 7 items the rows hold 3, 3 and 1 cells.
                 if (j == brNum)
                 {
                     //换行
                     sb.Append("</tr><tr>");
+                    j = 0;
                 }
                 j++;
             }

@@ -297,11 +297,12 @@ public partial class CylaRexCMS : IHtmlTag {
                     strBLP.Append("</table></td>");
 
                 }
-                // Only one row break is ever inserted, right after the brNum-th card. Example:
-                // brNum 3 with 6 buildings gives 3 cards, a break, then the other 3 in a single
-                // row. brNum 0 or below never breaks.
+                // A row break is inserted after every brNum-th card, and i starts counting again.
+                // Example: brNum 2 with 6 buildings gives three rows of 2 cards. brNum 0 or below
+                // never breaks.
                 if (i == brNum) {
                     strBLP.Append("</tr><tr>");
+                    i = 0;
                 }
                 i = i + 1;
             }
@@ -377,9 +378,10 @@ public partial class CylaRexCMS : IHtmlTag {
                     strBLP.Append("</table></td>");
 
                 }
-                // Breaks once only, after the brNum-th card. All later cards share the second row.
+                // Breaks after every brNum-th card, so each row holds brNum cards.
                 if (i == brNum) {
                     strBLP.Append("</tr><tr>");
+                    i = 0;
                 }
                 i = i + 1;
             }

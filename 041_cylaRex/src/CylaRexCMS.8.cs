@@ -124,12 +124,12 @@ public partial class CylaRexCMS : IHtmlTag
                     sb.Append("</table></td>");
 
                 }
-                // i counts items from 1, and a new row starts only when i equals brNum, so the
-                // first brNum items fill the first row and every later item goes on the second
-                // row.
+                // i counts items from 1, and a new row starts when i equals brNum, after which i
+                // starts again, so each row holds brNum items.
                 if (i == brNum)
                 {
                     sb.Append("</tr>" + "<tr>");
+                    i = 0;
                 }
                 i = i + 1;
             }
@@ -145,7 +145,7 @@ public partial class CylaRexCMS : IHtmlTag
             myConnection.Dispose();
         }
 
-        // Closes whatever row is open, including one that was just opened after the brNum-th item.
+        // Closes whatever row is open, including one that was just opened after a brNum-th item.
         sb.Append("</tr>");
         sb.Append("</table>");
         return (sb.ToString());

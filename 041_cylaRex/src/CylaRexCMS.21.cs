@@ -270,7 +270,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
     {
         StringBuilder sb = new StringBuilder();
         int count = 1;
-        sb.Append("<table width=\"100%\" border=\"0\" style='margin-top:-6px'");
+        sb.Append("<table width=\"100%\" border=\"0\" style='margin-top:-6px'>");
 
         sb.Append("<tr><td style='font-size:12; text-align:center'>排名</td><td width=\"70\" align=\"center\">店铺名</td><td width=\"48\" align=\"center\">人气</td><td width=\"122\" align=\"center\">地址</td><td align=\"center\">所属公司</td></tr></table>");
 
@@ -411,12 +411,12 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
             while (sdr.Read())
             {
                 sb.Append("<td style='width: 295px; text-align: justify'>"
-                             + " 物业：" + sdr["PL_WuYe"] + ""
-                             + "&nbsp;&nbsp; 地段： " + sdr["PL_DiDuan"] + ""
-                             + "&nbsp;&nbsp; 配套： " + sdr["PL_PeiTao"] + ""
-                             + "&nbsp;&nbsp;&nbsp; 售价： " + sdr["PL_ZuJin"] + ""
-                             + "&nbsp;&nbsp; 交通： " + sdr["PL_JiaoTong"] + " "
-                             + "&nbsp;&nbsp; 环境： " + sdr["PL_HUANJING"] + " </td>");
+                             + " 物业：" + HttpUtility.HtmlEncode(Convert.ToString(sdr["PL_WuYe"])) + ""
+                             + "&nbsp;&nbsp; 地段： " + HttpUtility.HtmlEncode(Convert.ToString(sdr["PL_DiDuan"])) + ""
+                             + "&nbsp;&nbsp; 配套： " + HttpUtility.HtmlEncode(Convert.ToString(sdr["PL_PeiTao"])) + ""
+                             + "&nbsp;&nbsp;&nbsp; 售价： " + HttpUtility.HtmlEncode(Convert.ToString(sdr["PL_ZuJin"])) + ""
+                             + "&nbsp;&nbsp; 交通： " + HttpUtility.HtmlEncode(Convert.ToString(sdr["PL_JiaoTong"])) + " "
+                             + "&nbsp;&nbsp; 环境： " + HttpUtility.HtmlEncode(Convert.ToString(sdr["PL_HUANJING"])) + " </td>");
                 sb.Append("</tr>");
 
                 sb.Append("<tr>");

@@ -285,7 +285,7 @@ public class CylaRex_CMSArticle
         cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@YXPicUrl", System.Data.SqlDbType.VarChar, 50));
         cmd.Parameters[7].Value = _YXPicUrl;
 
-        cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@YXContent", System.Data.SqlDbType.Text, 15000));//内容较长，使用Text类型
+        cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@YXContent", System.Data.SqlDbType.Text));//内容较长，使用Text类型
         // The SQL names this parameter @YXContent, not @YXContent1 as in AddNews; the name here
         // must match the text above.
         cmd.Parameters[8].Value = _YXContent1;

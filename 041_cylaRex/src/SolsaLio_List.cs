@@ -294,7 +294,7 @@ public class SolsaLio_List
             Comm3.Parameters["@YX_OrderID"].Value = NewOrderId;
             Comm3.Parameters.Add(new SqlParameter("@YX_KeysWord", System.Data.SqlDbType.VarChar, 20));
             Comm3.Parameters["@YX_KeysWord"].Value = Keys_Words;
-            Comm3.Parameters.Add(new SqlParameter("@YX_ClassTxt", System.Data.SqlDbType.Text, 10000));
+            Comm3.Parameters.Add(new SqlParameter("@YX_ClassTxt", System.Data.SqlDbType.Text));
             Comm3.Parameters["@YX_ClassTxt"].Value = ClassTxt;
             Comm3.Parameters.Add(new SqlParameter("@YX_ChannelClass", System.Data.SqlDbType.Int));
             Comm3.Parameters["@YX_ChannelClass"].Value = ChannelID;

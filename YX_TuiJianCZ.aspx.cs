@@ -76,7 +76,7 @@ public partial class YX_TuiJianCZ : System.Web.UI.Page
                 LinkButton1.Enabled = true;
                 LinkButton2.Enabled = true;
             }
-            if (GridView1.PageIndex == GridView1.PageCount - 1)
+            if (GridView1.PageIndex >= GridView1.PageCount - 1)
             {
                 LinkButton3.Enabled = false;
                 LinkButton4.Enabled = false;
@@ -133,7 +133,7 @@ public partial class YX_TuiJianCZ : System.Web.UI.Page
                 GridView1.PageIndex = GridView1.PageIndex < GridView1.PageCount - 1 ? GridView1.PageIndex + 1 : GridView1.PageIndex;
                 break;
             case "LAST":
-                GridView1.PageIndex = GridView1.PageIndex = GridView1.PageCount - 1;
+                GridView1.PageIndex = GridView1.PageIndex = Math.Max(0, GridView1.PageCount - 1);
                 break;
             default:
                 break;

@@ -120,7 +120,7 @@ public partial class YX_SearchCZF :System.Web.UI.Page
             }
 
             // Next and last are disabled on the final page.
-            if (GridView1.PageIndex == GridView1.PageCount - 1)
+            if (GridView1.PageIndex >= GridView1.PageCount - 1)
             {
                 LinkButton3.Enabled = false;
                 LinkButton4.Enabled = false;
@@ -176,7 +176,7 @@ public partial class YX_SearchCZF :System.Web.UI.Page
                 GridView1.PageIndex = (GridView1.PageIndex < GridView1.PageCount - 1) ? GridView1.PageIndex = GridView1.PageIndex + 1 : GridView1.PageIndex = GridView1.PageIndex;
                 break;
             case "LAST":
-                GridView1.PageIndex = GridView1.PageIndex = GridView1.PageCount - 1;
+                GridView1.PageIndex = GridView1.PageIndex = Math.Max(0, GridView1.PageCount - 1);
                 break;
         }
         bindGV();

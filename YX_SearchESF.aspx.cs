@@ -128,7 +128,7 @@ public partial class YX_SearchESF : System.Web.UI.Page
             }
 
 
-            if (GridView1.PageIndex == (GridView1.PageCount - 1))
+            if (GridView1.PageIndex >= (GridView1.PageCount - 1))
             {
                 LinkButton3.Enabled = false;
                 LinkButton4.Enabled = false;
@@ -186,7 +186,7 @@ public partial class YX_SearchESF : System.Web.UI.Page
                 GridView1.PageIndex = GridView1.PageIndex = GridView1.PageIndex < (GridView1.PageCount - 1) ? GridView1.PageIndex + 1 : GridView1.PageIndex;
                 break;
             case "LAST":
-                GridView1.PageIndex = GridView1.PageIndex = GridView1.PageCount - 1;
+                GridView1.PageIndex = GridView1.PageIndex = Math.Max(0, GridView1.PageCount - 1);
                 break;
         }
         bindGV();

@@ -88,7 +88,7 @@ public partial class YX_DuanQiQZ : System.Web.UI.Page
                 LinkButton2.Enabled = true;
             }
 
-            if (GridView1.PageIndex == (GridView1.PageCount) - 1)
+            if (GridView1.PageIndex >= (GridView1.PageCount) - 1)
             {
                 LinkButton3.Enabled = false;
                 LinkButton4.Enabled = false;
@@ -165,7 +165,7 @@ public partial class YX_DuanQiQZ : System.Web.UI.Page
             case "NEXT":
                 GridView1.PageIndex = (GridView1.PageIndex >= GridView1.PageCount - 1) ? GridView1.PageIndex = GridView1.PageIndex : GridView1.PageIndex = GridView1.PageIndex + 1;
                 break;
-            case "LAST": GridView1.PageIndex = GridView1.PageIndex = GridView1.PageCount - 1; break;
+            case "LAST": GridView1.PageIndex = GridView1.PageIndex = Math.Max(0, GridView1.PageCount - 1); break;
         }
         bindGV();
     }

@@ -83,7 +83,7 @@ public partial class UC_UC_ZhongJieCS :System.Web.UI.UserControl
             }//否则，启用这两个按钮
             // On a single page, both this check and the index 0 check match, so all four buttons
             // are off.
-            if (GridView1.PageIndex == (GridView1.PageCount - 1))
+            if (GridView1.PageIndex >= (GridView1.PageCount - 1))
             {
                 LinkButton3.Enabled = false;
                 LinkButton4.Enabled = false;
@@ -161,7 +161,7 @@ public partial class UC_UC_ZhongJieCS :System.Web.UI.UserControl
                 break;
 
             case "LAST":              //单击为最后页时
-                GridView1.PageIndex = GridView1.PageIndex = (GridView1.PageCount - 1);
+                GridView1.PageIndex = GridView1.PageIndex = Math.Max(0, GridView1.PageCount - 1);
                 break;
         }
         // The new page shows only after this rebind.

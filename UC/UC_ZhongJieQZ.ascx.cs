@@ -93,7 +93,7 @@ public partial class UC_UC_ZhongJieQZ :System.Web.UI.UserControl
             }//否则，启用这两个按钮
             // With a single page, index 0 is both the first and the last page, so all four buttons
             // end up disabled.
-            if (GridView1.PageIndex == (GridView1.PageCount - 1))
+            if (GridView1.PageIndex >= (GridView1.PageCount - 1))
             {
                 LinkButton3.Enabled = false;
                 LinkButton4.Enabled = false;
@@ -186,7 +186,7 @@ public partial class UC_UC_ZhongJieQZ :System.Web.UI.UserControl
                 break;
 
             case "LAST":              //单击为最后页时
-                GridView1.PageIndex = GridView1.PageIndex = (GridView1.PageCount - 1);
+                GridView1.PageIndex = GridView1.PageIndex = Math.Max(0, GridView1.PageCount - 1);
                 break;
         }
         // Setting PageIndex does not change the rows shown until the grid is bound again.

@@ -95,7 +95,7 @@ public partial class UC_UC_JingPinXQCS : System.Web.UI.UserControl
             }//否则，启用这两个按钮
             // When there is only one page, the index 0 check and this check both match, and all
             // four buttons are disabled.
-            if (GridView1.PageIndex == (GridView1.PageCount - 1))
+            if (GridView1.PageIndex >= (GridView1.PageCount - 1))
             {
                 LinkButton3.Enabled = false;
                 LinkButton4.Enabled = false;
@@ -177,7 +177,7 @@ public partial class UC_UC_JingPinXQCS : System.Web.UI.UserControl
                 break;
 
             case "LAST":              //单击为最后页时
-                GridView1.PageIndex = GridView1.PageIndex = (GridView1.PageCount - 1);
+                GridView1.PageIndex = GridView1.PageIndex = Math.Max(0, GridView1.PageCount - 1);
                 break;
         }
         // The new PageIndex shows up only after this rebind.

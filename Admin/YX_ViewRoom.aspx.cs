@@ -14,16 +14,14 @@ public partial class Admin_YX_ViewRoom : System.Web.UI.Page
     private GetFileInfo __Direcory = new GetFileInfo();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
 
-            if (!IsPostBack)
-            {
-                if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-                {
-                    Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
-                }
-            }
             string pagePath = System.Web.HttpContext.Current.Request.ServerVariables["APPL_PHYSICAL_PATH"];
             DirectoryInfo _infos = new DirectoryInfo("" + pagePath); 
             gridView1.DataSource = __Direcory.GetDirectoryList(_infos);

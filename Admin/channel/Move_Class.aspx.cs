@@ -29,12 +29,10 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 	protected void Page_Load(object sender, EventArgs e)
     {
 		HiddenField1.Value = this.YX_ID.ToString();
-		if (!IsPostBack)        //第1次访问页面
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
     }
 	
@@ -100,7 +98,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 			}
 			dr.Close();
 			//不能把上级栏目移到它所属的下级栏目
-			string sql = "select YX_ID From YX_Article_CMSClass where YX_ParentPath like '" + CP1ParentPath + "," + ID1 + "%' and YX_ID=" + ID2 + "";
+			string sql = "select YX_ID From YX_Article_CMSClass where (YX_ParentPath = '" + CP1ParentPath + "," + ID1 + "' or YX_ParentPath like '" + CP1ParentPath + "," + ID1 + ",%') and YX_ID=" + ID2 + "";
 			dr = Exsql.Re_dr(sql);
 			if (dr.Read())
 			{
@@ -137,7 +135,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 					Response.End();
 				}
 				int SCount = 0;
-				sql = "select count(*) From YX_Article_CMSClass where YX_ParentPath like ('" + CP1ParentPath + "," + ID1 + "%')";
+				sql = "select count(*) From YX_Article_CMSClass where (YX_ParentPath = '" + CP1ParentPath + "," + ID1 + "' or YX_ParentPath like ('" + CP1ParentPath + "," + ID1 + ",%'))";
 				cmd.CommandText = sql;
 				Exsql.Open(); cmd.Connection = Exsql.con;
 				SCount = Convert.ToInt16(cmd.ExecuteScalar());
@@ -168,7 +166,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 				//下级栏目属性
 				if (CP1Child > 0)
 				{
-					SqlDataReader dr2 = Exsql.Re_dr("select * From YX_Article_CMSClass where YX_ParentPath like '" + CP1ParentPath + "," + ID1 + "%' order by YX_OrderID,YX_RootID");
+					SqlDataReader dr2 = Exsql.Re_dr("select * From YX_Article_CMSClass where (YX_ParentPath = '" + CP1ParentPath + "," + ID1 + "' or YX_ParentPath like '" + CP1ParentPath + "," + ID1 + ",%') order by YX_OrderID,YX_RootID");
 					int Num = 1; ;
 					while (dr2.Read())
 					{
@@ -189,7 +187,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 			{
 				//查询移动栏目的下级栏目个数
 				int SCount = 0;
-				sql = "select count(*) From YX_Article_CMSClass where YX_ParentPath like '" + CP1ParentPath + "," + ID1 + "%'";
+				sql = "select count(*) From YX_Article_CMSClass where (YX_ParentPath = '" + CP1ParentPath + "," + ID1 + "' or YX_ParentPath like '" + CP1ParentPath + "," + ID1 + ",%')";
 				cmd.CommandText = sql;
 				Exsql.Open(); cmd.Connection = Exsql.con;
 				SCount = Convert.ToInt16(cmd.ExecuteScalar());
@@ -212,7 +210,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 					dr3.Close();
 					//查找同根栏目中最大的OrderID
 					int lniOrderID1 = 0;
-					sql = "select Max(YX_OrderID) From YX_Article_CMSClass where YX_ParentPath like '" + CP2ParentPath + "," + ID2 + "%'";
+					sql = "select Max(YX_OrderID) From YX_Article_CMSClass where (YX_ParentPath = '" + CP2ParentPath + "," + ID2 + "' or YX_ParentPath like '" + CP2ParentPath + "," + ID2 + ",%')";
 					cmd.CommandText = sql;
 					Exsql.Open(); cmd.Connection = Exsql.con;
 					lniOrderID1 = Convert.ToInt16(cmd.ExecuteScalar());
@@ -251,7 +249,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 				sql = "update YX_Article_CMSClass set YX_DePath=" + (CP2DePath + 1) + ",YX_OrderID=" + (lniOrderID + 1) + ",YX_RootID=" + CP2RootID + ",YX_ParentID=" + ID2 + ",YX_ParentPath='" + CP2ParentPath + "," + ID2 + "',YX_PrevID=" + RootID2 + ",YX_NextID=0 where YX_ID=" + ID1 + "";
 				sqlHelper.EexecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, null);
 				//下级栏目属性
-				SqlDataReader dr4 = Exsql.Re_dr("select * From YX_Article_CMSClass where YX_ParentPath like '" + CP1ParentPath + "," + ID1 + "%' order by YX_OrderID,YX_RootID");
+				SqlDataReader dr4 = Exsql.Re_dr("select * From YX_Article_CMSClass where (YX_ParentPath = '" + CP1ParentPath + "," + ID1 + "' or YX_ParentPath like '" + CP1ParentPath + "," + ID1 + ",%') order by YX_OrderID,YX_RootID");
 				int Num = 1;
 				string cp1 = CP1ParentPath;
 				while (dr4.Read())
@@ -302,7 +300,7 @@ public class Admin_channel_Move_Class : System.Web.UI.Page
 					dr5.Close();
 					//查找同根栏目中最大的OrderID
 					int lniOrderID1 = 0;
-					sql = "select Max(YX_OrderID) From YX_Article_CMSClass where YX_ParentPath like '" + CP2ParentPath + "," + ID2 + "%'";
+					sql = "select Max(YX_OrderID) From YX_Article_CMSClass where (YX_ParentPath = '" + CP2ParentPath + "," + ID2 + "' or YX_ParentPath like '" + CP2ParentPath + "," + ID2 + ",%')";
 					cmd.CommandText = sql;
 					Exsql.Open(); cmd.Connection = Exsql.con;
 					lniOrderID1 = Convert.ToInt16(cmd.ExecuteScalar());

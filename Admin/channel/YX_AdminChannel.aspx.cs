@@ -8,12 +8,13 @@ public partial class Admin_channel_YX_AdminChannel : System.Web.UI.Page
     protected Admin_YX_CheckLogin chk1;
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
-            if (!IsPostBack && !DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            }
             bind();
         }
 

@@ -15,17 +15,13 @@ public partial class Admin_channel_YX_EditClaas : System.Web.UI.Page
 
     public void Page_Load(object sender, EventArgs e)
     {
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
-            if (!IsPostBack)
-            {
-
-                if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-                {
-                    Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                    Response.End();
-                }
-            }
             // ToString throws if YX_MID is missing. A non-numeric value shows a message but
             // execution goes on to Convert.ToInt16.
             string YX_MID = Request.QueryString["YX_MID"].ToString();

@@ -7,9 +7,10 @@ public partial class Admin_Channel_YX_AddChannel : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack && !DenyFunction.IsCheckedLogin("YX_Admin"))
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
             Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
     }
     /// <summary>

@@ -11,13 +11,10 @@ public partial class Admin_YX_DelMaster : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
         {
-            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
-                Response.End();
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
+            Response.End();
         }
         try
         {

@@ -20,13 +20,10 @@ public partial class Admin_YX_SitModel_YX_channel_SitModel : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack)
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                Response.End();
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
 
         string YX_ID = Request["YX_ID"];
@@ -172,7 +169,7 @@ public partial class Admin_YX_SitModel_YX_channel_SitModel : System.Web.UI.Page
             mycom.Parameters["@YX_CMSType"].Value=YX_Type;
             mycom.Parameters.Add(new SqlParameter("@YX_CMSSM",SqlDbType.VarChar,50));
             mycom.Parameters["@YX_CMSSM"].Value=YX_Tiem;
-            mycom.Parameters.Add(new SqlParameter("@YX_CMSContent",SqlDbType.Text,50000));
+            mycom.Parameters.Add(new SqlParameter("@YX_CMSContent",SqlDbType.Text));
             mycom.Parameters["@YX_CMSContent"].Value=YX_Content;
             mycom.Parameters.Add(new SqlParameter("@YX_TemplateType",SqlDbType.SmallInt));
             mycom.Parameters["@YX_TemplateType"].Value=Cms.TemplateID();
@@ -203,7 +200,7 @@ public partial class Admin_YX_SitModel_YX_channel_SitModel : System.Web.UI.Page
             mycom1.Parameters["@YX_CMSType"].Value = DropDownList3.SelectedValue;
             mycom1.Parameters.Add(new SqlParameter("@YX_CMSSM", SqlDbType.VarChar, 50));
             mycom1.Parameters["@YX_CMSSM"].Value = TextBox5.Text;
-            mycom1.Parameters.Add(new SqlParameter("@YX_CMSContent", SqlDbType.Text, 50000));
+            mycom1.Parameters.Add(new SqlParameter("@YX_CMSContent", SqlDbType.Text));
             mycom1.Parameters["@YX_CMSContent"].Value = TextBox4.Text;
             mycom1.Parameters.Add(new SqlParameter("@ChannelID", SqlDbType.SmallInt));
             mycom1.Parameters["@ChannelID"].Value = HiddenField2.Value;

@@ -16,9 +16,10 @@ public partial class Admin_Admin_Intermediary_HandleRegister : System.Web.UI.Pag
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack && !DenyFunction.IsCheckedLogin("YX_Admin"))
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
             Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
         string registerReal = "";
         SqlParameter[] parms = new SqlParameter[]{

@@ -10,9 +10,10 @@ public partial class Admin_Admin_Intermediary_SetRegisterForm : System.Web.UI.Pa
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!IsPostBack && !DenyFunction.IsCheckedLogin("YX_Admin"))
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
             Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
         }
         System.Text.StringBuilder strHtml = new System.Text.StringBuilder();
         if (Request.QueryString["isReg"].Substring(0, 1) != "X")

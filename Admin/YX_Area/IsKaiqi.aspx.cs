@@ -15,13 +15,10 @@ public partial class Admin_YX_Area_IsKaiqi : System.Web.UI.Page
         int Area_ID = Convert.ToInt32(Request.QueryString["YX_ID"]);
         int Key = Convert.ToInt32(Request.QueryString["YX_Key"]);
         
-        if (!IsPostBack)
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                return;
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            return;
         }
         string ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
         System.Data.SqlClient.SqlConnection thisConnection = new System.Data.SqlClient.SqlConnection(ConnectionString);

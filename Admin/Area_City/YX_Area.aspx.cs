@@ -10,14 +10,13 @@ public partial class Admin_Area_City_YX_Area : System.Web.UI.Page
     
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!DenyFunction.IsCheckedLogin("YX_Admin"))
+        {
+
+            Response.Redirect("../index.aspx");
+        }
         if (!Page.IsPostBack)
         {
-            if (!DenyFunction.IsCheckedLogin("YX_Admin"))
-            {
-
-                Response.Redirect("../index.aspx");
-            }
-
             BindArea();
 
         }

@@ -12,13 +12,10 @@ public partial class Admin_zhong_jie_gong_si_ischeck : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (IsPostBack == false)
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
         {
-            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
-                Response.End();
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+            Response.End();
         }
         if (!IsPostBack)
         {

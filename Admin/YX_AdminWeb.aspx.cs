@@ -14,6 +14,11 @@ public partial class Admin_YX_AdminWeb : System.Web.UI.Page
     public string KeyWord = "";
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
+            Response.End();
+        }
         string strcon = ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
         SqlConnection con = new SqlConnection(strcon);
         con.Open();
@@ -30,13 +35,5 @@ public partial class Admin_YX_AdminWeb : System.Web.UI.Page
         }
         dr.Close();
         con.Close();
-        if (!IsPostBack)
-        {
-            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../Admin/index.aspx';</script>");
-                Response.End();
-            }
-        }
     }
 }

@@ -33,17 +33,13 @@ public partial class Admin_Personal_member_controls_Determination_verification :
     }
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
-              if (!IsPostBack)
-              {
-                  if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-                  {
-                      Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                      return;
-                  }
-              }
-
             bind();
         }
         

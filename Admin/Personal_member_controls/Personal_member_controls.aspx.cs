@@ -13,17 +13,13 @@ public partial class Admin_Personal_member_controls_Personal_member_controls : S
 
         YXSQL se = new YXSQL();
 
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
-            if (!IsPostBack)
-            {
-                if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-                {
-                    Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-                    return;
-                }
-            }
-
             System.Data.SqlClient.SqlDataReader drMyInfo = se.Re_dr("select * from YX_GeRenYH");
             YX_Dlist.DataSource = drMyInfo;
             this.DataBind();

@@ -45,6 +45,7 @@ public partial class Admin_Admin_House_LouPanIsShenHe : System.Web.UI.Page
         SqlCommand SqlCommand1 = new SqlCommand(SqlCommand, conn);
         SqlCommand1.Parameters.AddWithValue("@id", id);
         SqlCommand1.ExecuteNonQuery();
+        conn.Close();
         Response.Redirect("ManagerHouseComments.aspx");
        
     }

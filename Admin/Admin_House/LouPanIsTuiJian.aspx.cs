@@ -39,6 +39,7 @@ public partial class Admin_Admin_House_LouPanIsTuiJian : System.Web.UI.Page
         SqlCommand cmd = new SqlCommand(sql, con);
         cmd.Parameters.AddWithValue("@id", bID);
         cmd.ExecuteNonQuery();
+        con.Close();
         Response.Redirect("ManagerHouseComments.aspx");
     }
 }

@@ -20,6 +20,7 @@ public partial class admin_announcementEdit : System.Web.UI.Page
             {
                 Response.End();
             }
+            Response.End();
             return;
         }
     }

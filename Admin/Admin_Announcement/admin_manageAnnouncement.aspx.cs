@@ -20,6 +20,7 @@ public partial class admin_manageAnnouncement : System.Web.UI.Page
             {
                 Response.End();
             }
+            Response.End();
             return;
         }
     }

@@ -24,6 +24,7 @@ public partial class admin_deleteAnnouncement : System.Web.UI.Page
         SqlCommand com = new SqlCommand("delete  announcement where announcement_id =@announcement_id", conn);
         com.Parameters.AddWithValue("@announcement_id", announcementID);
         com.ExecuteNonQuery();
+        conn.Close();
         Response.Redirect("../Admin_Announcement/admin_manageAnnouncement.aspx");
 
     }

@@ -55,6 +55,7 @@ public class AdminContentTests
         Assert.Contains(title, one.Html);
         Assert.Contains(content, one.Html);
         Assert.Equal(1, Count($"select announcement_hit from announcement where announcement_id = {id}"));
+        Assert.DoesNotContain(content, (await site.Browser().Get(A + "announcement.aspx?announcement_id=" + id)).Html);
 
         p = await b.Get(A + "admin_announcementEdit.aspx?announcement_id=" + id);
         Assert.Contains(title, p.Html);
@@ -83,6 +84,10 @@ public class AdminContentTests
         Assert.Contains(title, p.Html);
         Assert.True(File.Exists(Path.Combine(site.Root, "Admin", "Admin_FriendLink", "friendLink", $"f{t}.example.gif")));
         int id = Count($"select friend_id from friendlinks where friend_title = '{title}'");
+        // A link address with a path names the logo after the host and path.
+        fields["TextBox1"] = title + "页"; fields["TextBox2"] = $"http://f{t}.example/links";
+        Assert.Contains("友情链接添加成功", (await b.PostBack(p, fields, "Button1", files: new() { ["FileUpload1"] = ("logo.gif", TestData.Gif()) })).Html);
+        Assert.True(File.Exists(Path.Combine(site.Root, "Admin", "Admin_FriendLink", "friendLink", $"f{t}.example_links.gif")));
         Assert.Contains(title, (await site.Browser().Get("")).Html);
         // The control friendLink.ascx has no host page left; a probe page in the fixture's copy hosts it.
         const string probe = "AdminContent_FriendLink.aspx";

@@ -202,15 +202,15 @@ public class AdminSettingsTests
         p = await b.Get("Admin/YX_SitModel/YX_Admin_SitCMS.aspx?YX_FS=Admin");
         Assert.Contains(tag, p.Html);
 
-        // The 合作代理 page's template, edited on the template page to hold the tag on a line of its own.
+        // The 合作代理 page's template, edited on the template page to hold the tag twice on a line of its own.
         var list = await b.Get("Admin/YX_SitModel/YX_channel_SitModel.aspx?ChannelID=0");
         string template = "Admin/YX_SitModel/YX_channel_SitModel.aspx?YX_FS=Edit&ChannelID=0&YX_ID=" + Regex.Match(list.Html, "HeZuoDaiLi.*?YX_FS=Edit&YX_ID=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
         var edit = await b.Get(template);
         string original = Browser.FormFields(edit.Html)["TextBox4"].TrimStart();
         try
         {
-            Assert.Contains("操作成功", (await b.PostBack(edit, new() { ["TextBox4"] = original.Replace("</body>", tag + "\n</body>") }, "Button3")).Html);
-            Assert.Contains("<b>标签甲</b>", (await site.Browser().Get("HeZuoDaiLi.aspx")).Html);
+            Assert.Contains("操作成功", (await b.PostBack(edit, new() { ["TextBox4"] = original.Replace("</body>", tag + tag + "\n</body>") }, "Button3")).Html);
+            Assert.Contains("<b>标签甲</b><b>标签甲</b>", (await site.Browser().Get("HeZuoDaiLi.aspx")).Html);
 
             int row = Regex.Matches(p.Html, "Edit\\$").Count - 1;
             p = await b.PostBack(p, eventTarget: "GridView1", eventArgument: "Edit$" + row);

@@ -58,6 +58,7 @@ public class MemberTests
         Assert.EndsWith("/Index.aspx", home.Url.AbsolutePath);
         Assert.DoesNotContain("登陆成功", home.Html);
         Assert.Contains("对不起，请登录", (await b.Get("Member/Member_AgentPepole/Default.aspx")).Html);
+        Assert.DoesNotContain(name, (await b.Get("Member/Member_AgentPepole/GeRenUpPwd.aspx")).Html);
     }
 
     [Fact]

@@ -35,7 +35,7 @@ INSERT INTO YX_SysInfo (sys_name, sys_url, sys_keywords, sys_des, sys_email, sys
 VALUES (N'房产网', N'http://127.0.0.1:8080/', N'房产,二手房,出租', N'房产信息网', N'admin@localhost', N'', N'', N'', N'', N'', N'版权所有', 0, 1, N'网站维护中，请稍后访问。', 1, 1, 1, 10, N'')
 GO
 
--- issue 5: Admin area: sign-in with captcha, frames, administrators, server information
+-- Admin area: sign-in with captcha, frames, administrators, server information
 -- admin_roles: 0 = normal (the sign-in page admits only these), 1 = frozen (YX_Setstat).
 -- admin_Diction: the administrator's rights, separated by | (CleanString.ret_Power).
 CREATE TABLE YX_Admins (
@@ -105,7 +105,7 @@ CREATE TABLE PerGradeManage (
 )
 GO
 
--- issue 15: Members: publish and manage sale listings and wanted-to-buy posts, with photos
+-- Members: publish and manage sale listings and wanted-to-buy posts, with photos
 -- Flats for sale. Members and agents publish through YX_InsertChuShou; House_IsCheck = 1 once an
 -- administrator approves; visitors see approved rows with House_ReleaseDay > 0.
 CREATE TABLE YX_ChuShou (
@@ -402,7 +402,7 @@ BEGIN
 END
 GO
 
--- issue 6: Admin area: site settings, cities and districts, grades, ads, uploads, image files, backup
+-- Admin area: site settings, cities and districts, grades, ads, uploads, image files, backup
 -- Site settings: Admin/SystemInfo/YX_SystemInfo.aspx reads the columns by position (1 to 17, 19).
 CREATE PROCEDURE YX_SelectSysInfo
 AS
@@ -497,7 +497,7 @@ CREATE TABLE YX_ShuJuKuBF (
 )
 GO
 
--- issue 14: Members: registration, sign-in and the member centre
+-- Members: registration, sign-in and the member centre
 -- Columns 20-25 of YX_SelectSysInfo: the kinds of listing that individuals, agencies and developers
 -- may publish, and the registration notices that region.aspx shows for its Option Personal, Agency
 -- and Floor (columns 23, 24, 25).
@@ -556,7 +556,7 @@ CREATE TABLE YX_Profile (
 )
 GO
 
--- issue 11: Visitor: home page and the template-rendered pages
+-- Visitor: home page and the template-rendered pages
 -- The template set in use (CylaRexCMS.TemplateID reads the row flagged 1); the pages' templates
 -- and module snippets below carry its id in YX_TemplateType.
 SET IDENTITY_INSERT YX_Template ON
@@ -1451,7 +1451,7 @@ INSERT INTO YX_CMSModel (ChannelID, YX_CMSModelName, YX_CMSType, YX_CMSSM, YX_CM
 </html>', 1)
 GO
 
--- issue 18: Developers' back office: project sheet, pictures, diary, sign-ups, password
+-- Developers' back office: project sheet, pictures, diary, sign-ups, password
 -- The developer's project diary (Member/SellFlats/WeekDiary.aspx, CalendarView, UpdateCalendar);
 -- the dates and times are kept as the text typed, and found by string equality (shouDiary).
 CREATE TABLE YX_Building_Diary (
@@ -1490,7 +1490,7 @@ INSERT INTO YX_Building (BU_Name, BU_Username, BU_Pwd, BU_Type, BU_Regdate)
 VALUES (N'示例楼盘', N'loupan', N'4E70602D84CC0846E5A7F27D8F64E048', N'楼盘免费会员', N'2024-01-01')
 GO
 
--- issue 16: Members: rentals, wanted-to-rent posts, address book and schedule
+-- Members: rentals, wanted-to-rent posts, address book and schedule
 -- Members publish and edit rentals (YX_ChuZu) and wanted-to-rent posts (YX_QiuZu) through the data
 -- layer (cylaRex.SQLServerDAL.GeRenFaBu), which calls these procedures with the parameters below.
 -- The rental pages pass no facilities (HR_JiChuSS) or landlord-paid fees (HR_BossPay) when no box is
@@ -1743,7 +1743,7 @@ CREATE TABLE YX_XiaoQu (
 )
 GO
 
--- issue 12: Visitor: sale and wanted-to-buy lists, details, search, bookings
+-- Visitor: sale and wanted-to-buy lists, details, search, bookings
 -- Visitors' viewing bookings of a listing (the detail pages of sales, rentals, wanted-to-buy and
 -- wanted-to-rent posts insert them; YY_Type 房屋出售, 房屋出租, 房屋求购, 房屋求租).
 CREATE TABLE yx_yuyue (
@@ -1793,7 +1793,7 @@ INNER JOIN YX_QuYu AS B ON A.Area_ID = B.Area_ID
 WHERE A.House_IsCheck = 1 AND A.House_ReleaseDay > 0
 GO
 
--- issue 13: Visitor: rental and wanted-to-rent lists, details, search, bookings
+-- Visitor: rental and wanted-to-rent lists, details, search, bookings
 -- Recommended rentals (YX_TuiJianCZ.aspx): approved, recommended and still published, with their district.
 CREATE VIEW YX_TuiJianCZ AS
 SELECT A.*, B.Area_Name
@@ -1817,7 +1817,7 @@ INNER JOIN YX_QuYu AS B ON A.Area_ID = B.Area_ID
 WHERE A.TE_Check = 1 AND A.TE_Validity > 0 AND A.TE_Type = N'中介求租'
 GO
 
--- issue 9: Admin area: channels, article categories, articles, templates and static pages
+-- Admin area: channels, article categories, articles, templates and static pages
 -- YX_AddChannel adds a channel of the template in use (an int is passed for @YX_Template).
 CREATE PROCEDURE YX_CMSAddChannel
     @YX_ChannelName varchar(50),
@@ -1907,7 +1907,7 @@ CREATE TABLE YX_Product (
     YX_Class int
 )
 GO
--- issue 10: Admin area: announcements, friend links, Inves list, tag pages, news comments
+-- Admin area: announcements, friend links, Inves list, tag pages, news comments
 CREATE TABLE announcement (
     announcement_id int IDENTITY(1,1) PRIMARY KEY,
     announcement_title nvarchar(100),
@@ -1929,7 +1929,7 @@ CREATE TABLE NewsPingLun (
     GuanLian int
 )
 GO
--- issue 17: Agencies: registration, account, shops, agents, and the public shop pages
+-- Agencies: registration, account, shops, agents, and the public shop pages
 -- Agency companies (Member/AgencyCompany/Register_agencycompany.aspx registers them through the
 -- AgencyCompany layer; logion.aspx signs them in by AC_UserName). AC_ShopName holds the company
 -- name, AC_Password the MD5 hex of the password, AC_Type the name of its grade (PerGradeManage).
@@ -2066,7 +2066,7 @@ BEGIN
 END
 GO
 
--- issue 7: Admin area: individual members, agency companies, developers, payments
+-- Admin area: individual members, agency companies, developers, payments
 -- The developer grades that Admin/LpuserList.aspx lists (?Flag=Indiv 楼盘收费会员, ?Flag=Free
 -- 楼盘免费会员); gradeType 3 = developer; both are approved by an administrator. The paid grade comes
 -- first: the admin menu (YX_AdminLeft) links the first developer grade with Flag=Indiv.

@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The admin area's channels, article categories and articles (issue 9), each used as a signed-in
+// The admin area's channels, article categories and articles, each used as a signed-in
 // administrator from the pages the admin menu links to.
 [Collection("site")]
 public class AdminArticleTests

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // The admin area's announcements, friend links (logo links and the footer's YX_Link list), the Inves
-// list and news comments (issue 10).
+// list and news comments.
 [Collection("site")]
 public class AdminContentTests
 {

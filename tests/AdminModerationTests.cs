@@ -2,7 +2,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The admin area's moderation of listings, comments and building projects (issue 8): sales, rentals,
+// The admin area's moderation of listings, comments and building projects: sales, rentals,
 // wanted-to-buy and wanted-to-rent posts approved, recommended, given days and deleted, one or several
 // ticked at once; sale and rental comments; developments approved, recommended and deleted.
 [Collection("site")]

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 // The admin area's site settings, cities and districts, member grades, ads, image uploads, image
-// files and the database backup (issue 6), each used as a signed-in administrator.
+// files and the database backup, each used as a signed-in administrator.
 [Collection("site")]
 public class AdminSettingsTests
 {

@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The article pages a visitor opens from a channel's page (issue 25): YX_DetailNew.aspx through the
+// The article pages a visitor opens from a channel's page: YX_DetailNew.aspx through the
 // channel's "ArticleContent" template, its comment form, and a new channel's folder.
 [Collection("site")]
 public class ArticleTests

@@ -2,7 +2,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The visitor's home page and the pages rendered from the templates (issue 11).
+// The visitor's home page and the pages rendered from the templates.
 [Collection("site")]
 public class HomeTests
 {

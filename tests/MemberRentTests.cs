@@ -1,7 +1,7 @@
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Members: rentals, wanted-to-rent posts, the address book and the schedule (issue 16), each from
+// Members: rentals, wanted-to-rent posts, the address book and the schedule, each from
 // the member centre's pages under Member/Member_User/, signed in as an individual member.
 [Collection("site")]
 public class MemberRentTests

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Visitor: rental and wanted-to-rent lists, details, search, bookings and ratings (issue 13), on
+// Visitor: rental and wanted-to-rent lists, details, search, bookings and ratings, on
 // approved listings that the tests put straight into the tables (as members publish and admins approve).
 [Collection("site")]
 public class VisitorRentTests

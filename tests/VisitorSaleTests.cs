@@ -2,7 +2,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The visitor's sale and wanted-to-buy pages (issue 12): the lists (YX_TuiJianCS, YX_SuoYouCS,
+// The visitor's sale and wanted-to-buy pages: the lists (YX_TuiJianCS, YX_SuoYouCS,
 // YX_GeRenCS, YX_ZhongJieCS, YX_SuoYouQG, YX_GeRenQG, YX_ZhongJieQG), the details (DetailChuShou,
 // DetailQiuGou) with their bookings and ratings, and the search YX_SearchESF.
 [Collection("site")]

@@ -17,12 +17,7 @@ public partial class admin_publishAnnouncement : System.Web.UI.Page
         if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
             Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            if (IsPostBack)
-            {
-                Response.End();
-            }
             Response.End();
-            return;
         }
     }
 }

@@ -15,12 +15,7 @@ public partial class Admin_Admin_Announcement_announcement : System.Web.UI.Page
         if (!DenyFunction.IsCheckedLogin("YX_Admin"))
         {
             Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
-            if (IsPostBack)
-            {
-                Response.End();
-            }
             Response.End();
-            return;
         }
     }
 }

@@ -12,13 +12,10 @@ public partial class Admin_ManageImage2 : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        if (!IsPostBack)
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
         {
-            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
-            {
-                Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
-                Response.End();
-            }
+            Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+            Response.End();
         }
 
         if (Request.Params["delname"] != null)

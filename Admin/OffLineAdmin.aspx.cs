@@ -12,6 +12,11 @@ public partial class Admin_OffLineAdmin : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../admin/index.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
             string ConnString = ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;//连接字符串

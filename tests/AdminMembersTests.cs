@@ -190,6 +190,8 @@ public class AdminMembersTests
         Assert.Contains(old, page.Html);
         try
         {
+            await site.Browser().PostBack(page, new() { ["TxtContent"] = "访客的文字" }, "Button1");
+            Assert.Equal(old, Db.Scalar(site, "select NeiRong from Pay_GuanLi where Pay_ID = 1"));
             Assert.Contains("修改成功", (await b.PostBack(page, new() { ["TxtContent"] = "请汇款至工商银行，账号 123456。" }, "Button1")).Html);
             Assert.Contains("请汇款至工商银行，账号 123456。", (await b.Get("Admin/OffLineAdmin.aspx")).Html);
         }

@@ -161,6 +161,8 @@ public class AdminModerationTests
         Assert.Contains("取消审核成功", list.Html);
         Assert.Contains(">" + a + "<", (await b.Get("Admin/Rents_a_room_has_not_verified.aspx")).Html);
         int id = Count($"select TE_ID from YX_QiuZu where TE_BianHao = '{a}'");
+        await site.Browser().Get($"Member/Member_User/editshenhe.aspx?id={id}");
+        Assert.Equal(0, Count($"select count(*) from YX_QiuZu where TE_Check = 1 and TE_ID = {id}"));
         await b.Get($"Member/Member_User/editshenhe.aspx?id={id}");
         Assert.Equal(1, Count($"select count(*) from YX_QiuZu where TE_Check = 1 and TE_ID = {id}"));
 
@@ -209,6 +211,7 @@ public class AdminModerationTests
         int id = Count($"select BU_ID from YX_Building where BU_Name = '{n}'");
         const string Flats = "Admin/Admin_SellFlats/";
         Assert.Contains(">" + n + "<", (await b.Get(Flats + "YX_LouPanChecked.aspx")).Html);
+        Assert.DoesNotContain(n, (await site.Browser().Get(Flats + "YX_SellFlatsAdmin.aspx")).Html);
         var p = await b.Get(Flats + "YX_SellFlatsAdmin.aspx");
         Assert.Matches(n + @"</td>\s*<td[^>]*>开发商</td>\s*<td[^>]*>未审核</td>", p.Html);
         Assert.Contains($"YX_AdminSellFlatsChecked.aspx?bu_id={id}&amp;user_status=False", p.Html);

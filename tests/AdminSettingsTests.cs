@@ -255,6 +255,8 @@ public class AdminSettingsTests
         File.WriteAllText(outside, "keep");
         Assert.Contains("文件不在上传目录中", (await b.Get("Admin/ManageImage2.aspx?id=" + Uri.EscapeDataString(outside))).Html);
         Assert.True(File.Exists(outside));
+        await site.Browser().PostBack(list, new() { ["__VIEWSTATE"] = "", ["delname"] = "," + Path.Combine(site.Root, "YX_UpFile", "LinkPic", file) });
+        Assert.True(File.Exists(Path.Combine(site.Root, "YX_UpFile", "LinkPic", file)));
         string delete = Regex.Match(list.Html, "<a href=(\\?[^ >]*id=[^ >]*" + Regex.Escape(file) + ") ").Groups[1].Value;
         Assert.DoesNotContain(">" + file, (await b.Get("Admin/ManageImage2.aspx" + delete)).Html);
         Assert.False(File.Exists(Path.Combine(site.Root, "YX_UpFile", "LinkPic", file)));

@@ -10,6 +10,11 @@ using System.Web.UI.HtmlControls;
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+            {
+                Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+                Response.End();
+            }
             YXSQL sys = new YXSQL();
 
             if (IsPostBack == false)

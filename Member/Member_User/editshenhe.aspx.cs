@@ -12,6 +12,11 @@ public partial class Member_Member_User_editshenhe : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (DenyFunction.IsCheckedLogin("YX_Admin") == false)
+        {
+            Response.Write("<script language='javascript'>window.parent.location.href='../../admin/index.aspx';</script>");
+            Response.End();
+        }
         int se = 0;
         string connString = ConfigurationManager.ConnectionStrings["YXSQLCONNSTRING"].ConnectionString;
         SqlConnection conn = new SqlConnection(connString);

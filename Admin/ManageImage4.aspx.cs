@@ -96,7 +96,7 @@ public partial class Admin_ManageImage4 : System.Web.UI.Page
         catch (Exception vg)
         {
 
-            Response.Write("<font color=red><b>删除文件失败！</b>删除" + path + "文件时出错!</font>" + vg.Message + "<br>解决方法：请你检查文件名的书写是否合法！　");
+            Response.Write("<font color=red><b>删除文件失败！</b>删除" + HttpUtility.HtmlEncode(path) + "文件时出错!</font>" + HttpUtility.HtmlEncode(vg.Message) + "<br>解决方法：请你检查文件名的书写是否合法！　");
         }
 
     }
@@ -114,7 +114,7 @@ public partial class Admin_ManageImage4 : System.Web.UI.Page
             }
             catch (Exception v)
             {
-                Response.Write("<font color=red><b>删除文件失败！</b>删除" + strArray[i].ToString() + "文件时出错!</font>" + v.Message + "<br>解决方法：请你检查文件名的书写是否合法！　");
+                Response.Write("<font color=red><b>删除文件失败！</b>删除" + HttpUtility.HtmlEncode(strArray[i].ToString()) + "文件时出错!</font>" + HttpUtility.HtmlEncode(v.Message) + "<br>解决方法：请你检查文件名的书写是否合法！　");
             }
         }
 

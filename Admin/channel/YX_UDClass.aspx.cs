@@ -23,7 +23,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
         if (CleanString.RteNum(ThisID))
         {
             string strSql = "select * from YX_Article_CMSClass where YX_ID=" + Convert.ToInt16(ThisID);
-            string strLocation = @"YX_AddArticleClass.aspx?YX_SF=Manage&ChannelID=" + Request["ChannelID"];
+            string strLocation = @"YX_AddArticleClass.aspx?YX_SF=Manage&ChannelID=" + Server.UrlEncode(Request["ChannelID"]);
             DataSet PathDed = YXSQL.ExecuteFill1(CommandType.Text, strSql, "temp1", null);
 
             int NextID = 0;

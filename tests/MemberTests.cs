@@ -165,6 +165,8 @@ public class MemberTests
         var terms = await b.Get("Member/Member_AgentPepole/" + offer);
         Assert.Contains("收费会员每年100元", terms.Html);
         string accept = System.Net.WebUtility.HtmlDecode(Regex.Match(terms.Html, @"href=""(handleMember\.aspx\?type[^""]*)""").Groups[1].Value);
+        await site.Browser().Get("Member/Member_AgentPepole/" + accept);
+        Assert.Contains("升级为收费会员", (await b.Get("Member/Member_AgentPepole/index.aspx")).Html);
         await b.Get("Member/Member_AgentPepole/" + accept);
 
         index = await b.Get("Member/Member_AgentPepole/index.aspx");

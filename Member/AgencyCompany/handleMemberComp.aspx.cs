@@ -26,7 +26,7 @@ public partial class Member_AgencyCompany_handleMemberComp : System.Web.UI.Page
         if (!string.IsNullOrEmpty(Request.QueryString["type"]))
         {
             string test = "update YX_GeRenYH set U_Type='个人收费会员' where U_name=@Name";
-            sqlHelper.EexecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, test, new SqlParameter[] { new SqlParameter("@Name", Request.QueryString["name"] ?? string.Empty) });
+            sqlHelper.EexecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, test, new SqlParameter[] { new SqlParameter("@Name", Convert.ToString(Session["Gerenadmin"])) });
         }
         //显示服务条款
         string cnString = ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;

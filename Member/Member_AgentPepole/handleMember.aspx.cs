@@ -18,7 +18,7 @@ public partial class Member_Member_AgentPepole_handleMember : System.Web.UI.Page
         {
             string sql = "update YX_GeRenYH set U_Type='个人收费会员' where U_name=@name";
 
-            sqlHelper.EexecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, new SqlParameter[] { new SqlParameter("@name", (object)Request.QueryString["name"] ?? string.Empty) });
+            sqlHelper.EexecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, sql, new SqlParameter[] { new SqlParameter("@name", Convert.ToString(Session["Gerenadmin"])) });
         }
 
         string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;

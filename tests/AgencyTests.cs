@@ -167,6 +167,9 @@ public class AgencyTests
 
         string id = Db.Scalar(site, $"select ACS_ID from YX_AgencyCompanyShop where ACS_SHOPNAME = N'{shop}'").ToString();
         Assert.Contains("delete.aspx?id=" + id, list.Html);
+        var (other, _, _) = await NewAgency();
+        await other.Get("Member/AgencyCompany/ShowShop/delete.aspx?id=" + id);
+        Assert.Contains(shop, (await b.Get("Member/AgencyCompany/ShowShop/YX_ShopMange.aspx")).Html);
         Assert.Contains("你己经关闭了店铺", Regex.Unescape((await b.Get("Member/AgencyCompany/ShowShop/delete.aspx?id=" + id)).Html));
         Assert.DoesNotContain(shop, (await b.Get("Member/AgencyCompany/ShowShop/YX_ShopMange.aspx")).Html);
     }

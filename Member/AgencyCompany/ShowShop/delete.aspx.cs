@@ -13,8 +13,8 @@ public partial class Member_AgencyCompany_ShowShop_delete : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        int result = Convert.ToInt16(sqlHelper.ExecuteScalar(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "delete from YX_AgencyCompanyShop where ACS_ID=@id", new SqlParameter[] { new SqlParameter("@id", (object)Request.QueryString["id"] ?? DBNull.Value) }));
-        if (result != -1) { ShowMsg.Show_Msg("你己经关闭了店铺", "YX_ShopMange.aspx"); } //删除成功时提示
+        int result = sqlHelper.ExecuteNonQuery(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "delete from YX_AgencyCompanyShop where ACS_ID=@id and ACS_Agencyid in (select AC_ACID from YX_AgencyCompanyRegInfo where AC_UserName=@name)", new SqlParameter[] { new SqlParameter("@id", (object)Request.QueryString["id"] ?? DBNull.Value), new SqlParameter("@name", Convert.ToString(Session["admin"])) });
+        if (result > 0) { ShowMsg.Show_Msg("你己经关闭了店铺", "YX_ShopMange.aspx"); } //删除成功时提示
 
     }
 }

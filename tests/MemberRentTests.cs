@@ -115,6 +115,8 @@ public class MemberRentTests
         Assert.Equal("6", Field(form, "txtHouseFloorTotol"));
         Assert.Equal("元/季", Field(form, "ddlHirePrivceUnit"));
         Assert.Equal("有钥匙", Field(form, "rbtnlHaveKey"));
+        var (other, _) = await SignedIn();
+        Assert.DoesNotContain("乙苑" + name, (await other.Get(M + edit)).Html);
         Assert.Contains("修改成功", (await b.PostBack(form, new() { ["txtHirePrice"] = "2800" }, "Button2")).Html);
         Assert.Equal(1L, N($"select count(*) from YX_ChuZu where U_Name = '{name}' and HR_HouseHirePrice = 2800 and HR_ModifyNum = 1 and HR_HousefloorTotol = 6"));
 
@@ -155,6 +157,8 @@ public class MemberRentTests
         var page = await b.Get(M + edit);
         Assert.Contains("修改房屋求租信息", page.Html);
         Assert.Equal("1800", Field(page, "txtHireMin"));
+        var (other, _) = await SignedIn();
+        Assert.DoesNotContain("求租苑" + name, (await other.Get(M + edit)).Html);
         Assert.Contains("房屋求租信息修改成功", (await b.PostBack(page, new() { ["txtHireMin"] = "2200" }, "btnAdd")).Html);
         Assert.Equal(1L, N($"select count(*) from YX_QiuZu where U_Name = '{name}' and TE_HireMin = 2200 and TE_ModifyNum = 1 and TE_Type = '个人求租'"));
 
@@ -188,6 +192,8 @@ public class MemberRentTests
         string edit = Regex.Match(list.Html, @"href=""(YX_UpdateContract\.aspx\?LA_ID=\d+)""").Groups[1].Value;
         var page = await b.Get(M + edit);
         Assert.Equal("王五", Field(page, "txtName"));
+        var (other, _) = await SignedIn();
+        Assert.DoesNotContain("王五", (await other.Get(M + edit)).Html);
         Assert.Contains("修改联系人信息成功", (await b.PostBack(page, new() { ["txtMphone"] = "13911111111" }, "btnSure")).Html);
         list = await b.Get(M + "YX_ManagerContract.aspx");
         Assert.Contains("13911111111", list.Html);

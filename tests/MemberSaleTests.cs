@@ -121,6 +121,8 @@ public class MemberSaleTests
         Assert.Contains("修改房屋出售信息", form.Html);
         Assert.Contains("value=\"翠湖" + name + "\"", form.Html);
         Assert.Contains("<option selected=\"selected\" value=\"2001\">", form.Html);
+        var (other, _, _) = await SignedIn(agent);
+        Assert.DoesNotContain("翠湖" + name, (await other.Get(Dir + edit)).Html);
         var saved = await b.PostBack(form, new() { ["txtSmallAddress"] = "翠苑" + name, ["txtHousePrice"] = "99.5", ["ddlBuildingYear"] = "1999" }, "Button2");
         Assert.Contains("房屋出售信息修改成功", saved.Html);
         list = await b.Get(Dir + "YX_ManagerHouse.aspx");
@@ -158,6 +160,8 @@ public class MemberSaleTests
         form = await b.Get(Dir + edit);
         Assert.Contains("修改房屋求购信息", form.Html);
         Assert.Contains("近地铁", form.Html);
+        var (other, _, _) = await SignedIn(agent);
+        Assert.DoesNotContain("近地铁", (await other.Get(Dir + edit)).Html);
         var saved = await b.PostBack(form, new() { ["txtPriceMax"] = "85" }, "btnSure");
         Assert.Contains("房屋求购信息修改成功", saved.Html);
         Assert.Equal("85|公寓|1|1", Db.Scalar(site, $"select cast(CS_PriceMax as varchar(9)) + '|' + CS_HouseType + '|' + cast(CS_HouseTypeMust as varchar(1)) + '|' + cast(CS_ModifyNum as varchar(4)) from YX_QiuGou where U_Name = '{name}'"));

@@ -35,6 +35,11 @@ public class Member_Member_User_AddContacts : System.Web.UI.Page
         (Master.FindControl("Label1") as Label).Text = "查看联系人信息";
 
         int LA_ID = System.Convert.ToInt32(Page.Request.QueryString["LA_ID"]);
+        if (Convert.ToInt32(YXSQL.ExecuteScalar(CommandType.Text, "select count(*) from YX_TongXunLu where LA_ID=@LA_ID and U_ID=@U_ID", new SqlParameter("@LA_ID", LA_ID), new SqlParameter("@U_ID", Context.Profile.GetPropertyValue("U_ID")))) == 0)
+        {
+            Response.Write("<script>alert('对不起，这条信息不是您发布的！');window.location='YX_ManagerContract.aspx';</script>");
+            Response.End();
+        }
 
         if (!IsPostBack)
         {

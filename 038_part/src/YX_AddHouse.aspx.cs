@@ -31,6 +31,11 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         string House_BianHao = Convert.ToString(this.Page.Request.QueryString["House_BianHao"]);//出售房屋编号
+        if (Convert.ToInt32(YXSQL.ExecuteScalar(CommandType.Text, "select count(*) from YX_ChuShou where House_BianHao=@House_BianHao and U_ID=@U_ID", new SqlParameter("@House_BianHao", (object)House_BianHao ?? DBNull.Value), new SqlParameter("@U_ID", Profile.U_ID))) == 0)
+        {
+            Response.Write("<script>alert('对不起，这条信息不是您发布的！');window.location='YX_ManagerHouse.aspx';</script>");
+            Response.End();
+        }
         Panel1.Visible = false;
         //设置后台母版页面的信息
         Label lb = (Label)this.Master.FindControl("Label1");

@@ -21,6 +21,11 @@ public partial class Member_Member_User_AddCustomerSouce : System.Web.UI.Page
         ((Label)Master.FindControl("Label1")).Text = "修改房屋求购信息";
 
         string CS_BianHao = Convert.ToString(Page.Request.QueryString["CS_BianHao"]);
+        if (Convert.ToInt32(YXSQL.ExecuteScalar(CommandType.Text, "select count(*) from YX_QiuGou where CS_BianHao=@CS_BianHao and U_ID=@U_ID", new SqlParameter("@CS_BianHao", (object)CS_BianHao ?? DBNull.Value), new SqlParameter("@U_ID", Profile.U_ID))) == 0)
+        {
+            Response.Write("<script>alert('对不起，这条信息不是您发布的！');window.location='YX_ManagerRequestSale.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
             bindBuildYear();

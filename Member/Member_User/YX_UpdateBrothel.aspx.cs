@@ -19,6 +19,11 @@ public partial class Member_Member_User_YX_RegCustomerSouce : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         string TE_BianHao = Convert.ToString(Page.Request.QueryString["TE_BianHao"]);//获得房源编号
+        if (Convert.ToInt32(YXSQL.ExecuteScalar(CommandType.Text, "select count(*) from YX_QiuZu where TE_BianHao=@TE_BianHao and U_ID=@U_ID", new SqlParameter("@TE_BianHao", (object)TE_BianHao ?? DBNull.Value), new SqlParameter("@U_ID", Profile.U_ID))) == 0)
+        {
+            Response.Write("<script>alert('对不起，这条信息不是您发布的！');window.location='YX_ManagerBrothel.aspx';</script>");
+            Response.End();
+        }
         ((Label)Master.FindControl("Label1")).Text = "修改房屋求租信息";
         if (!IsPostBack)
         {

@@ -16,6 +16,11 @@ public partial class Member_Member_User_AddContacts : System.Web.UI.Page
     {
         ((Label)Master.FindControl("Label1")).Text = "修改联系人信息";
         int LA_ID = Convert.ToInt32(Page.Request.QueryString["LA_ID"]);//读取ID
+        if (Convert.ToInt32(YXSQL.ExecuteScalar(CommandType.Text, "select count(*) from YX_TongXunLu where LA_ID=@LA_ID and U_ID=@U_ID", new SqlParameter("@LA_ID", LA_ID), new SqlParameter("@U_ID", Profile.U_ID))) == 0)
+        {
+            Response.Write("<script>alert('对不起，这条信息不是您发布的！');window.location='YX_ManagerContract.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
             SqlConnection connection = new SqlConnection(YXSQL.SQLConnString);//打开数据库连接

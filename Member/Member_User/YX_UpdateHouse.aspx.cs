@@ -9,6 +9,11 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         string str = Convert.ToString(this.Page.Request.QueryString["House_BianHao"]);
+        if (Convert.ToInt32(YXSQL.ExecuteScalar(CommandType.Text, "select count(*) from YX_ChuShou where House_BianHao=@House_BianHao and U_ID=@U_ID", new SqlParameter("@House_BianHao", (object)str ?? DBNull.Value), new SqlParameter("@U_ID", Profile.U_ID))) == 0)
+        {
+            Response.Write("<script>alert('对不起，这条信息不是您发布的！');window.location='YX_ManagerHouse.aspx';</script>");
+            Response.End();
+        }
         Panel1.Visible = false;
         ((Label)Master.FindControl("Label1")).Text = "修改房屋出售信息";
         if (!IsPostBack) bindBuildYear();

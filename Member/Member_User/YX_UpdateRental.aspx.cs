@@ -23,6 +23,11 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
         ((Label)(Master.FindControl("Label1"))).Text = "修改房屋出租信息";
         String a;
         a = Convert.ToString(this.Page.Request.QueryString["HR_BianHao"]);
+        if (Convert.ToInt32(YXSQL.ExecuteScalar(CommandType.Text, "select count(*) from YX_ChuZu where HR_BianHao=@HR_BianHao and U_ID=@U_ID", new SqlParameter("@HR_BianHao", (object)a ?? DBNull.Value), new SqlParameter("@U_ID", Profile.U_ID))) == 0)
+        {
+            Response.Write("<script>alert('对不起，这条信息不是您发布的！');window.location='YX_ManagerRental.aspx';</script>");
+            Response.End();
+        }
         if (!IsPostBack)
         {
 

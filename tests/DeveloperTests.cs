@@ -53,7 +53,8 @@ public class DeveloperTests
         {
             ["TextBox1"] = "翠湖花园" + id, ["DropDownList1"] = $"开发区{id}", ["TextBox2"] = "滨江路88号",
             ["saleType"] = "公寓", ["cblwuye:0"] = "普通住宅", ["cblwuye:5"] = "别墅",
-            ["TextBox12"] = "8800", ["TextBox49"] = "翠湖地产", ["TextBox20"] = "临湖而建的花园小区"
+            ["TextBox12"] = "8800", ["TextBox49"] = "翠湖地产", ["TextBox20"] = "临湖而建的花园小区",
+            ["TextBox27"] = "地铁<2号>线", ["TextBox50"] = "http://example.com/?a=1&b=2"
         }, "Button1");
 
         var show = await site.Browser().Get($"Member/SellFlats/ShowLpInfo.aspx?BU_ID={id}");
@@ -63,6 +64,9 @@ public class DeveloperTests
         Assert.Contains("普通住宅&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;别墅", show.Html);
         Assert.Contains("翠湖地产", show.Html);
         Assert.Contains("临湖而建的花园小区", show.Html);
+        // Text and the web site link show as typed.
+        Assert.Contains("地铁&lt;2号&gt;线", show.Html);
+        Assert.Contains("href='http://example.com/?a=1&amp;b=2'", show.Html);
     }
 
     [Fact]
@@ -195,6 +199,12 @@ public class DeveloperTests
         var signups = await b.Get("Member/Member_SellFlats/LouPanBaoMing.aspx");
         Assert.Contains("王小明", signups.Html);
         Assert.Contains("13912345678", signups.Html);
+
+        // Another developer's sign-up is not his to delete.
+        var (_, other) = NewDeveloper("pw1234");
+        Db.Exec(site, $"insert into YX_Building_Registration (BU_ID, Reg_Name) values ({other}, N'李雷')");
+        await b.Get("Member/Member_SellFlats/LouPanBaoMing.aspx?flag=del&a=" + Db.Scalar(site, $"select Reg_ID from YX_Building_Registration where BU_ID = {other}"));
+        Assert.Equal(1, Db.Scalar(site, $"select count(*) from YX_Building_Registration where BU_ID = {other}"));
 
         string del = Regex.Match(signups.Html, @"LouPanBaoMing\.aspx\?flag=del&(?:amp;)?a=\d+").Value.Replace("&amp;", "&");
         Assert.DoesNotContain("王小明", (await b.Get("Member/Member_SellFlats/" + del)).Html);

@@ -13,7 +13,9 @@ public partial class Member_Member_SellFlats_LouPanBaoMing : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
-            if (Request["flag"] == "del")
+            if (Request["flag"] == "del" && Convert.ToInt32(sqlHelper.ExecuteScalar(sqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
+                "select count(*) from YX_Building_Registration where Reg_ID=@id and BU_ID in (select BU_ID from YX_Building where BU_Username=@name)",
+                new System.Data.SqlClient.SqlParameter("@id", Convert.ToInt32(Request["a"])), new System.Data.SqlClient.SqlParameter("@name", Convert.ToString(Session["admin"])))) > 0)
             {
                 cylaRex.BLL.YX_Building_Registration yx_hou = new cylaRex.BLL.YX_Building_Registration();
                 yx_hou.Delete(Convert.ToInt32(Request["a"]));

@@ -82,6 +82,11 @@ public class VisitorRentTests
         Assert.Contains("UpLoad/" + nums[0] + ".jpg", d.Html);
         Assert.Contains("李四", d.Html);
         Assert.Equal(1, N($"select HR_Hit from YX_ChuZu where HR_BianHao = '{nums[0]}'"));
+
+        // 短期出租 shows a short-term rental's address as text.
+        string shortTerm = Rental(o, e + "-短", term: "三个月");
+        Db.Exec(site, $"update YX_ChuZu set HR_DetailAddress = '春熙路<8号>' where HR_BianHao = '{shortTerm}'");
+        Assert.Contains("春熙路&lt;8号&gt;", (await b.Get("YX_DuanQiCZ.aspx")).Html);
     }
 
     [Fact]
@@ -126,6 +131,10 @@ public class VisitorRentTests
         var sent = await b.PostBack(d, new() { ["txtName"] = "赵六", ["txtPhone"] = "13600000000", ["txtContent"] = "我有房出租" }, "Button1");
         Assert.Contains("恭喜！预约成功！", sent.Html);
         Assert.Equal(1, N($"select count(*) from yx_yuyue where House_BianHao = '{bh}' and YY_Type = '房屋求租' and YY_Name = '赵六'"));
+
+        // 短期出租's 最新求租 shows a post's area as text.
+        Wanted(o, e + "<8号>");
+        Assert.Contains(e + "&lt;8号&gt;", (await b.Get("YX_DuanQiCZ.aspx")).Html);
     }
 
     [Fact]

@@ -115,13 +115,13 @@ public partial class CylaRexCMS:IHtmlTag
                 TableStr.Append("<table border=\"0\" cellpadding=\"0\" cellspacing=\"0\" style=\"width: 700px; color: #000000;border-collapse: collapse\">"); //只能用append，否则会出现覆盖的情况,只是用AppendLine的效果是全部都有一个空行
                 TableStr.Append("<tr>");
                 TableStr.Append("<td rowspan=\"4\" style=\"width: 77px; text-align: center\" valign=\"top\">");
-                TableStr.Append("<img ID=\"Label11\" src=\"UpLoad/" + MyTable.Rows[i]["TP_Name"] + "\" Height=\"130px\" Width=\"125px\"></td>");
+                TableStr.Append("<img ID=\"Label11\" src=\"UpLoad/" + HttpUtility.HtmlEncode(Convert.ToString(MyTable.Rows[i]["TP_Name"])) + "\" Height=\"130px\" Width=\"125px\"></td>");
                 TableStr.Append("<td colspan=\"8\" style=\"padding-left: 20px; border-bottom: #b7c9d2 1px dashed; text-align: left;\">");
-                TableStr.Append("<img ID=\"Image8\" Height=\"10px\" src=\"images/qiugou.gif\" Width=\"10px\" />" + "城市：成都" + " &nbsp; &nbsp; &nbsp; &nbsp;" + " &nbsp; &nbsp; &nbsp; &nbsp;&nbsp; &nbsp; &nbsp; &nbsp; &nbsp; &nbsp;&nbsp; &nbsp;<img ID=\"Image1\" Height=\"10px\" src=\"images/qiugou.gif\" Width=\"10px\" />区域：" + MyTable.Rows[i]["Area_Name"] + "</td>");
+                TableStr.Append("<img ID=\"Image8\" Height=\"10px\" src=\"images/qiugou.gif\" Width=\"10px\" />" + "城市：成都" + " &nbsp; &nbsp; &nbsp; &nbsp;" + " &nbsp; &nbsp; &nbsp; &nbsp;&nbsp; &nbsp; &nbsp; &nbsp; &nbsp; &nbsp;&nbsp; &nbsp;<img ID=\"Image1\" Height=\"10px\" src=\"images/qiugou.gif\" Width=\"10px\" />区域：" + HttpUtility.HtmlEncode(Convert.ToString(MyTable.Rows[i]["Area_Name"])) + "</td>");
                 TableStr.Append("</tr>");
                 TableStr.Append("<tr>");
                 TableStr.Append("<td colspan=\"7\" style=\"padding-left: 20px; border-bottom: #b7c9d2 1px dashed; text-align: left;\" valign=\"middle\">");
-                TableStr.Append("<img ID=\"Image2\" Height=\"10px\" src=\"images/qiugou.gif\""); TableStr.Append("Width=\"10px\" />" + "地址：" + "<a href=\"DetailChuZu.aspx?HR_BianHao=" + MyTable.Rows[i]["HR_BianHao"] + "\" Target=\"_blank\">" + MyTable.Rows[i]["HR_DetailAddress"] + "</a></td>");//将取得的数据返回
+                TableStr.Append("<img ID=\"Image2\" Height=\"10px\" src=\"images/qiugou.gif\""); TableStr.Append("Width=\"10px\" />" + "地址：" + "<a href=\"DetailChuZu.aspx?HR_BianHao=" + HttpUtility.HtmlEncode(HttpUtility.UrlEncode(Convert.ToString(MyTable.Rows[i]["HR_BianHao"]))) + "\" Target=\"_blank\">" + HttpUtility.HtmlEncode(Convert.ToString(MyTable.Rows[i]["HR_DetailAddress"])) + "</a></td>");//将取得的数据返回
                 TableStr.Append("<td colspan=\"1\" style=\"width: 145px; border-bottom: #b7c9d2 1px dashed; text-align: left;\" valign=\"middle\">");
                 TableStr.Append("<img ID=\"Image4\" runat=\"server\" Height=\"10px\" src=\"images/qiugou.gif\""); TableStr.Append("Width=\"10px\" />" + "面积：" + MyTable.Rows[i]["HR_HouseSize"] + "平米&nbsp;</td>");
                 TableStr.Append("</tr>");
@@ -138,9 +138,9 @@ public partial class CylaRexCMS:IHtmlTag
                 TableStr.Append("<td colspan=\"6\" style=\"padding-left: 20px; width: 207px; border-bottom: #b7c9d2 1px dashed;" + "text-align: left\" valign=\"middle\">");
                 TableStr.Append("<span style=\"color: #003399\"><span style=\"color: #000000\">");
                 TableStr.Append("<img ID=\"Image9\" runat=\"server\" Height=\"10px\" src=\"images/qiugou.gif\""); TableStr.Append("Width=\"10px\" />" + "租金：" + "</span><span style=\"color: windowtext\">" + MyTable.Rows[i]["HR_HouseHirePrice"] + "");//租金字符
-                TableStr.Append(MyTable.Rows[i]["HR_HouseHirePriceUnit"] + "</span></td>");//租金单位
+                TableStr.Append(HttpUtility.HtmlEncode(Convert.ToString(MyTable.Rows[i]["HR_HouseHirePriceUnit"])) + "</span></td>");//租金单位
                 TableStr.Append("<td colspan=\"1\" style=\"border-bottom: #b7c9d2 1px dashed; text-align: left\" valign=\"middle\">");
-                TableStr.Append("<img ID=\"Image9\" runat=\"server\" Height=\"10px\" src=\"images/qiugou.gif\""); TableStr.Append("Width=\"10px\" />" + "装修程度：" + (MyTable.Rows[i]["HR_RepairDegree"]) + "</td>");
+                TableStr.Append("<img ID=\"Image9\" runat=\"server\" Height=\"10px\" src=\"images/qiugou.gif\""); TableStr.Append("Width=\"10px\" />" + "装修程度：" + (HttpUtility.HtmlEncode(Convert.ToString(MyTable.Rows[i]["HR_RepairDegree"]))) + "</td>");
                 TableStr.Append("<td colspan=\"1\" style=\"width: 145px; border-bottom: #b7c9d2 1px dashed; text-align: left\" valign=\"middle\">");
                 TableStr.Append("<img ID=\"Image11\" Height=\"10px\" src=\"images/qiugou.gif\""); TableStr.Append("Width=\"10px\"/>" + "发布日期：" + MyTable.Rows[i]["HR_PublishDate"] + "</td>");
                 TableStr.Append("</tr>");
@@ -232,10 +232,10 @@ public partial class CylaRexCMS:IHtmlTag
                 TableStr.Append("<table border=\"0\" cellpadding=\"0\" cellspacing=\"0\" style=\"width: 200px\">");
                 TableStr.Append("<tr>");
                 TableStr.Append("<td style=\"padding-left: 10px; border-bottom: #b7c9d2 1px dashed;" + "text-align: left;\">");//一定要搞清楚字符串加。和不加“+”的区别
-                TableStr.Append("区域：" + MyTable.Rows[i]["Area_Name"] + "");
+                TableStr.Append("区域：" + HttpUtility.HtmlEncode(Convert.ToString(MyTable.Rows[i]["Area_Name"])) + "");
                 TableStr.Append("日期：" + MyTable.Rows[i]["TE_PublishDate"] + "");
                 TableStr.Append("<br />");
-                TableStr.Append("地址：" + "<a ID=\"HyperLink1\" href=\"DetailQiuZu.aspx?TE_BianHao=" + MyTable.Rows[i]["TE_BianHao"] + "\" Target=\"_blank\">" + MyTable.Rows[i]["TE_SmallArea"] + "</a><br />");
+                TableStr.Append("地址：" + "<a ID=\"HyperLink1\" href=\"DetailQiuZu.aspx?TE_BianHao=" + HttpUtility.HtmlEncode(HttpUtility.UrlEncode(Convert.ToString(MyTable.Rows[i]["TE_BianHao"]))) + "\" Target=\"_blank\">" + HttpUtility.HtmlEncode(Convert.ToString(MyTable.Rows[i]["TE_SmallArea"])) + "</a><br />");
                 TableStr.Append("面积：" + MyTable.Rows[i]["TE_SizeMin"] + "" + "--" + MyTable.Rows[i]["TE_SizeMax"] + "平米&nbsp;");
                 TableStr.Append("楼层：" + MyTable.Rows[i]["TE_FloorMin"] + "" + "--" + MyTable.Rows[i]["TE_FloorMax"] + "层<br />");
                 TableStr.Append("租金：" + MyTable.Rows[i]["TE_HireMin"] + "" + "--" + MyTable.Rows[i]["TE_HireMax"] + "元/月<br />");

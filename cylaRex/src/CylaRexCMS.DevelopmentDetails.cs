@@ -274,7 +274,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
                     sb.Append("</tr>");
                     sb.Append("<tr bgcolor='#ffffff'>");
                     sb.Append("<td align='right' bgcolor='#F1F9FE' style='PADDING-RIGHT:25px'>项目网址</td>");
-                    sb.Append("<td><a id='HyperLink1' href='" + (Convert.ToString(Dr["BU_Prowebsite"]).StartsWith("http://", StringComparison.OrdinalIgnoreCase) || Convert.ToString(Dr["BU_Prowebsite"]).StartsWith("https://", StringComparison.OrdinalIgnoreCase) ? HttpUtility.HtmlEncode(Convert.ToString(Dr["BU_Prowebsite"])) : "#") + "'>" + HttpUtility.HtmlEncode(Convert.ToString(Dr["BU_Prowebsite"])) + "</a></td>");
+                    sb.Append("<td><a id='HyperLink1' href='" + LinkHref(Dr["BU_Prowebsite"]) + "'>" + HttpUtility.HtmlEncode(Convert.ToString(Dr["BU_Prowebsite"])) + "</a></td>");
                     sb.Append("</tr>");
                     sb.Append("<tr bgcolor='#ffffff'>");
                     sb.Append("<td bgcolor='#F1F9FE' style='PADDING-RIGHT:25px' align='right'>电 话</td>");

@@ -128,6 +128,27 @@ public class DeveloperTests
         Assert.DoesNotContain($"UpLoad/lp{t}.jpg", (await v.Submit(page, new() { ["DropDownList5"] = "交通", ["TextBox1"] = "轻轨" + t }, "yx1")).Html);
     }
 
+    // The engine's query result tag (cylaRex_ReturnQueryResult) in a page template: which=yx1 with a
+    // name shows the development of that name with its own default picture, and no other.
+    [Fact]
+    public async Task QueryResultTagFindsADevelopmentByName()
+    {
+        var (a, idA) = NewDeveloper("pw1234");
+        var (b, idB) = NewDeveloper("pw1234");
+        Db.Exec(site, $"insert into YX_Building_Household (BU_ID, Hou_Pic, Hou_Type, Hou_Isdefault) values ({idA}, 'q{a}.jpg', 1, 1)");
+        Db.Exec(site, $"insert into YX_Building_Household (BU_ID, Hou_Pic, Hou_Type, Hou_Isdefault) values ({idB}, 'q{b}.jpg', 1, 1)");
+        const string set = "update YX_CMSModel set YX_CMSContent = replace(YX_CMSContent, '{0}', '{1}') where YX_CMSModelName = 'KeFuZhongXin'";
+        string tag = "{#cylaRex_ReturnQueryResult*500,100,80,80#}";
+        Db.Exec(site, string.Format(set, "</body>", tag + "</body>"));
+        try
+        {
+            var found = (await site.Browser().Get("KeFuZhongXin.aspx?which=yx1&userProject=0&txtName=" + a)).Html;
+            Assert.Contains($"UpLoad/q{a}.jpg", found);
+            Assert.DoesNotContain($"UpLoad/q{b}.jpg", found);
+        }
+        finally { Db.Exec(site, string.Format(set, tag, "")); }
+    }
+
     [Fact]
     public async Task FloorPlanWithoutALayoutIsRefused()
     {

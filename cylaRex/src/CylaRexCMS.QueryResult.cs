@@ -34,7 +34,7 @@ public partial class CylaRexCMS : IHtmlTag
                      string selectSqlQueryYx1= "a.Hou_Isdefault=1 ";
                      if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["userArea"]))
                      {
-                         selectSqlQueryYx1 += "where BU_Avgprice=" + System.Web.HttpContext.Current.Request["userArea"];
+                         selectSqlQueryYx1 += " and BU_Avgprice=@userArea";
                      }
                      if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["userHousingType"]))
                      {
@@ -44,7 +44,7 @@ public partial class CylaRexCMS : IHtmlTag
                          }
                          else
                          {
-                             selectSqlQueryYx1 += "  and  BU_Propertytype='" + System.Web.HttpContext.Current.Request["userHousingType"] + "'";
+                             selectSqlQueryYx1 += "  and  BU_Propertytype=@userHousingType";
                          }
                      }
                      if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["shouJian"]))
@@ -70,7 +70,7 @@ public partial class CylaRexCMS : IHtmlTag
                                  selectSqlQueryYx1 += " and BU_Avgprice >=12000 and BU_Avgprice<20000";
                                  break;
                              case "6":
-                                 selectSqlQueryYx1 += " and BU_Avgprice>=200000";
+                                 selectSqlQueryYx1 += " and BU_Avgprice>=20000";
                                  break;
                          }
                      }
@@ -81,31 +81,31 @@ public partial class CylaRexCMS : IHtmlTag
                              case "0":
                                  if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["txtName"]))
                                  {
-                                     selectSqlQueryYx1 += " and BU_Name like '%" + System.Web.HttpContext.Current.Request["txtName"] + "%'";
+                                     selectSqlQueryYx1 += " and BU_Name like @txtName";
                                  }
                                  break;
                              case "1":
                                  if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["txtName"]))
                                  {
-                                     selectSqlQueryYx1 += " and BU_Projectaddress like '%" + System.Web.HttpContext.Current.Request["txtName"] + "%'";
+                                     selectSqlQueryYx1 += " and BU_Projectaddress like @txtName";
                                  }
                                  break;
                              case "2":
                                  if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["txtName"]))
                                  {
-                                     selectSqlQueryYx1 += "and BU_Education like '%" + System.Web.HttpContext.Current.Request["txtName"] + "%'";
+                                     selectSqlQueryYx1 += " and BU_Education like @txtName";
                                  }
                                  break;
                              case "3":
                                  if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["txtName"]))
                                  {
-                                     selectSqlQueryYx1 += " and BU_Developer like '%" + System.Web.HttpContext.Current.Request["txtName"] + "%'";
+                                     selectSqlQueryYx1 += " and BU_Developer like @txtName";
                                  }
                                  break;
                              case "4":
                                  if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["txtName"]))
                                  {
-                                     selectSqlQueryYx1 += " and BU_Transportation like '%" + System.Web.HttpContext.Current.Request["txtName"] + "%'";
+                                     selectSqlQueryYx1 += " and BU_Transportation like @txtName";
                                  }
                                  break;
 
@@ -113,12 +113,12 @@ public partial class CylaRexCMS : IHtmlTag
                      }
                      int i = 1;
                      cylaRex.BLL.YX_Building waitProjectBll = new cylaRex.BLL.YX_Building();
-                     // This fixed text is what actually runs. It returns at most 8 rows, newest
-                     // building id first.
-                     string selectCommandTextYx1="select top 8 a.hou_pic,b.bu_name,b.bu_region,b.BU_Avgprice,b.BU_Salescondition,b.BU_Hotline,b.BU_Developer,b.BU_Propertytype,b.BU_Xq,b.BU_Openingdate from YX_Building_Household as a,YX_Building as b where a.Hou_Isdefault=1 order by b.bu_id desc";
+                     // Each picture is paired with its own building, then the filters built above
+                     // apply. It returns at most 8 rows, newest building id first.
+                     string selectCommandTextYx1="select top 8 a.hou_pic,b.bu_name,b.bu_region,b.BU_Avgprice,b.BU_Salescondition,b.BU_Hotline,b.BU_Developer,b.BU_Propertytype,b.BU_Xq,b.BU_Openingdate from YX_Building_Household as a,YX_Building as b where a.BU_ID=b.BU_ID and " + selectSqlQueryYx1 + " order by b.bu_id desc";
                      // The reader is closed in the finally below and disposed again when the using
                      // block ends. Closing a reader twice is harmless.
-                     using (SqlDataReader dr = waitProjectBll.Dr(selectCommandTextYx1))
+                     using (SqlDataReader dr = YXSQL.ExecuteReader(CommandType.Text, selectCommandTextYx1, new SqlParameter("@userArea", (object)System.Web.HttpContext.Current.Request["userArea"] ?? DBNull.Value), new SqlParameter("@userHousingType", (object)System.Web.HttpContext.Current.Request["userHousingType"] ?? DBNull.Value), new SqlParameter("@txtName", "%" + System.Web.HttpContext.Current.Request["txtName"] + "%")))
                      {
                         // The outer table and its first row are opened here. The statements after
                         // the loop close them.

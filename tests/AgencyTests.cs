@@ -211,9 +211,11 @@ public class AgencyTests
         var (b, user, _) = await NewAgency();
         string shop = "店" + user.Substring(1, 6);
         await OpenShop(b, shop);
+        Db.Exec(site, $"update YX_AgencyCompanyShop set ACS_ShopAddress = N'春熙路8号<B座>' where ACS_SHOPNAME = N'{shop}'");
         var v = site.Browser();
         var page = await v.Get("Member/AgencyCompany/ShowShop/ShowShop.aspx?shopName=" + Uri.EscapeDataString(shop));
-        Assert.Contains("春熙路8号", page.Html);
+        Assert.Contains("春熙路8号&lt;B座&gt;", page.Html);
+        Assert.Contains("春熙路8号&lt;B座&gt;", (await v.Get("Member/AgencyCompany/ShowShop/YX_shopInfo.aspx?Flag=Con&shopName=" + Uri.EscapeDataString(shop))).Html);
         Assert.Contains("YX_shopInfo.aspx?shopName=", page.Html);
         Assert.Equal(2, Convert.ToInt32(Db.Scalar(site, $"select ACS_ShopIntegral from YX_AgencyCompanyShop where ACS_SHOPNAME = N'{shop}'")));
         Assert.Contains("本店专营二手房", (await v.Get("Member/AgencyCompany/ShowShop/YX_shopInfo.aspx?Flag=Intr&shopName=" + Uri.EscapeDataString(shop))).Html);

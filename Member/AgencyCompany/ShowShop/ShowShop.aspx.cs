@@ -31,12 +31,12 @@ public partial class Member_AgencyCompany_ShowShop : System.Web.UI.Page
         image1.ImageUrl = string.Format(Member_AgencyCompany_ShowShop.url,detailInfo.ShopShow);
         image2.ImageUrl = string.Format(Member_AgencyCompany_ShowShop.url ,detailInfo.ShopPostionImg);
 
-        lblEmail.Text = string.Format("<a title=\"点击发送邮件\" href=\"mailto:{0}\">{1}</a>", detailInfo.ShopEmail,detailInfo.ShopEmail);
+        lblEmail.Text = string.Format("<a title=\"点击发送邮件\" href=\"mailto:{0}\">{1}</a>", Server.HtmlEncode(detailInfo.ShopEmail),Server.HtmlEncode(detailInfo.ShopEmail));
             
-        lblAddress.Text = detailInfo.ShopAddress;
-        lblFax.Text = detailInfo.ShopFax;
-        lblTel.Text = detailInfo.ShopPhone;
-        lblZip.Text = detailInfo.ShopZip;
+        lblAddress.Text = Server.HtmlEncode(detailInfo.ShopAddress);
+        lblFax.Text = Server.HtmlEncode(detailInfo.ShopFax);
+        lblTel.Text = Server.HtmlEncode(detailInfo.ShopPhone);
+        lblZip.Text = Server.HtmlEncode(detailInfo.ShopZip);
         shopName = Request.QueryString["shopName"];
         // A search of one kind leaves the other list hidden, so its data source does not select.
         GridView1.Visible = Request.QueryString["SearchType"] != "Zent";

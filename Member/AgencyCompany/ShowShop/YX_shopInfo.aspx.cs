@@ -36,11 +36,11 @@ public partial class Member_AgencyCompany_ShowShop_YX_shopInfo : System.Web.UI.P
         Fax =detailInfo.ShopFax;
         email = detailInfo.ShopEmail;
 
-        lblTel.Text = Tel;
+        lblTel.Text = Server.HtmlEncode(Tel);
     
-        lblZip.Text = Zip;
-        lblEmail.Text = email;
-        lblAddress.Text = Address;
+        lblZip.Text = Server.HtmlEncode(Zip);
+        lblEmail.Text = Server.HtmlEncode(email);
+        lblAddress.Text = Server.HtmlEncode(Address);
 
         image1.ImageUrl = String.Format(url, detailInfo.ShopShow);
         JobContent.InnerHtml = detailInfo.ShopJob;

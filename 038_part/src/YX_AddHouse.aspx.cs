@@ -42,7 +42,7 @@ public partial class Member_Member_User_YX_AddHouse : System.Web.UI.Page
         lb.Text = "修改房屋出售信息";  
 
 
-        bindBuildYear();
+        if (!IsPostBack) bindBuildYear();
         if (!IsPostBack)
         {
             bindDataList();

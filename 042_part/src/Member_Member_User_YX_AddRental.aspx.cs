@@ -61,7 +61,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     txtHouseSize.Text = dr["HR_HouseSize"].ToString() != string.Empty ?
                         Convert.ToDecimal(dr["HR_HouseSize"]).ToString("####.##") : string.Empty;//房型，大小
                     txtHouseFloor.Text = dr["HR_Housefloor"].ToString();//楼层
-                    Convert.ToInt32(txtHouseFloorTotol.Text = dr["Area_ID"].ToString());//总层数
+                    Convert.ToInt32(txtHouseFloorTotol.Text = dr["HR_HousefloorTotol"].ToString());//总层数
                     ddlHouseRepairDegree.SelectedValue = dr["HR_RepairDegree"].ToString();//装修程度
                     ddlHouseForward.SelectedValue = dr["HR_Forward"].ToString();//朝向
                     string[] split = dr["HR_JiChuSS"].ToString().Split(',');//基础设施以，开始分开
@@ -79,7 +79,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     rbtnlHireShort.SelectedValue = dr["HR_HouseShortHireTime"].ToString();//可否短租
                     txtHirePrice.Text = dr["HR_HouseHirePrice"].ToString() != string.Empty ?
                         Convert.ToDecimal(dr["HR_HouseHirePrice"]).ToString("####.##") : string.Empty;//出租价格
-                    ddlHirePrivceUnit.SelectedValue = dr["Area_ID"].ToString();//出租单价或周期
+                    ddlHirePrivceUnit.SelectedValue = dr["HR_HouseHirePriceUnit"].ToString();//出租单价或周期
                     ddlFeePayWay.SelectedValue = dr["HR_PayWay"].ToString();//付款方式
                     txtInTime.Text = dr["HR_InTime"].ToString();//入住时间
                     txtYaJin.Text = dr["HR_Deposit"].ToString();//押金
@@ -108,7 +108,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     RadioButtonList2.SelectedValue = split3[1].ToString();
                     RadioButtonList3.SelectedValue = dr["HR_DepositRequest"].ToString();
                     HouseYears = dr["HR_Years"].ToString();
-                    if (dr["HR_HaveKey"].ToString() == "true")
+                    if (dr["HR_HaveKey"].ToString() == "True")
                     {
                         rbtnlHaveKey.Items[0].Selected = true;
                     }

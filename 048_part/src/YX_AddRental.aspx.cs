@@ -47,7 +47,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     this.txtYangTai.Text =dr["HR_YangTai"].ToString();
                     this.txtHouseSize.Text =dr["HR_HouseSize"].ToString();
                     this.txtHouseFloor.Text =dr["HR_Housefloor"].ToString();
-                    this.txtHouseFloorTotol.Text =dr["Area_ID"].ToString();//住宅楼总层数
+                    this.txtHouseFloorTotol.Text =dr["HR_HousefloorTotol"].ToString();//住宅楼总层数
                     this.ddlHouseRepairDegree.Text =dr["HR_RepairDegree"].ToString();
                     this.ddlHouseForward.Text =dr["HR_Forward"].ToString();
 
@@ -65,7 +65,7 @@ public partial class Member_Member_User_YX_AddRental : System.Web.UI.Page
                     this.txtMedical.Text =dr["HR_Medical"].ToString();
                     this.txtBusiness.Text =dr["HR_Bussiness"].ToString();
                     this.txtTeShe.Text =dr["HR_Features"].ToString();
-                    this.rbtnlHaveKey.Text = dr["HR_HaveKey"].ToString() == "true" ? "有钥匙" : "没有钥匙";
+                    this.rbtnlHaveKey.Text = dr["HR_HaveKey"].ToString() == "True" ? "有钥匙" : "没有钥匙";
                     this.rbtnlPubQiXian.Text =dr["HR_PublishPeriod"].ToString() + "天";
                     this.Label1.Text =dr["HR_JiChuSS"].ToString();
                     this.lblUse.Text =dr["HR_Use"].ToString();

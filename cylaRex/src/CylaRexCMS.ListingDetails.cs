@@ -427,7 +427,7 @@ public partial class CylaRexCMS : CylaRex.InterfaseHtml.IHtmlTag
                 strbu.Append("<td align=\"right\" class=\"dashed text1\" height=\"22\" style=\"width: 70px\">");
                 strbu.Append("楼层:</td>");
                 strbu.Append("<td align=\"left\" class=\"dashed\" style=\"width: 130px\">");
-                strbu.Append(HttpUtility.HtmlEncode(dr["HR_Housefloor"].ToString()) + "/" + HttpUtility.HtmlEncode(dr["Area_ID"].ToString()) + "层</td>");
+                strbu.Append(HttpUtility.HtmlEncode(dr["HR_Housefloor"].ToString()) + "/" + HttpUtility.HtmlEncode(dr["HR_HousefloorTotol"].ToString()) + "层</td>");
                 strbu.Append("<td align=\"right\" class=\"dashed text1\">");
                 strbu.Append("房屋用途:</td>");
                 strbu.Append("<td align=\"left\" class=\"dashed\">");

@@ -306,8 +306,8 @@ namespace cylaRex.SQLServerDAL
             {
                 while (rdr.Read())
                 {
-                    info = new AgencyCompanyInfo(rdr[0].ToString(), rdr[1].ToString(), rdr.GetString(2), rdr.GetString(3), rdr.GetString(4),
-                        rdr.GetString(5), rdr.GetString(6), rdr.GetString(7), rdr[8].ToString());
+                    info = new AgencyCompanyInfo(rdr[0].ToString(), rdr[1].ToString(), rdr[2].ToString(), rdr[3].ToString(), rdr[4].ToString(),
+                        rdr[5].ToString(), rdr[6].ToString(), rdr[7].ToString(), rdr[8].ToString());
                     infoList.Add(info);
                 }
 

@@ -48,8 +48,8 @@ public partial class YX_DuanQiQZ : System.Web.UI.Page
             da.Fill(ds, "Table");
             GridView1.DataSource = ds.Tables["Table"];
             GridView1.DataBind();
-            // Paging is switched on and the page size set after DataBind, so PageCount reflects
-            // pages of 10 only from the next bind on.
+            // The markup already turns paging on with pages of 10, so PageCount is right on the
+            // first bind too.
             GridView1.AllowPaging = true;
             GridView1.PageSize = 10;
             //给下拉列表绑定数据源

@@ -112,7 +112,6 @@ public partial class CylaRexCMS : IHtmlTag
                          }
                      }
                      int i = 1;
-                     cylaRex.BLL.YX_Building waitProjectBll = new cylaRex.BLL.YX_Building();
                      // Each picture is paired with its own building, then the filters built above
                      // apply. It returns at most 8 rows, newest building id first.
                      string selectCommandTextYx1="select top 8 a.hou_pic,b.bu_name,b.bu_region,b.BU_Avgprice,b.BU_Salescondition,b.BU_Hotline,b.BU_Developer,b.BU_Propertytype,b.BU_Xq,b.BU_Openingdate from YX_Building_Household as a,YX_Building as b where a.BU_ID=b.BU_ID and " + selectSqlQueryYx1 + " order by b.bu_id desc";

@@ -276,7 +276,6 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
         // before the file checks.
         string conn = ConfigurationManager.ConnectionStrings["cylaRex"].ConnectionString;
         SqlConnection myConnection = new SqlConnection(conn);
-        myConnection.Open();
         // The room fields were validated above, so this handler only reaches here with a layout
         // chosen.
         if (this.FileUpload3.HasFile)  //检查客户端是否指定了要上传的文件。
@@ -337,7 +336,9 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
 
                         // The insert runs only after the file was saved and processed, so a failed
                         // image step leaves no row.
+                        myConnection.Open();
                         cmd.ExecuteNonQuery();
+                        myConnection.Close();
                         SetDefault(3);
                         Response.Write("<script>alert('户型图上传成功');window.location.href('UploadPic.aspx');</script>");
                     
@@ -421,6 +422,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
                         cmd.Parameters.AddWithValue("@Hou_Picinfo", info);
 
                         cmd.ExecuteNonQuery();
+                        myConnection.Close();
                         SetDefault(4);
                         Response.Write("<script>alert('展示图上传成功');window.location.href('UploadPic.aspx')</script>");
                     }
@@ -463,6 +465,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
 
         // Only the database row is removed. The image file under Upload is not deleted here.
         cmd.ExecuteNonQuery();
+        myConnection.Close();
         // The list is rebound so the removed row disappears on this postback.
         dataBind(BU_ID);
 
@@ -482,6 +485,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
         cmd.Parameters.AddWithValue("@BU_ID", BU_ID);
 
         cmd.ExecuteNonQuery();
+        myConnection.Close();
         dataBind2(BU_ID);
 
     }
@@ -500,6 +504,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
         cmd.Parameters.AddWithValue("@BU_ID", BU_ID);
 
         cmd.ExecuteNonQuery();
+        myConnection.Close();
         dataBind3(BU_ID);
 
     }
@@ -519,6 +524,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
         cmd.Parameters.AddWithValue("@BU_ID", BU_ID);
 
         cmd.ExecuteNonQuery();
+        myConnection.Close();
         Response.Write("<script>alert('推荐成功')</script>");
         // The list is rebound after the alert, so the change shows in the same response.
         dataBind3(BU_ID);
@@ -540,6 +546,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
         cmd.Parameters.AddWithValue("@BU_ID", BU_ID);
 
         cmd.ExecuteNonQuery();
+        myConnection.Close();
         Response.Write("<script>alert('推荐成功')</script>");
         dataBind4(BU_ID);
 
@@ -560,6 +567,7 @@ public partial class Member_Member_SellFlats_UploadPic : System.Web.UI.Page
         cmd.Parameters.AddWithValue("@BU_ID", BU_ID);
 
         cmd.ExecuteNonQuery();
+        myConnection.Close();
         dataBind4(BU_ID);
 
     }

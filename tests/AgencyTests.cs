@@ -203,6 +203,15 @@ public class AgencyTests
         var after = await b.PostBack(list, eventTarget: "GridView1", eventArgument: "Delete$0");
         Assert.DoesNotContain(agent, after.Html);
         Assert.Equal(0, Convert.ToInt32(Db.Scalar(site, $"select count(*) from YX_JingJiRen where U_Name = '{agent}'")));
+
+        // The shop list left at its first entry ("请选择店铺", an empty value) adds the agent with no shop.
+        string noShop = TestData.Name("a", 9);
+        added = await b.PostBack(await b.Get("Member/AgencyCompany/YX_AddAgentPeople.aspx"), new()
+        {
+            ["TextBox1"] = noShop, ["TextBox2"] = "ag1234", ["TextBox4"] = "钱七", ["shopList"] = "", ["ImageButton1.x"] = "3", ["ImageButton1.y"] = "3"
+        }, files: new() { ["fileUpload1"] = ("me.gif", Gif) });
+        Assert.Contains("添加成功", added.Html);
+        Assert.Equal(0, Convert.ToInt32(Db.Scalar(site, $"select ShopId from YX_JingJiRen where U_Name = '{noShop}'")));
     }
 
     [Fact]

@@ -76,7 +76,7 @@ public partial class Member_AgencyCompany_YX_AddAgentPeople : System.Web.UI.Page
         ageInfo.U_TureName = cylaRex.Web.WebUtility.InputText(TextBox4.Text,30);
         ageInfo.U_Telephone = cylaRex.Web.WebUtility.InputText(TextBox5.Text,11);
         ageInfo.U_Email = cylaRex.Web.WebUtility.InputText(TextBox6.Text,50);
-        ageInfo.ShopId = int.Parse(shopList.SelectedValue);
+        ageInfo.ShopId = shopList.SelectedValue != "" ? int.Parse(shopList.SelectedValue) : 0;
         if (fileUpload1.PostedFile.FileName == null)
         {
             ageInfo.U_Photo = string.Empty;

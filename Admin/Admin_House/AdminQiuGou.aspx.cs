@@ -48,6 +48,7 @@ public partial class Admin_Admin_House_AdminQiuGou : System.Web.UI.Page
         da.SelectCommand.CommandType = CommandType.StoredProcedure;
         DataSet ds = new DataSet();
         da.Fill(ds, "Table");
+        con.Close();
         GridView1.DataSource = ds.Tables["Table"];
         GridView1.DataBind();
     }

@@ -52,6 +52,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
             {
                 if (PrevID == 0)
                 {
+                    Exsql.Close();
                     Response.Write("<script>alert(\"操作成功！\");location.href=\"" + strLocation + "\"</script>");
                     Response.End();
                 }
@@ -125,6 +126,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     strSql1.Connection = Exsql.con;
                     strSql1.ExecuteNonQuery();
 
+                    Exsql.Close();
                     Response.Write("<script>alert(\"操作成功！\");location.href=\"" + strLocation + "\"</script>");
                     Response.End();
                 }
@@ -209,6 +211,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     strSql1.ExecuteNonQuery();
 
 
+                    Exsql.Close();
                     Response.Write("<script>alert(\"操作成功！\");location.href=\"" + strLocation + "\"</script>");
                     Response.End();
                 }
@@ -218,6 +221,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
             {
                 if (NextID == 0)
                 {
+                    Exsql.Close();
                     Response.Write("<script>alert(\"操作成功！\");location.href=\"" + strLocation + "\"</script>");
                     Response.End();
                 }
@@ -290,6 +294,7 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                     strSql1.Connection = Exsql.con;
                     strSql1.ExecuteNonQuery();
 
+                    Exsql.Close();
                     Response.Write("<script>alert(\"操作成功！\");location.href=\"" + strLocation + "\"</script>");
                     Response.End();
                 }
@@ -379,5 +384,6 @@ public partial class Admin_channel_YX_UDClass : System.Web.UI.Page
                 }
             }
         }
+        Exsql.Close();
     }
 }

@@ -125,6 +125,7 @@ public partial class CylaRexCMS : IHtmlTag
             sb.Append("</table>");
         }
         dr.Close();
+        conn.Close();
         sb.Append("<table width='100%' border='0' cellspacing='0' style='border-bottom:#b7c9d2 1px  dashed;'>");//此层表格，为显示一条虚线
         sb.Append("<tr>");
         sb.Append("<td height='6' align='left' valign='middle'></td>");
@@ -157,6 +158,7 @@ public partial class CylaRexCMS : IHtmlTag
             sb.Append("</table>");
         }
         sqldr.Close();
+        sqlconn.Close();
         sb.Append("</td>");
 
         sb.Append("</tr>");

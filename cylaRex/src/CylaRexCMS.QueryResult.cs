@@ -227,6 +227,10 @@ public partial class CylaRexCMS : IHtmlTag
                                  selectSqlQueryYx2ContorlOldHouse += "  housetype=@oldHouseType ";
                              }
                          }
+                         else
+                         {
+                             selectSqlQueryYx2ContorlOldHouse += " housetype like '%%'";
+                         }
                          // Area_id is compared through the @oldHouseArea parameter, which is
                          // filled from the same request field at the adapter below.
                          if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["oldHouseArea"]))
@@ -367,7 +371,7 @@ public partial class CylaRexCMS : IHtmlTag
                     }
                     else
                     {
-                        selectSqlQueryYx2ContorlOldBuyHouse += "";
+                        selectSqlQueryYx2ContorlOldBuyHouse += " CS_HomeType like '%%'";
                     }
                     // The area filter goes through the @oldHouseArea parameter, like the sale
                     // branch.
@@ -395,16 +399,16 @@ public partial class CylaRexCMS : IHtmlTag
                                             selectSqlQueryYx2ContorlOldBuyHouse += " and CS_PriceMax<=20";
                                             break;
                                         case "20-40万":
-                                            selectSqlQueryYx2ContorlOldBuyHouse += "and CS_PriceMin>=10 and CS_PriceMax<20 ";
+                                            selectSqlQueryYx2ContorlOldBuyHouse += " and CS_PriceMin>=20 and CS_PriceMax<40 ";
                                             break;
                                         case "40-70万":
-                                            selectSqlQueryYx2ContorlOldBuyHouse += " CS_PriceMin>=40 and CS_PriceMax<70";
+                                            selectSqlQueryYx2ContorlOldBuyHouse += " and CS_PriceMin>=40 and CS_PriceMax<70";
                                             break;
                                         case "70-120万":
-                                            selectSqlQueryYx2ContorlOldBuyHouse += "CS_PriceMin>=70 and CS_PriceMax<120";
+                                            selectSqlQueryYx2ContorlOldBuyHouse += " and CS_PriceMin>=70 and CS_PriceMax<120";
                                             break;
                                         case "120-200万":
-                                            selectSqlQueryYx2ContorlOldBuyHouse += "CS_PriceMin>=120 and CS_PriceMax<200";
+                                            selectSqlQueryYx2ContorlOldBuyHouse += " and CS_PriceMin>=120 and CS_PriceMax<200";
                                             break;
                                         default:
                                             selectSqlQueryYx2ContorlOldBuyHouse += " and CS_PriceMin like '%%' or CS_PriceMax like '%%'";
